@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class OverParticle : MonoBehaviour {
+
+		public ParticleSystem myParticleSystem;
+		public ParticleSystem spark;
+}

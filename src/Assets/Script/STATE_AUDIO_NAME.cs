@@ -1,0 +1,8 @@
+public enum STATE_AUDIO_NAME
+{
+    NULL,
+    ENGINE,
+    FAIL_ENVIRONMENT,
+    BOY_HIT,
+    BONES_CRASH	
+}

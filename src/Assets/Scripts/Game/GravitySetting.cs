@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class GravitySetting : MonoBehaviour {
+	float angle;
+	
+	int index=1;
+	// Use this for initialization
+	void Start () {
+		angle=transform.eulerAngles.x;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(angle<60f){
+			angle+=1f*Time.deltaTime;
+			index=1;
+		}else if(angle>90f){
+			angle-=1f*Time.deltaTime;
+			index=-1;
+		}else if(index==1){
+			angle+=1f*Time.deltaTime;
+		}else{
+			angle-=1f*Time.deltaTime;
+		}
+	}
+}
