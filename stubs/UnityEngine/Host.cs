@@ -1,0 +1,252 @@
+// Stand-in for Unity: Instantiate's deep copy, the blank placeholders that stand for the missing scenes and
+// art, and the device (touches and keys typed as commands).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+
+namespace UnityEngine
+{
+	static class Cloner
+	{
+		public static Object Clone(Object original)
+		{
+			GameObject root = original as GameObject ?? (original as Component)?.gameObject;
+			if (root == null) return (Object)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
+			Dictionary<Object, Object> map = new Dictionary<Object, Object>();
+			GameObject copy = CopyTree(root, map);
+			foreach (KeyValuePair<Object, Object> pair in map.ToArray())
+				if (pair.Key is Component c) CopyFields(c, (Component)pair.Value, map);
+			copy.transform.localPosition = root.transform.position;
+			copy.transform.localRotation = root.transform.rotation;
+			copy.name = root.name + "(Clone)";
+			PlayerLoop.AwakeTree(copy);
+			return original is GameObject ? copy : map[original];
+		}
+
+		static GameObject CopyTree(GameObject source, Dictionary<Object, Object> map)
+		{
+			GameObject copy = new GameObject(source.name) { layer = source.layer, tag = source.tag, activeSelfFlag = source.activeSelfFlag };
+			map[source] = copy;
+			map[source.transform] = copy.transform;
+			foreach (Component c in source.components)
+			{
+				if (c is Transform) continue;
+				Component made = (Component)Activator.CreateInstance(c.GetType());
+				made.owner = copy;
+				copy.components.Add(made);
+				if (made is MonoBehaviour mb) PlayerLoop.behaviours.Add(mb);
+				map[c] = made;
+			}
+			foreach (Transform child in source.transform.children)
+				CopyTree(child.gameObject, map).transform.SetParentKeepLocal(copy.transform);
+			return copy;
+		}
+
+		static void CopyFields(Component source, Component target, Dictionary<Object, Object> map)
+		{
+			for (Type t = source.GetType(); t != typeof(Component) && t != null; t = t.BaseType)
+			{
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+					if (f.IsInitOnly || f.IsNotSerialized) continue;
+					if (f.FieldType.IsArray && f.FieldType.GetArrayRank() > 1) continue;
+					f.SetValue(target, Remap(f.GetValue(source), map));
+				}
+			}
+		}
+
+		static object Remap(object value, Dictionary<Object, Object> map)
+		{
+			if (value is Object o) return map.TryGetValue(o, out Object mapped) ? mapped : o;
+			if (value is Array a)
+			{
+				Array copy = (Array)a.Clone();
+				for (int i = 0; i < copy.Length; i++) copy.SetValue(Remap(copy.GetValue(i), map), i);
+				return copy;
+			}
+			if (value is IList list && value.GetType().IsGenericType)
+			{
+				IList copy = (IList)Activator.CreateInstance(value.GetType());
+				foreach (object item in list) copy.Add(Remap(item, map));
+				return copy;
+			}
+			return value;
+		}
+	}
+
+	[AttributeUsage(AttributeTargets.Field)]
+	public class SerializeField : Attribute { }
+
+	// What the missing scene files and art would have wired: a blank object for every engine-type field left
+	// null, and the one component of a script type that the scene holds.
+	static class Wiring
+	{
+		static int cell;
+		const int cellWidth = 9, cellHeight = 7, cellSize = 2;
+
+		internal static void Reset() { cell = 0; }
+
+		static bool IsEngineType(Type t) { return t.Assembly == typeof(Object).Assembly && typeof(Object).IsAssignableFrom(t); }
+
+		public static void Wire(List<GameObject> made, bool asset)
+		{
+			List<MonoBehaviour> scripts = made.SelectMany(g => g.components).OfType<MonoBehaviour>().Where(s => !IsEngineType(s.GetType())).ToList();
+			foreach (MonoBehaviour script in scripts)
+			{
+				for (Type t = script.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+				{
+					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+					{
+						if (f.IsInitOnly || f.IsNotSerialized || f.GetCustomAttribute<HideInInspector>() != null) continue;
+						Type ft = f.FieldType;
+						object value = f.GetValue(script);
+						if (IsEngineType(ft))
+						{
+							if ((Object)value == null) f.SetValue(script, Placeholder(ft, f.Name, script.gameObject));
+						}
+						else if (ft.IsArray && ft.GetArrayRank() == 1 && IsEngineType(ft.GetElementType()) && value is Array array)
+						{
+							for (int i = 0; i < array.Length; i++)
+								if ((Object)array.GetValue(i) == null) array.SetValue(Placeholder(ft.GetElementType(), f.Name + i, script.gameObject), i);
+						}
+						else if (typeof(Component).IsAssignableFrom(ft) && (Object)value == null)
+						{
+							IEnumerable<GameObject> pool = asset ? made : PlayerLoop.sceneObjects;
+							Component[] found = pool.SelectMany(g => g.components).Where(c => !c.destroyed && ft.IsInstanceOfType(c)).ToArray();
+							if (found.Length == 1) f.SetValue(script, found[0]);
+						}
+					}
+				}
+			}
+			foreach (GUITexture g in made.SelectMany(g => g.components).OfType<GUITexture>())
+				if (g.pixelInset.width == 0 && g.pixelInset.height == 0) GiveCell(g);
+		}
+
+		static Object Placeholder(Type type, string name, GameObject owner)
+		{
+			if (!typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject))
+			{
+				Object assetObject = (Object)Activator.CreateInstance(type);
+				assetObject.name = name;
+				return assetObject;
+			}
+			GameObject g = new GameObject(name);
+			g.transform.SetParentKeepLocal(owner.transform);
+			if (type == typeof(GameObject)) return g;
+			if (type == typeof(Transform)) return g.transform;
+			Component c = g.AddComponent(type);
+			if (c is GUITexture texture) GiveCell(texture);
+			return c;
+		}
+
+		// A blank GUITexture gets its own small cell of the screen, so a tap on it hits nothing else.
+		static void GiveCell(GUITexture texture)
+		{
+			int columns = Screen.width / cellWidth, rows = Screen.height / cellHeight;
+			int index = cell++ % (columns * rows);
+			texture.transform.localScale = Vector3.zero;
+			texture.pixelInset = new Rect(index % columns * cellWidth + 1, index / columns * cellHeight + 1, cellSize, cellSize);
+		}
+	}
+
+	// The device: the start reads typed commands, one a line, and plays them as touches, keys and time.
+	public static class Device
+	{
+		static int finger;
+
+		public static string execute(string line)
+		{
+			string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0) return "";
+			CultureInfo inv = CultureInfo.InvariantCulture;
+			switch (words[0])
+			{
+				case "tap": return touch(words[1], 0, 0);
+				case "drag": return touch(words[1], float.Parse(words[2], inv), float.Parse(words[3], inv));
+				case "key":
+					KeyCode key = ParseKey(words[1]);
+					Input.press(key);
+					PlayerLoop.frame();
+					Input.release(key);
+					PlayerLoop.frame();
+					return "";
+				case "hold":
+					KeyCode held = ParseKey(words[1]);
+					Input.press(held);
+					PlayerLoop.run(float.Parse(words[2], inv));
+					Input.release(held);
+					PlayerLoop.frame();
+					return "";
+				case "wait": PlayerLoop.run(float.Parse(words[1], inv)); return "";
+				case "show": return show();
+				case "quit": Application.Quit(); return "";
+				default: return "unknown command: " + words[0] + "\n";
+			}
+		}
+
+		static KeyCode ParseKey(string name) { return (KeyCode)Enum.Parse(typeof(KeyCode), name, true); }
+
+		// The active GUITexture named NAME, or the one whose path ends in NAME's parent/child parts.
+		public static GUITexture find(string path)
+		{
+			string[] parts = path.Split('/');
+			foreach (GameObject g in PlayerLoop.sceneObjects)
+			{
+				if (g.name != parts[parts.Length - 1] || !g.activeInHierarchy || g.guiTexture == null) continue;
+				Transform t = g.transform;
+				bool match = true;
+				for (int i = parts.Length - 2; i >= 0 && match; i--)
+				{
+					t = t.parent;
+					match = t != null && t.name == parts[i];
+				}
+				if (match) return g.guiTexture;
+			}
+			return null;
+		}
+
+		static string touch(string name, float dx, float dy)
+		{
+			GUITexture target = find(name);
+			if (target == null) return "no active GUITexture " + name + "\n";
+			Rect r = target.GetScreenRect();
+			Vector2 at = new Vector2(r.x + r.width / 2, r.y + r.height / 2);
+			int id = finger++;
+			Input.setTouches(new Touch { fingerId = id, position = at, phase = TouchPhase.Began });
+			PlayerLoop.frame();
+			int steps = dx == 0 && dy == 0 ? 0 : 10;
+			Vector2 step = new Vector2(dx / Mathf.Max(steps, 1), dy / Mathf.Max(steps, 1));
+			for (int i = 0; i < steps; i++)
+			{
+				at = new Vector2(at.x + step.x, at.y + step.y);
+				Input.setTouches(new Touch { fingerId = id, position = at, deltaPosition = step, phase = TouchPhase.Moved });
+				PlayerLoop.frame();
+			}
+			Input.setTouches(new Touch { fingerId = id, position = at, phase = TouchPhase.Ended });
+			PlayerLoop.frame();
+			Input.setTouches();
+			PlayerLoop.frame();
+			return "";
+		}
+
+		// Each active GUIText as "name: text", then the names of the active GUITextures.
+		static string show()
+		{
+			StringBuilder text = new StringBuilder();
+			List<string> textures = new List<string>();
+			foreach (GameObject g in PlayerLoop.sceneObjects)
+			{
+				if (!g.activeInHierarchy) continue;
+				if (g.guiText != null && !string.IsNullOrEmpty(g.guiText.text)) text.Append(g.name + ": " + g.guiText.text.Replace("\n", " / ") + "\n");
+				if (g.guiTexture != null) textures.Add(g.name);
+			}
+			text.Append("[" + string.Join(", ", textures) + "]\n");
+			return text.ToString();
+		}
+	}
+}
