@@ -95,6 +95,12 @@ namespace UnityEngine
 
 		public static void Wire(List<GameObject> made, bool asset)
 		{
+			made.AddRange(Placeholders(made, asset));
+		}
+
+		static List<GameObject> Placeholders(List<GameObject> made, bool asset)
+		{
+			int first = PlayerLoop.objects.Count;
 			List<MonoBehaviour> scripts = made.SelectMany(g => g.components).OfType<MonoBehaviour>().Where(s => !IsEngineType(s.GetType())).ToList();
 			foreach (MonoBehaviour script in scripts)
 			{
@@ -102,7 +108,7 @@ namespace UnityEngine
 				{
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 					{
-						if (f.IsInitOnly || f.IsNotSerialized || f.GetCustomAttribute<HideInInspector>() != null) continue;
+						if (f.IsInitOnly || f.IsNotSerialized || f.GetCustomAttribute<HideInInspector>() != null || PlayerLoop.unwired.Contains(f.Name)) continue;
 						Type ft = f.FieldType;
 						object value = f.GetValue(script);
 						if (IsEngineType(ft))
@@ -125,6 +131,7 @@ namespace UnityEngine
 			}
 			foreach (GUITexture g in made.SelectMany(g => g.components).OfType<GUITexture>())
 				if (g.pixelInset.width == 0 && g.pixelInset.height == 0) GiveCell(g);
+			return PlayerLoop.objects.GetRange(first, PlayerLoop.objects.Count - first);
 		}
 
 		static Object Placeholder(Type type, string name, GameObject owner)

@@ -16,6 +16,10 @@ namespace UnityEngine
 
 		public static Dictionary<int, Action> scenes = new Dictionary<int, Action>();
 		public static Dictionary<string, Func<GameObject>> prefabs = new Dictionary<string, Func<GameObject>>();
+		// The start's part of the missing scene files: fields the scene left for the code to set, and what the
+		// start adds to the objects of a scene or prefab once the blank placeholders are in.
+		public static HashSet<string> unwired = new HashSet<string>();
+		public static Action<List<GameObject>> dress;
 		public const float frameTime = 1 / 60f;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -51,13 +55,22 @@ namespace UnityEngine
 		public static void build(Action builder, bool asset)
 		{
 			int start = built.Count;
+			List<GameObject> made;
 			building++;
 			if (asset) buildingAsset++;
-			try { builder(); }
-			finally { building--; if (asset) buildingAsset--; }
-			List<GameObject> made = built.GetRange(start, built.Count - start);
-			built.RemoveRange(start, built.Count - start);
-			Wiring.Wire(made, asset);
+			try
+			{
+				builder();
+				made = built.GetRange(start, built.Count - start);
+				Wiring.Wire(made, asset);
+				if (dress != null) dress(made);
+			}
+			finally
+			{
+				building--;
+				if (asset) buildingAsset--;
+				built.RemoveRange(start, built.Count - start);
+			}
 			if (building == 0 && !asset) foreach (GameObject g in made) if (g.transform.parent == null) AwakeTree(g);
 		}
 
