@@ -66,35 +66,35 @@ public class DieClickUI:BaseUILogic
 	{
 		restartButtonPic.gameObject.AddComponent<PauseButtonAnimation>();
 		restartButton = restartButtonPic.gameObject.AddComponent<ClickButton>();
-		restartButton.sign = DieClickUISign.RESTART_SIGN;
+		restartButton.sign = UiSign.DIE_RETRY;
 		commonButtonSet(restartButton);
 		continueButtonPic.gameObject.AddComponent<PauseButtonAnimation>();
 		continueButton = continueButtonPic.gameObject.AddComponent<ClickButton>();
-		continueButton.sign = DieClickUISign.CONTINUE_SIGN;
+		continueButton.sign = UiSign.DIE_CONTINUE;
 		commonButtonSet(continueButton);
 		listenButtonPic.gameObject.AddComponent<PauseButtonAnimation>();
 		listenButton = listenButtonPic.gameObject.AddComponent<ClickButton>();
-		listenButton.sign = DieClickUISign.LISTEN_SIGN;
+		listenButton.sign = UiSign.DIE_LISTEN;
 		commonButtonSet(listenButton);
 		
 		menuButtonPic.gameObject.AddComponent<PauseButtonAnimation>();
 		menuButton = menuButtonPic.gameObject.AddComponent<ClickButton>();
-		menuButton.sign = DieClickUISign.MENU_SIGN;
+		menuButton.sign = UiSign.DIE_MAIN;
 		commonButtonSet(menuButton);
 		
 		garageButtonPic.gameObject.AddComponent<PauseButtonAnimation>();
 		garageButton = garageButtonPic.gameObject.AddComponent<ClickButton>();
-		garageButton.sign = DieClickUISign.GRAGAE_SIGN;
+		garageButton.sign = UiSign.DIE_GARAGE;
 		commonButtonSet(garageButton);
 		
 		checkButtonPic.gameObject.AddComponent<PauseButtonAnimation>();
 		checkButton = checkButtonPic.gameObject.AddComponent<ClickButton>();
-		checkButton.sign = DieClickUISign.CHECK_SIGN;
+		checkButton.sign = UiSign.DIE_CHECK;
 		commonButtonSet(checkButton);
 		
 		noButtonPic.gameObject.AddComponent<PauseButtonAnimation>();
 		noButton = noButtonPic.gameObject.AddComponent<ClickButton>();
-		noButton.sign = DieClickUISign.NO_SIGN;
+		noButton.sign = UiSign.DIE_NO;
 		commonButtonSet(noButton);
 		makeCommon();
 	}
@@ -124,10 +124,10 @@ public class DieClickUI:BaseUILogic
 		}
 		switch(obj.sign)
 		{
-		case DieClickUISign.CONTINUE_SIGN:
-		case DieClickUISign.RESTART_SIGN:
-		case DieClickUISign.MENU_SIGN:
-		case DieClickUISign.GRAGAE_SIGN:
+		case UiSign.DIE_CONTINUE:
+		case UiSign.DIE_RETRY:
+		case UiSign.DIE_MAIN:
+		case UiSign.DIE_GARAGE:
 			if(!obj.gameObject.GetComponent<PauseButtonAnimation>().isPlayAnimation(obj.pressAnimationStr)&&
 				!isLimit)
 			{
@@ -135,8 +135,8 @@ public class DieClickUI:BaseUILogic
 				controler.myAudio.playSound(Audio.STATE_AUDIO_NAME.GUI_BUTTON);
 			}
 			break;
-		case DieClickUISign.CHECK_SIGN:
-		case DieClickUISign.NO_SIGN:
+		case UiSign.DIE_CHECK:
+		case UiSign.DIE_NO:
 			if(!obj.gameObject.GetComponent<PauseButtonAnimation>().isPlayAnimation(obj.pressAnimationStr)&&
 				isLimit)
 			{
@@ -173,7 +173,7 @@ public class DieClickUI:BaseUILogic
 		int sign = obj.sign;
 		switch(sign)
 		{
-		case DieClickUISign.LISTEN_SIGN:
+		case UiSign.DIE_LISTEN:
 			if(isListen)
 			{
 				displayUI();
@@ -191,7 +191,7 @@ public class DieClickUI:BaseUILogic
 		}
 		switch(obj.sign)
 		{
-		case DieClickUISign.CONTINUE_SIGN:
+		case UiSign.DIE_CONTINUE:
 			if(isLimit)
 			{
 				return ;
@@ -222,7 +222,7 @@ public class DieClickUI:BaseUILogic
 			}
 			Platform.hideFreatureView();
 			break;
-		case DieClickUISign.MENU_SIGN:
+		case UiSign.DIE_MAIN:
 			if(isLimit)
 			{
 				return ;
@@ -235,7 +235,7 @@ public class DieClickUI:BaseUILogic
 			controler.loadingUI.displyLoading(MenuSign.DIE_TO_OTHER);
 			Platform.hideFreatureView();
 			break;
-		case DieClickUISign.RESTART_SIGN :
+		case UiSign.DIE_RETRY :
 
 			if(isLimit)
 			{
@@ -247,7 +247,7 @@ public class DieClickUI:BaseUILogic
 			Platform.hideFreatureView();
 			controler.myAudio.stopAllSound();
 			break;
-		case DieClickUISign.GRAGAE_SIGN:
+		case UiSign.DIE_GARAGE:
 			if(isLimit)
 			{
 				return ;
@@ -260,14 +260,14 @@ public class DieClickUI:BaseUILogic
 			controler.loadingUI.displyLoading(MenuSign.DIE_TO_OTHER);
 			Platform.hideFreatureView();
 			break;
-		case DieClickUISign.NO_SIGN:
+		case UiSign.DIE_NO:
 			if(!isLimit)
 			{
 				return ;
 			}
 			limitUIUnDisplay();
 			break;
-		case DieClickUISign.CHECK_SIGN:
+		case UiSign.DIE_CHECK:
 			if(!isLimit)
 			{
 				return ;
@@ -509,7 +509,7 @@ public class DieClickUI:BaseUILogic
 	{
 		commonClickObj.SetActiveRecursively(true);
 		commonClickUI.display();
-		commonClickUI.setSign(GameSign.DIE_CLICK);
+		commonClickUI.setSign(UiSign.COMMON_UI_DIE);
 		commonClickObj.transform.parent = right.gameObject.transform;
 		gray.gameObject.active = true;
 		gray.GetComponent<PauseButtonAnimation>().playAniamtion("pauseGrayAppear");

@@ -52,23 +52,23 @@ public class TeachUI:BaseUILogic
 	public override void findTransform ()
 	{
 		modeGravityButton = modeGravityPic.gameObject.AddComponent<ClickButton>();
-		modeGravityButton.sign = TeachUISign.MODEGRAVITY;
+		modeGravityButton.sign = UiSign.TEACH_GRAVITY;
 		commonSmallButtonSet(modeGravityButton);
 		modeButtonButton = modeButtonPic.gameObject.AddComponent<ClickButton>();
-		modeButtonButton.sign = TeachUISign.MODEBUTTON;
+		modeButtonButton.sign = UiSign.TEACH_BUTTON;
 		commonSmallButtonSet(modeButtonButton);
 		
 		
 		okButton = okPic.gameObject.AddComponent<ClickButton>();
-		okButton.sign = TeachUISign.OK;
+		okButton.sign = UiSign.TEACH_CHOOSE_MODE_OK;
 		commonSmallButtonSet(okButton);
 		
 		nitroTipsButton = nitroTipsPic.gameObject.AddComponent<ClickButton>();
-		nitroTipsButton.sign = TeachUISign.NITROTIPSA;
+		nitroTipsButton.sign = UiSign.TEACH_NOTIR_TIPS;
 		commonSmallButtonSet(nitroTipsButton);
 		
 		pointButton = pointPic.gameObject.AddComponent<ClickButton>();
-		pointButton.sign = TeachUISign.POINTA;
+		pointButton.sign = UiSign.TEACH_POINT;
 		commonSmallButtonSet(pointButton);
 	}
 	public void commonSmallButtonSet(ClickButton clickButton)
@@ -383,21 +383,21 @@ public class TeachUI:BaseUILogic
 	{
 		switch(obj.sign)
 		{
-		case TeachUISign.MODEBUTTON:
+		case UiSign.TEACH_BUTTON:
 			chooseModeEnd(0);
 			break;
-		case TeachUISign.MODEGRAVITY:
+		case UiSign.TEACH_GRAVITY:
 			chooseModeEnd(1);
 			break;
-		case TeachUISign.OK:
+		case UiSign.TEACH_CHOOSE_MODE_OK:
 			Time.timeScale = 1;
 			chooseModeObj.SetActiveRecursively(false);
 			accStart();
 			break;
-		case TeachUISign.NITROTIPSA:
+		case UiSign.TEACH_NOTIR_TIPS:
 			NitroTipsEnd();
 			break;
-		case TeachUISign.POINTA:
+		case UiSign.TEACH_POINT:
 			pointEnd();
 			break;
 			

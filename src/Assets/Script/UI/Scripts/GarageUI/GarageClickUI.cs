@@ -54,27 +54,27 @@ public class GarageClickUI : BaseUILogic {
   {
     nextButton = (nextPic.gameObject.AddComponent<ClickButton>());
     nextButton.addExtarRect(new Rect(0.0f, -20.0f * GlobalDefine.screenScale.y, 40.0f * GlobalDefine.screenScale.x, 60.0f * GlobalDefine.screenScale.y));
-    nextButton.sign = Signal.SIGN_UI_GARAGE_NEXT;
+    nextButton.sign = UiSign.GARAGE_NEXT;
     commonSmallButtonSet(nextButton);
     beforeButton = (beforePic.gameObject.AddComponent<ClickButton>());
     beforeButton.addExtarRect(new Rect(-25.0f * GlobalDefine.screenScale.x, -20.0f * GlobalDefine.screenScale.y, 45.0f * GlobalDefine.screenScale.x, 60.0f * GlobalDefine.screenScale.y));
-    beforeButton.sign = Signal.SIGN_UI_GARAGE_BEFORE;
+    beforeButton.sign = UiSign.GARAGE_BEFORE;
     commonSmallButtonSet(beforeButton);
     exitButton = (exitPic.gameObject.AddComponent<ClickButton>());
     exitButton.addExtarRect(new Rect(0.0f, -20.0f * GlobalDefine.screenScale.y, 60.0f * GlobalDefine.screenScale.x, 20.0f * GlobalDefine.screenScale.y));
-    exitButton.sign = Signal.SIGN_UI_GARAGE_EXIT;
+    exitButton.sign = UiSign.GARAGE_EXIT;
     commonSmallButtonSet(exitButton);
     upgradeButton = (upgragePic.gameObject.AddComponent<ClickButton>());
-    upgradeButton.sign = Signal.SIGN_UI_GARAGE_UPGRADE;
+    upgradeButton.sign = UiSign.GARAGE_UPGRADE;
     commonBigButtonSet(upgradeButton);
     ok_nextButton = (ok_nextPic.gameObject.AddComponent<ClickButton>());
-    ok_nextButton.sign = Signal.SIGN_UI_GARAGE_OK_AND_NEXT;
+    ok_nextButton.sign = UiSign.GARAGE_OK_NEXT;
     commonBigButtonSet(ok_nextButton);
     buyMotorButton = (buyMotorPic.gameObject.AddComponent<ClickButton>());
-    buyMotorButton.sign = Signal.SIGN_UI_GARAGE_BUY;
+    buyMotorButton.sign = UiSign.GARAGE_BUY_MOTOR;
     commonBigButtonSet(buyMotorButton);
     motorBackground = (motorBackgroundPic.gameObject.AddComponent<ListButtonAcross>());
-    motorBackground.sign = Signal.SIGN_UI_GARAGE_MOTOR_BACKGROUND;
+    motorBackground.sign = UiSign.GARAGE_MOTOR_BACK;
     commonBigButtonSet(motorBackground);
     for (int i = 0; i < (AdjustData.MOTOR_ALL_NUMBER - 1) * 2; i++)
     {
@@ -87,7 +87,7 @@ public class GarageClickUI : BaseUILogic {
       {
         levelUpButton[i].addExtarRect(new Rect(-35.0f * GlobalDefine.screenScale.x, 0.0f, 50.0f * GlobalDefine.screenScale.x, 0.0f));
       }
-      levelUpButton[i].sign = Signal.SIGN_UI_GARAGE_LEVELUP + i;
+      levelUpButton[i].sign = UiSign.GARAGE_LEVEL_UP_BASE + i;
       commonSmallButtonSet(levelUpButton[i]);
     }
   }
@@ -116,9 +116,9 @@ public class GarageClickUI : BaseUILogic {
     }
     switch (obj.sign)
     {
-      case Signal.SIGN_UI_GARAGE_EXIT:
-      case Signal.SIGN_UI_GARAGE_NEXT:
-      case Signal.SIGN_UI_GARAGE_BEFORE:
+      case UiSign.GARAGE_EXIT:
+      case UiSign.GARAGE_NEXT:
+      case UiSign.GARAGE_BEFORE:
       default:
         garageDisplayUi.mainUI.myAudio.playSound(Audio.STATE_AUDIO_NAME.GUI_BUTTON);
         break;
@@ -134,7 +134,7 @@ public class GarageClickUI : BaseUILogic {
     }
     switch (obj.sign)
     {
-      case Signal.SIGN_UI_GARAGE_BEFORE:
+      case UiSign.GARAGE_BEFORE:
         if (garageDisplayUi.displayMotorIndex > 0)
         {
           garageDisplayUi.displayMotorIndex--;
@@ -142,7 +142,7 @@ public class GarageClickUI : BaseUILogic {
           garageDisplayUi.mainUI.myAudio.motorBoomChoice(garageDisplayUi.displayMotorIndex);
         }
         break;
-      case Signal.SIGN_UI_GARAGE_NEXT:
+      case UiSign.GARAGE_NEXT:
         if (garageDisplayUi.displayMotorIndex < (AdjustData.MOTOR_ALL_NUMBER - 1))
         {
           garageDisplayUi.displayMotorIndex++;
@@ -150,7 +150,7 @@ public class GarageClickUI : BaseUILogic {
           garageDisplayUi.mainUI.myAudio.motorBoomChoice(garageDisplayUi.displayMotorIndex);
         }
         break;
-      case Signal.SIGN_UI_GARAGE_EXIT:
+      case UiSign.GARAGE_EXIT:
         if (state == 0)
         {
           if (garageDisplayUi.index == 0)
@@ -170,7 +170,7 @@ public class GarageClickUI : BaseUILogic {
         }
         break;
 
-      case Signal.SIGN_UI_GARAGE_UPGRADE:
+      case UiSign.GARAGE_UPGRADE:
         if (state == 0)
         {
           if (FileData.isMotorBuy(garageDisplayUi.displayMotorIndex))
@@ -184,7 +184,7 @@ public class GarageClickUI : BaseUILogic {
         }
         break;
 
-      case Signal.SIGN_UI_GARAGE_OK_AND_NEXT:
+      case UiSign.GARAGE_OK_NEXT:
         if (state == 0)
         {
           if (FileData.isMotorBuy(garageDisplayUi.displayMotorIndex))
@@ -219,14 +219,14 @@ public class GarageClickUI : BaseUILogic {
         }
         break;
 
-      case Signal.SIGN_UI_GARAGE_BUY:
+      case UiSign.GARAGE_BUY_MOTOR:
         garageDisplayUi.buyMotor();
         break;
 
       default:
-        if (obj.sign >= Signal.SIGN_UI_GARAGE_LEVELUP)
+        if (obj.sign >= UiSign.GARAGE_LEVEL_UP_BASE)
         {
-          int temp = obj.sign - Signal.SIGN_UI_GARAGE_LEVELUP;
+          int temp = obj.sign - UiSign.GARAGE_LEVEL_UP_BASE;
           if (temp % 2 == 1)
           {
             if (garageDisplayUi.levelProgessExtra[temp / 2] != 0)

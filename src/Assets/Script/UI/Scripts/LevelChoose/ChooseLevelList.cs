@@ -45,22 +45,22 @@ public class ChooseLevelList : BaseUILogic
   public override void findTransform()
   {
     listBackground = listBackgroundPic.gameObject.AddComponent<ListButtonAcross>();
-    listBackground.sign = Signal.SIGN_UI_BIG_MAP_LIST;
+    listBackground.sign = UiSign.CHOOSE_LEVEL_PARENT;
     commonButtonSet(listBackground);
     beforeIndexListButton = beforeIndexListPic.gameObject.AddComponent<ClickButton>();
     beforeIndexListButton.addExtarRect(new Rect(-40.0f * GlobalDefine.screenScale.x, -15.0f * GlobalDefine.screenScale.y,
         40.0f * GlobalDefine.screenScale.x * 2u, 20.0f * GlobalDefine.screenScale.y * 2u));
-    beforeIndexListButton.sign = Signal.SIGN_UI_BIG_MAP_UP;
+    beforeIndexListButton.sign = UiSign.CHOOSE_LEVEL_BEFORE;
     commonButtonSet(beforeIndexListButton);
     nextIndexListButton = nextIndexListPic.gameObject.AddComponent<ClickButton>();
     nextIndexListButton.addExtarRect(new Rect(-40.0f * GlobalDefine.screenScale.x, -15.0f * GlobalDefine.screenScale.y,
         40.0f * GlobalDefine.screenScale.x * 2u, 20.0f * GlobalDefine.screenScale.y * 2u));
-    nextIndexListButton.sign = Signal.SIGN_UI_BIG_MAP_DOWN;
+    nextIndexListButton.sign = UiSign.CHOOSE_LEVEL_NEXT;
     commonButtonSet(nextIndexListButton);
     exitButton = exitPic.gameObject.AddComponent<ClickButton>();
     exitButton.addExtarRect(new Rect(0.0f, -20.0f * GlobalDefine.screenScale.y,
       60.0f * GlobalDefine.screenScale.x, 20.0f * GlobalDefine.screenScale.y));
-    exitButton.sign = Signal.SIGN_UI_BIG_MAP_EXIT;
+    exitButton.sign = UiSign.CHOOSE_LEVEL_EXIT;
     commonButtonSet(exitButton);
     foreach (Transform temp in listParent.GetComponentsInChildren<Transform>())
     {
@@ -173,7 +173,7 @@ public class ChooseLevelList : BaseUILogic
         {
           switch (obj.sign)
           {
-            case Signal.SIGN_UI_BIG_MAP_UP:
+            case UiSign.CHOOSE_LEVEL_BEFORE:
               if (bigLevelIndex <= 0)
               {
                 return;
@@ -182,7 +182,7 @@ public class ChooseLevelList : BaseUILogic
               --bigLevelIndex;
               resumeRightPosition(1.0f);
               break;
-            case Signal.SIGN_UI_BIG_MAP_DOWN:
+            case UiSign.CHOOSE_LEVEL_NEXT:
               if (bigLevelIndex >= AdjustData.BIG_MAP_COUNT - 1)
               {
                 return;
@@ -192,7 +192,7 @@ public class ChooseLevelList : BaseUILogic
               resumeRightPosition(-1.0f);
               break;
 
-            case Signal.SIGN_UI_BIG_MAP_EXIT:
+            case UiSign.CHOOSE_LEVEL_EXIT:
               chooseLevelDisplay.desert = 0;
               chooseLevelDisplay.unDisplayLevel();
               chooseLevelDisplay.mainUI.displayMain();
@@ -280,11 +280,11 @@ public class ChooseLevelList : BaseUILogic
 
   public bool checkCanDrag(int dir)
   {
-    if (dir == Signal.SIGN_BUTTON_DRAG_RIGHT && bigLevelIndex == 0)
+    if (dir == UiSign.RIGHT && bigLevelIndex == 0)
     {
       return false;
     }
-    if (dir == Signal.SIGN_BUTTON_DRAG_LEFT && bigLevelIndex == AdjustData.BIG_MAP_COUNT - 1)
+    if (dir == UiSign.LEFT && bigLevelIndex == AdjustData.BIG_MAP_COUNT - 1)
     {
       return false;
     }
@@ -299,7 +299,7 @@ public class ChooseLevelList : BaseUILogic
   {
     if (listParent.transform.position.x >= parentStartPosition)
     {
-      if (listParent.transform.position.x - parentStartPosition > 0.2f || (obj.dir == Signal.SIGN_BUTTON_DRAG_RIGHT &&
+      if (listParent.transform.position.x - parentStartPosition > 0.2f || (obj.dir == UiSign.RIGHT &&
         obj.speed >= 0.3f))
       {
         if (bigLevelIndex != 0)
@@ -316,7 +316,7 @@ public class ChooseLevelList : BaseUILogic
     else
     {
       if (parentStartPosition - listParent.transform.position.x > 0.2f || (obj.dir ==
-        Signal.SIGN_BUTTON_DRAG_LEFT && obj.speed <= -0.3f))
+        UiSign.LEFT && obj.speed <= -0.3f))
       {
         if (bigLevelIndex != AdjustData.BIG_MAP_COUNT - 1)
         {

@@ -74,23 +74,23 @@ public class ExitUI : BaseUILogic
   public override void findTransform()
   {
     noButton = noPic.gameObject.AddComponent<ClickButton>();
-    noButton.sign = Signal.SIGN_UI_EXIT_NO;
+    noButton.sign = UiSign.EXIT_NO;
     commonBigButtonSet(noButton);
     moreGameButton = moreGamePic.gameObject.AddComponent<ClickButton>();
-    moreGameButton.sign = Signal.SIGN_UI_EXIT_MORE_GAME;
+    moreGameButton.sign = UiSign.EXIT_MOREGAME;
     commonBigButtonSet(moreGameButton);
     yesButton = yesPic.gameObject.AddComponent<ClickButton>();
-    yesButton.sign = Signal.SIGN_UI_EXIT_YES;
+    yesButton.sign = UiSign.EXIT_YES;
     commonBigButtonSet(yesButton);
 
     noButtonNoScreen = noPicNoScreen.gameObject.AddComponent<ClickButton>();
-    noButtonNoScreen.sign = Signal.SIGN_UI_EXIT_NO;
+    noButtonNoScreen.sign = UiSign.EXIT_NO;
     commonBigButtonSet(noButtonNoScreen);
     moreGameButtonNoScreen = moreGamePicNoScreen.gameObject.AddComponent<ClickButton>();
-    moreGameButtonNoScreen.sign = Signal.SIGN_UI_EXIT_MORE_GAME;
+    moreGameButtonNoScreen.sign = UiSign.EXIT_MOREGAME;
     commonBigButtonSet(moreGameButtonNoScreen);
     yesButtonNoScreen = yesPicNoScreen.gameObject.AddComponent<ClickButton>();
-    yesButtonNoScreen.sign = Signal.SIGN_UI_EXIT_YES;
+    yesButtonNoScreen.sign = UiSign.EXIT_YES;
     commonBigButtonSet(yesButtonNoScreen);
   }
 
@@ -120,19 +120,19 @@ public class ExitUI : BaseUILogic
   {
     switch (obj.sign)
     {
-      case Signal.SIGN_UI_EXIT_YES:
+      case UiSign.EXIT_YES:
         isShowing = false;
         Platform.closeScreenView();
         Application.Quit();
         break;
 
-      case Signal.SIGN_UI_EXIT_NO:
+      case UiSign.EXIT_NO:
         Platform.closeScreenView();
         unDisplayExitUi();
         CancelInvoke("invokeIsShowing");
         break;
 
-      case Signal.SIGN_UI_EXIT_MORE_GAME:
+      case UiSign.EXIT_MOREGAME:
         Platform.showMoreGame();
         break;
     }
