@@ -1,0 +1,100 @@
+using UnityEngine;
+
+// A touch button on a GUITexture: reads the touches itself every frame (real time, so it works while
+// Time.timeScale is 0) and reports them to the screen set by commonClickButtonDelegateSet.
+public class BaseButton : MonoBehaviour
+{
+	public int sign;
+	public string pressAnimationStr;
+	public string unPressAnimationStr;
+	public BaseUILogic uiLogic;
+
+	// last drag of a list button: UiSign RIGHT/LEFT/UP/DOWN, move in viewport units, viewport units per second
+	public int dir;
+	public float diff;
+	public float speed;
+
+	protected Rect extraRect;
+	private Rect rect;
+	private bool isRectSet;
+	private int fingerId = -1;
+	private bool isTaken;
+	private Vector2 lastPosition;
+	private float lastTime;
+
+	public void resetRect()
+	{
+		Rect screenRect = guiTexture.GetScreenRect();
+		rect = new Rect(screenRect.x + extraRect.x, screenRect.y + extraRect.y,
+			screenRect.width + extraRect.width, screenRect.height + extraRect.height);
+		isRectSet = true;
+	}
+
+	private bool isInside(Vector2 position)
+	{
+		if (!isRectSet)
+		{
+			resetRect();
+		}
+		return position.x >= rect.x && position.x <= rect.x + rect.width
+			&& position.y >= rect.y && position.y <= rect.y + rect.height;
+	}
+
+	void Update()
+	{
+		bool isHeld = false;
+		for (int i = 0; i < Input.touchCount; i++)
+		{
+			Touch touch = Input.GetTouch(i);
+			if (touch.phase == TouchPhase.Began)
+			{
+				if (touch.fingerId == fingerId)
+				{
+					release(false);
+				}
+				if (fingerId == -1 && transform.localScale != Vector3.zero && isInside(touch.position))
+				{
+					fingerId = touch.fingerId;
+					lastPosition = touch.position;
+					lastTime = Time.realtimeSinceStartup;
+					isHeld = true;
+					isTaken = uiLogic.commonTouchButton(this);
+				}
+			}
+			else if (touch.fingerId == fingerId)
+			{
+				isHeld = true;
+				if (touch.position != lastPosition)
+				{
+					drag(touch.position - lastPosition, Time.realtimeSinceStartup - lastTime);
+					lastPosition = touch.position;
+					lastTime = Time.realtimeSinceStartup;
+				}
+				if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
+				{
+					release(touch.phase == TouchPhase.Ended && isInside(touch.position));
+				}
+			}
+		}
+		// the finger went up while the button was hidden
+		if (!isHeld && fingerId != -1)
+		{
+			release(false);
+		}
+	}
+
+	private void release(bool isTap)
+	{
+		fingerId = -1;
+		uiLogic.commonLeaveButton(this);
+		if (isTap && isTaken)
+		{
+			uiLogic.commonTapButton(this);
+		}
+	}
+
+	// move: pixels since the last event, seconds: real time since the last event
+	protected virtual void drag(Vector2 move, float seconds)
+	{
+	}
+}
