@@ -36,8 +36,7 @@ public class BaseButton : MonoBehaviour
 		{
 			resetRect();
 		}
-		return position.x >= rect.x && position.x <= rect.x + rect.width
-			&& position.y >= rect.y && position.y <= rect.y + rect.height;
+		return rect.Contains(position);
 	}
 
 	void Update()
@@ -66,7 +65,8 @@ public class BaseButton : MonoBehaviour
 				isHeld = true;
 				if (touch.position != lastPosition)
 				{
-					drag(touch.position - lastPosition, Time.realtimeSinceStartup - lastTime);
+					drag(new Vector2(touch.position.x - lastPosition.x, touch.position.y - lastPosition.y),
+						Time.realtimeSinceStartup - lastTime);
 					lastPosition = touch.position;
 					lastTime = Time.realtimeSinceStartup;
 				}
