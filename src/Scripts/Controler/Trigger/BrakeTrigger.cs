@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BrakeTrigger : BaseTrigger
+{
+	public override void trigger()
+	{
+		teach(TeachUI.STATE.AccToBrake, ct_game.controler.teachUI.brakeStart);
+	}
+}

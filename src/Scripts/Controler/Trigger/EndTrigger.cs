@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class EndTrigger : BaseTrigger
+{
+	public override void trigger()
+	{
+		ct_game.gameEnd();
+	}
+}
