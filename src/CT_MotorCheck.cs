@@ -315,6 +315,7 @@ public class CT_MotorCheck : MonoBehaviour {
 
                 if (GameData.isTeach) {
                     controler.teachUI.titlTipsEnd();
+                    if (controler.teachUI.myState == TeachUI.STATE.TitlToNitroTips) controler.teachUI.NitroTipsStart();
                 }
             }
         }
