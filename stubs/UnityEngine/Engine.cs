@@ -131,6 +131,17 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { Console.Error.WriteLine(message); }
 		public static void LogError(object message) { Console.Error.WriteLine("error: " + message); }
+
+		static string lastException;
+
+		// A script's exception: its message and where it was thrown, once while it repeats.
+		public static void LogException(Exception e)
+		{
+			string[] trace = (e.StackTrace ?? "").Split('\n');
+			string text = e.GetType().Name + ": " + e.Message + " " + trace[0].Trim();
+			if (text != lastException) LogError(text);
+			lastException = text;
+		}
 	}
 
 	public struct LayerMask

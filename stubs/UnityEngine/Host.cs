@@ -129,9 +129,13 @@ namespace UnityEngine
 					}
 				}
 			}
-			foreach (GUITexture g in made.SelectMany(g => g.components).OfType<GUITexture>())
-				if (g.pixelInset.width == 0 && g.pixelInset.height == 0) GiveCell(g);
 			return PlayerLoop.objects.GetRange(first, PlayerLoop.objects.Count - first);
+		}
+
+		public static void Cells(List<GameObject> made)
+		{
+			foreach (GUITexture g in made.Where(g => !g.destroyed).SelectMany(g => g.components).OfType<GUITexture>().ToArray())
+				if (g.pixelInset.width == 0 && g.pixelInset.height == 0) GiveCell(g);
 		}
 
 		static Object Placeholder(Type type, string name, GameObject owner)
@@ -146,9 +150,7 @@ namespace UnityEngine
 			g.transform.SetParentKeepLocal(owner.transform);
 			if (type == typeof(GameObject)) return g;
 			if (type == typeof(Transform)) return g.transform;
-			Component c = g.AddComponent(type);
-			if (c is GUITexture texture) GiveCell(texture);
-			return c;
+			return g.AddComponent(type);
 		}
 
 		// A blank GUITexture gets its own small cell of the screen, so a tap on it hits nothing else.

@@ -1,6 +1,7 @@
 // Stand-in for Unity: the object model (Object, GameObject, Component, Behaviour, MonoBehaviour).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -56,6 +57,7 @@ namespace UnityEngine
 		public int layer;
 		public string tag = "Untagged";
 		public Transform transform { get; private set; }
+		public GameObject gameObject { get { return this; } }
 
 		public GameObject() : this("New Game Object") { }
 
@@ -110,6 +112,8 @@ namespace UnityEngine
 			foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
 			return null;
 		}
+
+		public T[] GetComponents<T>() where T : Component { return components.OfType<T>().Where(c => !c.destroyed).ToArray(); }
 
 		public T GetComponentInChildren<T>() where T : Component
 		{
@@ -197,7 +201,10 @@ namespace UnityEngine
 		internal void Send(string message, params object[] args)
 		{
 			MethodInfo m = Messages.Find(GetType(), message, args.Length);
-			if (m != null) m.Invoke(this, args);
+			if (m == null) return;
+			// as in Unity, an exception in a script is logged and the frame goes on
+			try { m.Invoke(this, args); }
+			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
 		}
 	}
 

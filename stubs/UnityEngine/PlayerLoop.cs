@@ -64,6 +64,7 @@ namespace UnityEngine
 				made = built.GetRange(start, built.Count - start);
 				Wiring.Wire(made, asset);
 				if (dress != null) dress(made);
+				Wiring.Cells(made);
 			}
 			finally
 			{
