@@ -39,6 +39,13 @@ public class BaseButton : MonoBehaviour
 		return rect.Contains(position);
 	}
 
+	// what has no size on screen now (scaled to zero) takes no touch
+	private bool isShown()
+	{
+		Rect now = guiTexture.GetScreenRect();
+		return now.width > 0.0f && now.height > 0.0f;
+	}
+
 	void Update()
 	{
 		bool isHeld = false;
@@ -51,7 +58,7 @@ public class BaseButton : MonoBehaviour
 				{
 					release(false);
 				}
-				if (fingerId == -1 && transform.localScale != Vector3.zero && isInside(touch.position))
+				if (fingerId == -1 && isShown() && isInside(touch.position))
 				{
 					fingerId = touch.fingerId;
 					lastPosition = touch.position;
