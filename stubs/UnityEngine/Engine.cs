@@ -91,6 +91,8 @@ namespace UnityEngine
 			File.WriteAllLines(path, lines);
 		}
 
+		internal static void Clear() { values.Clear(); }
+
 		// What a device holds after a restart: the saved file, or nothing.
 		public static void Reload()
 		{

@@ -53,7 +53,7 @@ namespace UnityEngine
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-					if (f.IsInitOnly || f.IsNotSerialized) continue;
+					if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute))) continue;
 					if (f.FieldType.IsArray && f.FieldType.GetArrayRank() > 1) continue;
 					f.SetValue(target, Remap(f.GetValue(source), map));
 				}
@@ -87,7 +87,7 @@ namespace UnityEngine
 	static class Wiring
 	{
 		static int cell;
-		const int cellWidth = 9, cellHeight = 7, cellSize = 2;
+		const int cellWidth = 100, cellHeight = 90, cellSize = 2;
 
 		internal static void Reset() { cell = 0; }
 
@@ -108,7 +108,7 @@ namespace UnityEngine
 				{
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 					{
-						if (f.IsInitOnly || f.IsNotSerialized || f.GetCustomAttribute<HideInInspector>() != null || PlayerLoop.unwired.Contains(f.Name)) continue;
+						if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || f.GetCustomAttribute<HideInInspector>() != null || PlayerLoop.unwired.Contains(f.Name)) continue;
 						Type ft = f.FieldType;
 						object value = f.GetValue(script);
 						if (IsEngineType(ft))
@@ -153,13 +153,13 @@ namespace UnityEngine
 			return g.AddComponent(type);
 		}
 
-		// A blank GUITexture gets its own small cell of the screen, so a tap on it hits nothing else.
+		// A blank GUITexture gets its own small cell, so a tap on it hits nothing else, not even a button whose
+		// touch area the code enlarges (up to 80 px); the cells go on above the top of the screen.
 		static void GiveCell(GUITexture texture)
 		{
-			int columns = Screen.width / cellWidth, rows = Screen.height / cellHeight;
-			int index = cell++ % (columns * rows);
+			int columns = Screen.width / cellWidth, index = cell++;
 			texture.transform.localScale = Vector3.zero;
-			texture.pixelInset = new Rect(index % columns * cellWidth + 1, index / columns * cellHeight + 1, cellSize, cellSize);
+			texture.pixelInset = new Rect(index % columns * cellWidth + cellWidth / 2, index / columns * cellHeight + cellHeight / 2, cellSize, cellSize);
 		}
 	}
 

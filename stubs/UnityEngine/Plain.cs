@@ -1,5 +1,6 @@
 // Stand-in for Unity 4: physics, rendering, GUI, audio, animation and particles keep their state only; nothing is simulated.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -198,7 +199,8 @@ namespace UnityEngine
 	// ---- animation: a clip with no art is over at once
 	public class AnimationClip : Object
 	{
-		public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve) { }
+		internal readonly Dictionary<string, AnimationCurve> curves = new Dictionary<string, AnimationCurve>();
+		public void SetCurve(string relativePath, Type type, string propertyName, AnimationCurve curve) { curves[propertyName] = curve; }
 	}
 
 	public class Animation : Behaviour
@@ -206,10 +208,28 @@ namespace UnityEngine
 		public WrapMode wrapMode;
 		public bool playAutomatically = true;
 		public bool isPlaying { get { return false; } }
-		public bool Play(string animation) { return true; }
+		readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
+
+		// Nothing is played over time: a clip is over at once, leaving its transform curves at their last key.
+		public bool Play(string animation)
+		{
+			AnimationClip clip;
+			if (!clips.TryGetValue(animation, out clip)) return true;
+			Vector3 p = transform.localPosition;
+			foreach (KeyValuePair<string, AnimationCurve> c in clip.curves)
+			{
+				float v = c.Value.Evaluate(float.MaxValue);
+				if (c.Key == "localPosition.x") p.x = v;
+				if (c.Key == "localPosition.y") p.y = v;
+				if (c.Key == "localPosition.z") p.z = v;
+			}
+			transform.localPosition = p;
+			return true;
+		}
+
 		public bool IsPlaying(string name) { return false; }
 		public void Stop() { }
-		public void AddClip(AnimationClip clip, string newName) { }
+		public void AddClip(AnimationClip clip, string newName) { clips[newName] = clip; }
 	}
 
 	// ---- particles

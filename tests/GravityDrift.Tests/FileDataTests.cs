@@ -27,6 +27,7 @@ public class FileDataTests : IDisposable
 	{
 		PlayerPrefs.path = file;
 		PlayerLoop.reset();
+		PlayerPrefs.Reload();
 		FileData.init();
 	}
 
