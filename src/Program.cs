@@ -1,16 +1,342 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 // The start: does the host's part of Unity. It builds the scenes and prefabs the scripts expect (Unity would
 // load them from the scene files), loads scene 0 and runs the player loop on the commands typed on standard input.
+// Engine-type fields it leaves unset get blank placeholders (see the engine stand-in); it sets only the rest.
 public static class Program
 {
 	public static void setup()
 	{
 		PlayerLoop.reset();
-		PlayerLoop.scenes[ApplicationLevel.CHOOSE_LEVEL] = () => { };
-		PlayerLoop.scenes[ApplicationLevel.PLAY_GAME] = () => { };
-		PlayerLoop.scenes[ApplicationLevel.MIDDLE] = () => { };
+		PlayerLoop.scenes[ApplicationLevel.CHOOSE_LEVEL] = menuScene;
+		PlayerLoop.scenes[ApplicationLevel.PLAY_GAME] = playScene;
+		PlayerLoop.scenes[ApplicationLevel.MIDDLE] = loadingScene;
+		PlayerLoop.prefabs["GUI/Common/Common"] = commonPrefab;
+		PlayerLoop.prefabs["GUI/Common/SettingUI"] = () => add<SettingClickUI>("SettingUI").gameObject;
+		PlayerLoop.prefabs["GUI/ChooseLevel/SmallMap"] = smallMapPrefab;
+		PlayerLoop.prefabs["GUI/Result/accountUnit"] = () => add<AccountUnit>("accountUnit").gameObject;
+		PlayerLoop.prefabs["Biker/biker0"] = bikerPrefab;
+		PlayerLoop.prefabs["Scene/Model/gold"] = goldPrefab;
+		for (int b = 0; b < AdjustData.BIG_MAP_COUNT; b++)
+			for (int s = 0; s <= AdjustData.SMALL_MAP_COUNT; s++)
+			{
+				bool tutorial = s == AdjustData.SMALL_MAP_COUNT;
+				PlayerLoop.prefabs[levels + "scene/motor" + b + "_" + s] = () => terrainPrefab(tutorial);
+			}
+		for (int n = 0; n < 12; n++) PlayerLoop.prefabs[levels + "scene/base_" + n] = basePrefab;
+		for (int n = 0; n < 12; n++) PlayerLoop.prefabs["Scene/Light/" + n] = () => add<Light>("light").gameObject;
+		foreach (string name in new[] { "Particle/yu", "Particle/explosion", "Particle/muban", "Particle/yanwu", "Particle/forwardSnowWind",
+			"Particle/negativeSnowWind", "Particle/snowFlake", "Model/smoke" })
+			PlayerLoop.prefabs["Scene/" + name] = () => add<ParticleSystem>("particle").gameObject;
+		PlayerLoop.prefabs[levels + "daoju/teshu/shuiniguan"] = () => new GameObject("shuiniguan");
+		PlayerLoop.prefabs[levels + "daoju/daoju/cf-zd"] = () => prop("cf-zd");
+		PlayerLoop.prefabs[levels + "daoju/daoju/cf-fsab"] = () => child(prop("cf-fsab"), "fs-b").transform.parent.gameObject;
+		for (int i = 0; i < AdjustData.MOTOR_ALL_NUMBER; i++) PlayerLoop.prefabs["Motor/motor" + i] = motorPrefab;
+		// fields the scenes leave for the code to fill
+		PlayerLoop.unwired = new HashSet<string> { "commonClickObj", "motorObj", "smallLevelPrefab" };
+		PlayerLoop.dress = dress;
+	}
+
+	static T add<T>(string name) where T : Component
+	{
+		return new GameObject(name).AddComponent<T>();
+	}
+
+	static GameObject child(GameObject parent, string name)
+	{
+		GameObject g = new GameObject(name);
+		g.transform.parent = parent.transform;
+		return g;
+	}
+
+	// Scene 0: main menu, level list, garage, mission preview and dialogs.
+	static void menuScene()
+	{
+		add<MainUI>("MainUI");
+		// the level pages live in the sliding right panel, which switches them on again when it opens
+		ChooseLevelDisplay display = add<ChooseLevelDisplay>("ChooseLevelDisplay");
+		display.right = child(display.gameObject, "right");
+		display.right.AddComponent<Animation>().AddClip(slideIn(), "RightAppear");
+		ChooseLevelList list = add<ChooseLevelList>("ChooseLevelList");
+		list.listParent = child(display.right, "listParent");
+		for (int i = 0; i < display.parent.Length; i++) display.parent[i] = child(list.listParent, "parent" + i);
+		add<LoadingUI>("LoadingUI");
+		add<CT_Mission>("CT_Mission");
+		add<GarageDisplayUI>("GarageDisplayUI");
+		add<GarageClickUI>("GarageClickUI");
+		add<GarageMotorLevelUp>("GarageMotorLevelUp");
+		add<RotateCamera>("RotateCamera");
+		curves();
+		add<LimitUI>("LimitUI");
+		add<BoundsUI>("BoundsUI");
+		add<ExitUI>("ExitUI");
+		UnityEngine.Object.Instantiate(Resources.Load("GUI/Common/SettingUI"));
+		add<Audio>("Audio");
+		add<BillManager>("BillManager");
+		add<DebugGame>("DebugGame");
+	}
+
+	// Scene 1: a level, its bike and rider, the HUD and the screens over it.
+	static void playScene()
+	{
+		add<Controler>("Controler");
+		add<CT_Game>("CT_Game");
+		BuildScenes scene = add<BuildScenes>("BuildScenes");
+		scene.baseCubeTrigger = child(scene.gameObject, "baseCubeTrigger");
+		scene.baseCubeTrigger.AddComponent<BoxCollider>();
+		scene.basePipeTrigger = child(scene.gameObject, "basePipeTrigger");
+		scene.basePipeTrigger.AddComponent<BoxCollider>();
+		add<CT_Biker>("CT_Biker");
+		add<CT_Motor>("CT_Motor");
+		add<Motor_Biker>("Motor_Biker");
+		add<CT_MotorCheck>("CT_MotorCheck");
+		add<CT_Start>("CT_Start");
+		CT_End end = add<CT_End>("CT_End");
+		end.smallLanuchBase = child(end.gameObject, "smallLanuchBase");
+		end.smallLanuchBase.AddComponent<OverParticle>();
+		add<CT_Result>("CT_Result");
+		add<CT_Pause>("CT_Pause");
+		add<CT_CheckPoint>("CT_CheckPoint");
+		add<CT_Coin>("CT_Coin");
+		add<CT_BikerAnimation>("CT_BikerAnimation");
+		add<CT_LightMapping>("CT_LightMapping");
+		add<CT_Particle>("CT_Particle");
+		add<CT_Mission>("CT_Mission");
+		add<CT_Acceleration>("CT_Acceleration");
+		add<CT_Audio>("CT_Audio");
+		add<CT_GetReady>("CT_GetReady");
+		add<CT_Material>("CT_Material");
+		add<ConvertColider>("ConvertColider");
+		GamingDisplayUI display = add<GamingDisplayUI>("GamingDisplayUI");
+		display.flamePlane = child(display.gameObject, "flamePlane");
+		display.flamePlane.AddComponent<MeshFilter>().mesh.vertices = new Vector3[4];
+		GamingClickUI click = add<GamingClickUI>("GamingClickUI");
+		foreach (string name in new[] { "acc", "brake", "pitchup", "pitchdown", "raise", "reset", "flamepush", "help" })
+			child(click.gameObject, name).AddComponent<GUITexture>();
+		ResultDisplayUI result = add<ResultDisplayUI>("ResultDisplayUI");
+		for (int i = 0; i < result.starAdd.Length; i++) result.starAdd[i] = child(result.gameObject, "starAdd" + i).AddComponent<StarAdd>();
+		add<Chain>("Chain");
+		add<ResultClickUI>("ResultClickUI");
+		add<PauseClickUI>("PauseClickUI");
+		add<DieClickUI>("DieClickUI");
+		add<TeachUI>("TeachUI");
+		add<HelpUI>("HelpUI");
+		add<LoadingUI>("LoadingUI");
+		add<Audio>("Audio");
+		curves();
+		FollowMotor follow = add<FollowMotor>("FollowMotor");
+		follow.gameObject.AddComponent<Camera>();
+		follow.flameShake = follow.gameObject.AddComponent<FlameShake>();
+		add<DebugGame>("DebugGame");
+	}
+
+	// The rider: the bones BaseBiker looks for, each a ragdoll part, and the copies the pose is kept in.
+	static GameObject bikerPrefab()
+	{
+		GameObject biker = new GameObject("biker0");
+		GameObject root = child(biker, BaseBiker.ROOT);
+		root.AddComponent<Rigidbody>();
+		root.AddComponent<BoxCollider>();
+		foreach (string bone in new[] { BaseBiker.LEFT_HIPS, BaseBiker.LEFT_KNEE, BaseBiker.LEFT_FOOT, BaseBiker.RIGHT_HIPS, BaseBiker.RIGHT_KNEE,
+			BaseBiker.RIGHT_FOOT, BaseBiker.LEFT_ARM, BaseBiker.LEFT_ELBOW, BaseBiker.LEFT_HAND, BaseBiker.RIGHT_ARM, BaseBiker.RIGHT_ELBOW,
+			BaseBiker.RIGHT_HAND, BaseBiker.MIDDLE_SPINE, BaseBiker.HEAD })
+		{
+			GameObject part = child(root, bone);
+			part.AddComponent<Rigidbody>();
+			part.AddComponent<BoxCollider>();
+			child(biker, bone + "_Copy");
+		}
+		child(biker, BaseBiker.HEAD_COPY);
+		return biker;
+	}
+
+	// A coin: the gold model turns, the particle shows the pickup.
+	static GameObject goldPrefab()
+	{
+		Coin coin = add<Coin>("gold");
+		coin.gameObject.AddComponent<SphereCollider>().isTrigger = true;
+		return coin.gameObject;
+	}
+
+	const string levels = "Scene/DecomposeScene/prefabs/";
+
+	static GameObject at(GameObject parent, string name, float z)
+	{
+		GameObject g = child(parent, name);
+		g.transform.localPosition = new Vector3(0, 0, z);
+		return g;
+	}
+
+	// A traffic light: its last child holds the lower and upper lamps.
+	static void lamps(GameObject marker)
+	{
+		GameObject light = child(marker, "light");
+		child(light, "xia");
+		child(light, "shang");
+	}
+
+	// A level's terrain, blank but for the markers BuildScenes looks for: ground, start and finish, three coins,
+	// a checkpoint, and in the tutorial its trigger points.
+	static GameObject terrainPrefab(bool tutorial)
+	{
+		GameObject terrain = new GameObject("terrain");
+		child(terrain, "dimian").AddComponent<Renderer>();
+		lamps(at(terrain, "start", 0));
+		at(terrain, "end", 300);
+		for (int i = 1; i <= 3; i++) at(terrain, "coin", 60 * i);
+		lamps(at(terrain, "sign", 150));
+		string[] teach = { "brakeTrigger", "titlTrigger", "notirTrigger", "handleTrigger" };
+		for (int i = 0; tutorial && i < teach.Length; i++) at(terrain, teach[i], 40 + 50 * i);
+		return terrain;
+	}
+
+	static GameObject basePrefab()
+	{
+		GameObject scenery = new GameObject("base");
+		child(child(scenery, "bounds"), "flare");
+		return scenery;
+	}
+
+	static GameObject prop(string name)
+	{
+		GameObject g = new GameObject(name);
+		g.AddComponent<BoxCollider>();
+		return g;
+	}
+
+	// Scene 2: the loading screen between scenes.
+	static void loadingScene()
+	{
+		add<MiddleUI>("MiddleUI");
+		add<LoadingUI>("LoadingUI");
+		add<CT_Mission>("CT_Mission");
+		add<Audio>("Audio");
+	}
+
+	// The curves the scene held, as plain ramps from 0 to 1.
+	static Curve curves()
+	{
+		Curve curve = add<Curve>("Curve");
+		curve.chooseLevelCurve = ramp();
+		curve.garageCameraMoveCurve = ramp();
+		curve.flushPushCuve = ramp();
+		curve.titleCuve = ramp();
+		return curve;
+	}
+
+	static AnimationCurve ramp()
+	{
+		AnimationCurve c = new AnimationCurve();
+		c.AddKey(0, 0);
+		c.AddKey(1, 1);
+		return c;
+	}
+
+	// Placeholder art for the level panel's clip: the code parks the panel at (-2,1,0) and the clip brings it home.
+	static AnimationClip slideIn()
+	{
+		AnimationClip clip = new AnimationClip();
+		AnimationCurve home = new AnimationCurve();
+		home.AddKey(0, 0);
+		clip.SetCurve("", typeof(Transform), "localPosition.x", home);
+		clip.SetCurve("", typeof(Transform), "localPosition.y", home);
+		return clip;
+	}
+
+	static GameObject commonPrefab()
+	{
+		CommonClickUI common = add<CommonClickUI>("Common");
+		child(common.gameObject, "StoreUI").AddComponent<StoreUI>();
+		return common.gameObject;
+	}
+
+	// One level tile of the level list: everything under allObj; its tap area is the GUITexture the reflections follow.
+	static GameObject smallMapPrefab()
+	{
+		SmallLevelUnit unit = add<SmallLevelUnit>("SmallMap");
+		unit.allObj = child(unit.gameObject, "allObj");
+		foreach (string part in new[] { "backgroundMesh", "star0", "star1", "star2", "number", "time", "dieCount" }) child(unit.allObj, part);
+		// the tap area stays outside allObj: it is what switches allObj on and off (SmallLevelCheckAppear)
+		unit.backgroundUi = child(unit.gameObject, "backgroundUi");
+		// the tile's screen parts sit at the centre of the prefab: ChooseLevelDisplay.setUnitPosition counts from there
+		foreach (Transform part in unit.GetComponentsInChildren<Transform>()) if (part.parent != null && part != unit.allObj.transform) part.localPosition = new Vector3(0.49825f, 0.4999166f, 0);
+		unit.backgroundMesh = unit.allObj.transform.Find("backgroundMesh").gameObject;
+		for (int k = 0; k < unit.star.Length; k++) unit.star[k] = unit.allObj.transform.Find("star" + k).gameObject;
+		unit.number = unit.allObj.transform.Find("number").gameObject.AddComponent<GUIText>();
+		unit.time = unit.allObj.transform.Find("time").gameObject.AddComponent<GUIText>();
+		unit.dieCount = unit.allObj.transform.Find("dieCount").gameObject.AddComponent<GUIText>();
+		unit.backgroundUi.AddComponent<GUITexture>();
+		unit.backgroundUi.AddComponent<SmallLevelCheckAppear>().unit = unit;
+		unit.backgroundMeshReflect = child(unit.gameObject, "backgroundMeshReflect").AddComponent<CameraReflect>();
+		unit.backgroundMeshReflect.reflectObj = unit.backgroundUi;
+		for (int k = 0; k < unit.starReflect.Length; k++)
+		{
+			unit.starReflect[k] = child(unit.gameObject, "starReflect" + k).AddComponent<CameraReflect>();
+			unit.starReflect[k].reflectObj = child(unit.gameObject, "starUi" + k);
+		}
+		return unit.gameObject;
+	}
+
+	// A bike model: the parts and rider points BaseMotor finds by name, the wheels ahead of and behind the body.
+	static GameObject motorPrefab()
+	{
+		GameObject motor = new GameObject("motor");
+		child(motor, "body");
+		child(motor, "boxCollider").AddComponent<BoxCollider>();
+		foreach (string part in new[] { "frontFork", "support", "exhaust", "flamePush", "gas", "dirt", "leftFoots", "rightFoots", "leftHand",
+			"rightHand", "hipsBody", "hipsY", "hipsZ", "head", "pitchUp", "pitchDown", "hipsYCloneDown", "hipsYCloneUp", "hipsZCloneBack",
+			"hipsZCloneFront", "hipsOrg" })
+			child(motor, part);
+		foreach (string wheel in new[] { "backWheel", "frontWheel" })
+		{
+			float z = wheel == "backWheel" ? -0.7f : 0.7f;
+			at(motor, wheel, z).AddComponent<SphereCollider>();
+			at(motor, wheel + "Position", z);
+		}
+		return motor;
+	}
+
+	// What the scene files gave the objects beyond their own fields: every UI object is animated (its clips are
+	// art), the sound objects have sources, the sliding panels and tutorial hints play with time stopped.
+	static readonly HashSet<string> timeStoppedPanels = new HashSet<string> { "right", "left", "gray" };
+	static readonly HashSet<string> rendered = new HashSet<string> { "backgroundMesh", "star", "star0", "star1", "star2", "checkPointBase", "coinBase" };
+
+	static void dress(List<GameObject> made)
+	{
+		foreach (GameObject g in made)
+		{
+			if (g.animation == null) g.AddComponent<Animation>();
+			if (timeStoppedPanels.Contains(g.name) && g.GetComponent<PauseButtonAnimation>() == null) g.AddComponent<PauseButtonAnimation>();
+			if (rendered.Contains(g.name) && g.renderer == null) g.AddComponent<Renderer>();
+		}
+		foreach (GameObject g in made)
+		{
+			Audio audio = g.GetComponent<Audio>();
+			if (audio != null)
+				foreach (Transform t in g.transform) t.gameObject.AddComponent<AudioSource>();
+			GarageDisplayUI garage = g.GetComponent<GarageDisplayUI>();
+			if (garage != null)
+				foreach (GameObject[] bars in new[] { garage.levelUp, garage.levelProgress, garage.levelProgressBackground })
+					foreach (GameObject bar in bars) bar.AddComponent<GUITexture>();
+			if (g.GetComponent<TeachUI>() != null)
+				foreach (Transform hint in g.transform) hint.gameObject.AddComponent<PauseButtonAnimation>();
+			foreach (MonoBehaviour script in g.GetComponents<MonoBehaviour>())
+			{
+				// a panel's parts are inside its allObj, which the panel switches on and off as a whole
+				System.Reflection.FieldInfo allObj = script.GetType().GetField("allObj");
+				if (allObj != null && script.GetType() != typeof(SmallLevelUnit))
+				{
+					Transform panel = ((GameObject)allObj.GetValue(script)).transform;
+					foreach (Transform part in g.transform) if (part != panel) part.parent = panel;
+					panel.gameObject.SetActiveRecursively(false);
+				}
+				System.Reflection.FieldInfo missionText = script.GetType().GetField("missionText");
+				if (missionText != null && missionText.FieldType == typeof(GUIText[]))
+					foreach (GUIText text in (GUIText[])missionText.GetValue(script)) text.gameObject.AddComponent<MissionCompleteDisplay>();
+			}
+		}
 	}
 
 	public static void Main(string[] args)
@@ -21,6 +347,8 @@ public static class Program
 		string line;
 		while (!Application.quit && (line = Console.ReadLine()) != null)
 		{
+			if (line.StartsWith("probe ")) { GUITexture t = Device.find(line.Substring(6)); Rect r = t.GetScreenRect(); Vector2 c = new Vector2(r.x + r.width/2, r.y + r.height/2); Console.WriteLine(t.name + " " + r.x + "," + r.y + " " + r.width + "x" + r.height + " pos " + t.transform.position + " scale " + t.transform.localScale); foreach (GameObject g in PlayerLoop.sceneObjects) { BaseButton b = g.GetComponent<BaseButton>(); if (b != null && g.guiTexture.GetScreenRect().Contains(c)) Console.WriteLine("  hit " + g.transform.parent.name + "/" + g.name + " sign " + b.sign + " active " + g.activeInHierarchy); } continue; }
+			if (line == "dump") { foreach (GameObject g in PlayerLoop.sceneObjects) if (g.name == "backgroundUi" || g.name=="allObj" || g.name.StartsWith("parent") || g.name=="listParent") Console.WriteLine(g.transform.parent.name + "/" + g.name + " " + g.activeSelf + " " + g.activeInHierarchy + " " + g.transform.position + " " + (g.guiText != null ? g.guiText.text : "")); continue; }
 			Console.Write(Device.execute(line));
 		}
 	}

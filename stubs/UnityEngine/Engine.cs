@@ -134,15 +134,14 @@ namespace UnityEngine
 		public static void Log(object message) { Console.Error.WriteLine(message); }
 		public static void LogError(object message) { Console.Error.WriteLine("error: " + message); }
 
-		static string lastException;
+		static readonly HashSet<string> logged = new HashSet<string>();
 
-		// A script's exception: its message and where it was thrown, once while it repeats.
+		// A script's exception: its message and where it was thrown, once.
 		public static void LogException(Exception e)
 		{
 			string[] trace = (e.StackTrace ?? "").Split('\n');
-			string text = e.GetType().Name + ": " + e.Message + " " + trace[0].Trim();
-			if (text != lastException) LogError(text);
-			lastException = text;
+			string text = e.GetType().Name + ": " + e.Message + " " + trace[0].Trim(); if (e is System.Reflection.TargetException) text += e.StackTrace;
+			if (logged.Add(text)) LogError(text);
 		}
 	}
 

@@ -14,6 +14,7 @@ namespace UnityEngine
 	{
 		public static Object Clone(Object original)
 		{
+			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject root = original as GameObject ?? (original as Component)?.gameObject;
 			if (root == null) return (Object)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
 			Dictionary<Object, Object> map = new Dictionary<Object, Object>();

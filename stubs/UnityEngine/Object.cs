@@ -205,6 +205,7 @@ namespace UnityEngine
 			// as in Unity, an exception in a script is logged and the frame goes on
 			try { m.Invoke(this, args); }
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+			catch (TargetException e) { Debug.LogError(GetType().Name + "." + message + ": " + e.Message); }
 		}
 	}
 

@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+// A run of the game as the start joins it: saved prefs in a file of the test's own, scene 0, typed commands.
+public static class Game
+{
+	static readonly string prefsFile = Path.Combine(Path.GetTempPath(), "gravitydrift-test-" + Environment.ProcessId + ".prefs");
+
+	// A first launch, or one with these prefs already saved ("key=value" lines).
+	public static void launch(params string[] savedPrefs)
+	{
+		PlayerPrefs.path = prefsFile;
+		File.WriteAllLines(prefsFile, savedPrefs);
+		relaunch();
+	}
+
+	// The game started again on the same device: what was saved is read back.
+	public static void relaunch()
+	{
+		Program.setup();
+		PlayerPrefs.Reload();
+		GameData.isPlay = false;
+		PlayerLoop.loadScene(ApplicationLevel.CHOOSE_LEVEL);
+		run("wait 1");
+	}
+
+	public static string run(params string[] commands)
+	{
+		string shown = "";
+		foreach (string command in commands) shown += Device.execute(command);
+		return shown;
+	}
+
+	public static string show() { return Device.execute("show"); }
+
+	public static T find<T>() where T : Component
+	{
+		foreach (GameObject g in PlayerLoop.sceneObjects) if (g.GetComponent<T>() != null) return g.GetComponent<T>();
+		return null;
+	}
+
+	public static string saved(string key)
+	{
+		foreach (string line in File.ReadAllLines(prefsFile)) if (line.StartsWith(key + "=")) return line.Substring(key.Length + 1);
+		return null;
+	}
+}

@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The menu scene (0) and the loading scene (2) as the start builds them, driven by taps as a player would.
+[Collection("game")]
+public class MenuTests
+{
+	static int today { get { return (int)(DateTime.Today.Ticks / TimeSpan.TicksPerDay); } }
+
+	[Fact]
+	public void LaunchShowsTheMainMenuWithSavedCoinsAndTheOfferCountdown()
+	{
+		Game.launch("coinCount=1234", "starCount=5");
+		string shown = Game.show();
+		Assert.Contains("coinText: 1234", shown);
+		Assert.Contains("starText: 5", shown);
+		Assert.Contains("liftTime: 71:59:", shown);
+		Assert.Contains("career", shown);
+		Assert.NotNull(Game.saved("loadingTime"));
+	}
+
+	[Fact]
+	public void CareerListsTheMapsAndOpensAnOpenLevelsMissions()
+	{
+		Game.launch();
+		Assert.Contains("smallMapText: PORT(0/45)", Game.run("tap career", "wait 1", "show"));
+		Assert.Contains("smallMapText: GORGE(35 star to unlock)", Game.run("tap ChooseLevelList/nextIndexListPic", "wait 1", "show"));
+		Game.run("tap ChooseLevelList/beforeIndexListPic", "wait 1");
+		Assert.Contains("tipsText: Collect 20 stars to unlock. (20 left)", Game.run("tap smallLevel_0_12/backgroundUi", "show"));
+		string preview = Game.run("wait 2", "tap smallLevel_0_0/backgroundUi", "wait 1", "show");
+		Assert.Contains("missionText0: Pass Level.", preview);
+		Assert.Contains("missionText1: No Crash.", preview);
+		Assert.Contains("missionText2: Finish Time : 60 Seconds.", preview);
+		Assert.False(Game.find<ChooseLevelDisplay>().isDisplay);
+		Game.run("tap LoadingUI/exitPic", "wait 1");
+		Assert.True(Game.find<ChooseLevelDisplay>().isDisplay);
+	}
+
+	[Fact]
+	public void GarageSellsAMotorOnlyForEnoughCoinsAndUpgradesIt()
+	{
+		Game.launch("coinCount=20000");
+		string shown = Game.run("tap garage", "wait 1", "tap GarageClickUI/nextPic", "wait 0.5", "show");
+		Assert.Contains("motorDestribeText: Electric bike", shown);
+		Assert.Contains("motorCostText: 18000", shown);
+		Game.run("tap buyMotorPic", "wait 0.5");
+		Assert.Equal("2000", Game.saved("coinCount"));
+		Assert.True(FileData.isMotorBuy(1));
+		Assert.Equal("1", Game.saved("useMotor"));
+
+		Game.run("tap GarageClickUI/nextPic", "wait 0.5", "tap buyMotorPic", "wait 0.5");
+		Assert.True(Game.find<GarageDisplayUI>().commonClickUI.isPurchase);
+		Assert.False(FileData.isMotorBuy(2));
+
+		Game.run("key Escape", "tap GarageClickUI/beforePic", "wait 0.5", "tap upgragePic", "wait 0.5", "tap leveUpPic0", "wait 0.5");
+		Assert.Contains("levelUpCostText: 800", Game.show());
+		Game.run("tap GarageClickUI/ok_nextPic", "wait 0.5");
+		Assert.Equal("1200", Game.saved("coinCount"));
+		Assert.Equal("1", Game.saved("motorProperty1-0"));
+	}
+
+	[Fact]
+	public void StorePurchaseButtonsBuyNothing()
+	{
+		Game.launch("coinCount=100");
+		Game.run("tap addCoinPic", "wait 0.5", "tap purchasePic0", "tap purchasePic5", "wait 0.5");
+		Assert.Equal(100, FileData.coinCount);
+		Assert.Contains("coinText: 100", Game.show());
+	}
+
+	[Fact]
+	public void DailyBonusShowsOnTheNextDaysLaunch()
+	{
+		Game.launch("dailyLoadingCount=1", "platformLastLoginDay=" + (today - 1), "platformLoginDays=1");
+		string shown = Game.show();
+		Assert.Contains("loginTips1: Current : Day 3", shown);
+		Assert.Contains("loginTips2: 12% extra coins will be rewarded after a race !", shown);
+		Assert.Equal(0.12f, float.Parse(Game.saved("bounds"), System.Globalization.CultureInfo.InvariantCulture), 3);
+		Game.run("tap BoundsUI/okPic", "wait 1");
+		Assert.Equal(MainUI.STATE.main, Game.find<MainUI>().state);
+	}
+
+	[Fact]
+	public void LimitedOfferPanelCountsDownAndGivesTheMotorForItsPrice()
+	{
+		Game.launch("coinCount=30000");
+		Assert.Contains("timeLeftTime: 71:59:", Game.run("tap lift", "wait 1", "show"));
+		Game.run("tap LimitUI/okPic", "wait 1");
+		Assert.True(FileData.isMotorBuy(2));
+		Assert.Equal("0", Game.saved("coinCount"));
+	}
+
+	[Fact]
+	public void SettingsAreSavedAndShownOnTheNextLaunch()
+	{
+		Game.launch();
+		Game.run("tap setting", "wait 0.5", "tap musicPic", "tap soundPic", "tap gravityPic", "wait 0.5");
+		Assert.Equal("0", Game.saved("music"));
+		Assert.Equal("0", Game.saved("sound"));
+		Assert.Equal("1", Game.saved("isUseGravity"));
+		Game.relaunch();
+		Assert.Equal(0, FileData.music);
+		Assert.True(GameData.isGravity);
+	}
+
+	[Fact]
+	public void MoreGamesAndTheExitDialogReachThePlatform()
+	{
+		Game.launch();
+		StringWriter log = new StringWriter();
+		TextWriter stderr = Console.Error;
+		Console.SetError(log);
+		try { Game.run("tap moreGame", "key Escape", "key Escape", "wait 0.5", "tap ExitUI/yesPic"); }
+		finally { Console.SetError(stderr); }
+		Assert.Contains("more game", log.ToString());
+		Assert.True(Application.quit);
+	}
+
+	[Fact]
+	public void MissionPreviewLeadsThroughTheGarageToTheLoadingScene()
+	{
+		Game.launch();
+		Game.run("tap career", "wait 1", "tap smallLevel_0_0/backgroundUi", "wait 1", "tap LoadingUI/nextPic", "wait 1");
+		Assert.True(Game.find<GarageDisplayUI>().isDiaplay);
+		Action middle = PlayerLoop.scenes[ApplicationLevel.MIDDLE];
+		string loading = null;
+		PlayerLoop.scenes[ApplicationLevel.MIDDLE] = () => { middle(); loading = "loaded"; };
+		PlayerLoop.scenes[ApplicationLevel.PLAY_GAME] = () => loading += ", then asked for the level";
+		Game.run("tap GarageClickUI/ok_nextPic", "wait 0.5");
+		Assert.Equal("loaded, then asked for the level", loading);
+		Assert.Equal(ApplicationLevel.PLAY_GAME, Application.loadedLevel);
+	}
+}
