@@ -100,10 +100,10 @@ public abstract class Motor : MonoBehaviour{
 				motorRigidbody.drag=p[23];
 				motorRigidbody.angularDrag=p[24];
 
-				connect(frontForkRigidbody,motorRigidbody,ConfigurableJointMotion.Locked);
-				connect(motorSupportRigidbody,motorRigidbody,ConfigurableJointMotion.Locked);
-				connect(frontWheel.wheelRigidbody,frontForkRigidbody,ConfigurableJointMotion.Free);
-				connect(backWheel.wheelRigidbody,motorSupportRigidbody,ConfigurableJointMotion.Free);
+				connect(frontForkRigidbody,motorRigidbody,true);
+				connect(motorSupportRigidbody,motorRigidbody,true);
+				connect(frontWheel.wheelRigidbody,frontForkRigidbody,false);
+				connect(backWheel.wheelRigidbody,motorSupportRigidbody,false);
 
 				motorBody=bodyTran.gameObject.AddComponent<MotorContact>();
 				motorBoxCollider=boxColliderTran.gameObject.AddComponent<MotorContact>();
@@ -161,12 +161,14 @@ public abstract class Motor : MonoBehaviour{
 				return wheel;
 		}
 
-		public void connect(Rigidbody part,Rigidbody to,ConfigurableJointMotion rotation){
-				ConfigurableJoint joint=part.gameObject.AddComponent<ConfigurableJoint>();
-				joint.xMotion=joint.yMotion=joint.zMotion=ConfigurableJointMotion.Locked;
-				joint.angularYMotion=joint.angularZMotion=ConfigurableJointMotion.Locked;
-				joint.angularXMotion=rotation;
+		// a hinge about x; fork and support swing on a spring within limits (suspension)
+		public void connect(Rigidbody part,Rigidbody to,bool isSpring){
+				HingeJoint joint=part.gameObject.AddComponent<HingeJoint>();
+				joint.axis=Vector3.right;
 				joint.connectedBody=to;
+				joint.useSpring=joint.useLimits=isSpring;
+				joint.spring=Func.getSpringJoint();
+				joint.limits=Func.getLimitJoint();
 		}
 
 		public BaseParticle addParticle(BaseParticle particle,Transform startTransform,string name){
