@@ -279,21 +279,26 @@ public static class Program
 		return unit.gameObject;
 	}
 
-	// A bike model: the parts and rider points BaseMotor finds by name, the wheels ahead of and behind the body.
+	// A bike model: the parts and rider points BaseMotor finds by name, the wheels behind and ahead of the body.
 	static GameObject motorPrefab()
 	{
 		GameObject motor = new GameObject("motor");
-		child(motor, "body");
-		child(motor, "boxCollider").AddComponent<BoxCollider>();
-		foreach (string part in new[] { "frontFork", "support", "exhaust", "flamePush", "gas", "dirt", "leftFoots", "rightFoots", "leftHand",
-			"rightHand", "hipsBody", "hipsY", "hipsZ", "head", "pitchUp", "pitchDown", "hipsYCloneDown", "hipsYCloneUp", "hipsZCloneBack",
-			"hipsZCloneFront", "hipsOrg" })
-			child(motor, part);
+		GameObject body = child(motor, "body");
+		body.AddComponent<BoxCollider>();
+		child(body, "boxCollider").AddComponent<BoxCollider>();
+		foreach (string part in new[] { "exhaust", "leftFoots", "rightFoots", "leftHand", "rightHand", "hipsBody", "hipsY", "hipsZ", "head",
+			"pitchUp", "pitchDown", "hipsYCloneDown", "hipsYCloneUp", "hipsZCloneBack", "hipsZCloneFront", "hipsOrg" })
+			child(body, part);
+		child(motor, "frontFork");
+		child(motor, "support");
+		child(motor, "flamePush").AddComponent<ParticleSystem>();
+		child(motor, "gas").AddComponent<ParticleEmitter>();
+		child(motor, "dirt").AddComponent<ParticleSystem>();
 		foreach (string wheel in new[] { "backWheel", "frontWheel" })
 		{
 			float z = wheel == "backWheel" ? -0.7f : 0.7f;
 			at(motor, wheel, z).AddComponent<SphereCollider>();
-			at(motor, wheel + "Position", z);
+			at(body, wheel + "Position", z);
 		}
 		return motor;
 	}
