@@ -14,7 +14,7 @@ public static class Program
 		PlayerLoop.scenes[ApplicationLevel.PLAY_GAME] = playScene;
 		PlayerLoop.scenes[ApplicationLevel.MIDDLE] = loadingScene;
 		PlayerLoop.prefabs["GUI/Common/Common"] = commonPrefab;
-		PlayerLoop.prefabs["GUI/Common/SettingUI"] = () => add<SettingClickUI>("SettingUI").gameObject;
+		PlayerLoop.prefabs["GUI/Common/SettingUI"] = settingPrefab;
 		PlayerLoop.prefabs["GUI/ChooseLevel/SmallMap"] = smallMapPrefab;
 		PlayerLoop.prefabs["GUI/Result/accountUnit"] = () => add<AccountUnit>("accountUnit").gameObject;
 		PlayerLoop.prefabs["Biker/biker0"] = bikerPrefab;
@@ -250,6 +250,18 @@ public static class Program
 		CommonClickUI common = add<CommonClickUI>("Common");
 		child(common.gameObject, "StoreUI").AddComponent<StoreUI>();
 		return common.gameObject;
+	}
+
+	// The settings panel: its buttons and check marks in settingObj, the credits' back button in creditObj.
+	static GameObject settingPrefab()
+	{
+		SettingClickUI setting = add<SettingClickUI>("SettingUI");
+		setting.settingObj = child(setting.gameObject, "settingObj");
+		setting.creditObj = child(setting.gameObject, "creditObj");
+		foreach (System.Reflection.FieldInfo f in typeof(SettingClickUI).GetFields())
+			if (f.FieldType == typeof(GUITexture))
+				f.SetValue(setting, child(f.Name == "creditBackPic" ? setting.creditObj : setting.settingObj, f.Name).AddComponent<GUITexture>());
+		return setting.gameObject;
 	}
 
 	// One level tile of the level list: everything under allObj; its tap area is the GUITexture the reflections follow.
