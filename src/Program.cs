@@ -339,16 +339,17 @@ public static class Program
 					foreach (GameObject bar in bars) bar.AddComponent<GUITexture>();
 			if (g.GetComponent<TeachUI>() != null)
 				foreach (Transform hint in g.transform) hint.gameObject.AddComponent<PauseButtonAnimation>();
+			// the main menu's buttons sit in its right panel, which displayMain switches on again
+			MainUI main = g.GetComponent<MainUI>();
+			if (main != null)
+				foreach (Component part in new Component[] { main.quickStart, main.career, main.garage, main.moreGame, main.setting, main.lift,
+					main.liftTime, main.moregameText, main.quickPlayText, main.garageNew, main.careerText, main.garageText, main.liftBoundsPic, main.sign.transform })
+					part.transform.parent = main.right.transform;
 			foreach (MonoBehaviour script in g.GetComponents<MonoBehaviour>())
 			{
-				// a panel's parts are inside its allObj, which the panel switches on and off as a whole
-				System.Reflection.FieldInfo allObj = script.GetType().GetField("allObj");
-				if (allObj != null && script.GetType() != typeof(SmallLevelUnit))
-				{
-					Transform panel = ((GameObject)allObj.GetValue(script)).transform;
-					foreach (Transform part in g.transform) if (part != panel) part.parent = panel;
-					panel.gameObject.SetActiveRecursively(false);
-				}
+				// the pause and death panels start hidden; the code shows their parts one by one
+				if (script.GetType().GetField("allObj") != null && script.GetType() != typeof(SmallLevelUnit))
+					foreach (Transform part in g.transform) part.gameObject.SetActiveRecursively(false);
 				System.Reflection.FieldInfo missionText = script.GetType().GetField("missionText");
 				if (missionText != null && missionText.FieldType == typeof(GUIText[]))
 					foreach (GUIText text in (GUIText[])missionText.GetValue(script)) text.gameObject.AddComponent<MissionCompleteDisplay>();
@@ -364,8 +365,6 @@ public static class Program
 		string line;
 		while (!Application.quit && (line = Console.ReadLine()) != null)
 		{
-			if (line.StartsWith("probe ")) { GUITexture t = Device.find(line.Substring(6)); Rect r = t.GetScreenRect(); Vector2 c = new Vector2(r.x + r.width/2, r.y + r.height/2); Console.WriteLine(t.name + " " + r.x + "," + r.y + " " + r.width + "x" + r.height + " pos " + t.transform.position + " scale " + t.transform.localScale); foreach (GameObject g in PlayerLoop.sceneObjects) { BaseButton b = g.GetComponent<BaseButton>(); if (b != null && g.guiTexture.GetScreenRect().Contains(c)) Console.WriteLine("  hit " + g.transform.parent.name + "/" + g.name + " sign " + b.sign + " active " + g.activeInHierarchy); } continue; }
-			if (line == "dump") { foreach (GameObject g in PlayerLoop.sceneObjects) if (g.name == "backgroundUi" || g.name=="allObj" || g.name.StartsWith("parent") || g.name=="listParent") Console.WriteLine(g.transform.parent.name + "/" + g.name + " " + g.activeSelf + " " + g.activeInHierarchy + " " + g.transform.position + " " + (g.guiText != null ? g.guiText.text : "")); continue; }
 			Console.Write(Device.execute(line));
 		}
 	}

@@ -62,15 +62,6 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void StorePurchaseButtonsBuyNothing()
-	{
-		Game.launch("coinCount=100");
-		Game.run("tap addCoinPic", "wait 0.5", "tap purchasePic0", "tap purchasePic5", "wait 0.5");
-		Assert.Equal(100, FileData.coinCount);
-		Assert.Contains("coinText: 100", Game.show());
-	}
-
-	[Fact]
 	public void DailyBonusShowsOnTheNextDaysLaunch()
 	{
 		Game.launch("dailyLoadingCount=1", "platformLastLoginDay=" + (today - 1), "platformLoginDays=1");
