@@ -71,14 +71,11 @@ namespace UnityEngine
 			PlayerLoop.Register(this);
 		}
 
-		public bool activeSelf { get { return activeSelfFlag; } }
 		public bool activeInHierarchy { get { return activeSelfFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-
-		public void SetActive(bool value)
+		public bool active
 		{
-			activeSelfFlag = value;
-			if (value) PlayerLoop.AwakeTree(this);
+			get { return activeInHierarchy; }
+			set { activeSelfFlag = value; if (value) PlayerLoop.AwakeTree(this); }
 		}
 
 		public void SetActiveRecursively(bool value)
@@ -196,7 +193,6 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time) { PlayerLoop.invokes.Add(new PlayerLoop.Invocation(this, methodName, Time.time + time)); }
 		public void CancelInvoke() { PlayerLoop.invokes.RemoveAll(i => i.target == this); }
 		public void CancelInvoke(string methodName) { PlayerLoop.invokes.RemoveAll(i => i.target == this && i.method == methodName); }
-		public bool IsInvoking(string methodName) { return PlayerLoop.invokes.Exists(i => i.target == this && i.method == methodName); }
 
 		internal void Send(string message, params object[] args)
 		{

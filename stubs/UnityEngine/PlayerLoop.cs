@@ -166,9 +166,6 @@ namespace UnityEngine
 			}
 		}
 
-		// Sends a message to every running script, as the engine does for OnApplicationPause and the like.
-		public static void broadcast(string message, params object[] args) { Each(message, args); }
-
 		public static void frame()
 		{
 			Time.realtimeSinceStartup += frameTime;
