@@ -142,7 +142,7 @@ namespace UnityEngine
 		{
 			foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
 			{
-				Type t = a.GetType(name);
+				Type t = a.GetType(name) ?? a.GetType("UnityEngine." + name);
 				if (t != null && typeof(Component).IsAssignableFrom(t)) return t;
 			}
 			return null;
