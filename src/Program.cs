@@ -32,6 +32,11 @@ public static class Program
 			PlayerLoop.prefabs["Scene/" + name] = () => add<ParticleSystem>("particle").gameObject;
 		PlayerLoop.prefabs[levels + "daoju/teshu/shuiniguan"] = () => new GameObject("shuiniguan");
 		PlayerLoop.prefabs[levels + "daoju/daoju/cf-zd"] = () => prop("cf-zd");
+		// motor0_4's props: fire, lifts, loose and hinged obstacles, a turning drum, a dropping bucket
+		foreach (string name in new[] { "cf-hq", "cf-sjta_x", "cf-yta_x", "yt-a", "cf-xzb", "cf-gtb_x", "cf-ttb", "cf-jzxb" })
+			PlayerLoop.prefabs[levels + "daoju/daoju/" + name] = () => prop(name);
+		PlayerLoop.prefabs[levels + "daoju/daoju/cf-sjtc"] = () => child(prop("cf-sjtc"), "sjt-b").transform.parent.gameObject;
+		PlayerLoop.prefabs[levels + "daoju/daoju/cf-sntt_x"] = () => child(prop("cf-sntt_x"), "cf-ttd").transform.parent.gameObject;
 		PlayerLoop.prefabs[levels + "daoju/daoju/cf-fsab"] = () => child(prop("cf-fsab"), "fs-b").transform.parent.gameObject;
 		for (int i = 0; i < AdjustData.MOTOR_ALL_NUMBER; i++) PlayerLoop.prefabs["Motor/motor" + i] = motorPrefab;
 		// fields the scenes leave for the code to fill
