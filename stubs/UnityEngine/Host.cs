@@ -88,7 +88,7 @@ namespace UnityEngine
 	static class Wiring
 	{
 		static int cell;
-		const int cellWidth = 100, cellHeight = 90, cellSize = 2;
+		const int cellWidth = 100, cellHeight = 90;
 
 		internal static void Reset() { cell = 0; }
 
@@ -154,13 +154,13 @@ namespace UnityEngine
 			return g.AddComponent(type);
 		}
 
-		// A blank GUITexture gets its own small cell, so a tap on it hits nothing else, not even a button whose
-		// touch area the code enlarges (up to 80 px); the cells go on above the top of the screen.
+		// A blank GUITexture gets its own 40x30 px cell, so a tap on it hits nothing else, not even a button whose
+		// touch area the code moves or enlarges (up to 80 px); the cells go on above the top of the screen.
 		static void GiveCell(GUITexture texture)
 		{
 			int columns = Screen.width / cellWidth, index = cell++;
 			texture.transform.localScale = Vector3.zero;
-			texture.pixelInset = new Rect(index % columns * cellWidth + cellWidth / 2, index / columns * cellHeight + cellHeight / 2, cellSize, cellSize);
+			texture.pixelInset = new Rect(index % columns * cellWidth + cellWidth / 2, index / columns * cellHeight + cellHeight / 2, 40, 30);
 		}
 	}
 
