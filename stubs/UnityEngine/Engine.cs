@@ -134,7 +134,7 @@ namespace UnityEngine
 		public static void Log(object message) { Console.Error.WriteLine(message); }
 		public static void LogError(object message) { Console.Error.WriteLine("error: " + message); }
 
-		static readonly HashSet<string> logged = new HashSet<string>();
+		internal static readonly HashSet<string> logged = new HashSet<string>();
 
 		// A script's exception: its message and where it was thrown, once.
 		public static void LogException(Exception e)

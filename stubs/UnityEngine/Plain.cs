@@ -169,11 +169,12 @@ namespace UnityEngine
 		public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 	}
 
-	// Unity hands out the font's material when none is set, so a text always has one
+	// Unity hands out the font's material when none is set (or null is set), so a text always has one
 	public class GUIText : GUIElement
 	{
 		public string text = "";
-		public Material material = new Material();
+		[SerializeField] Material fontMaterial = new Material(), own;
+		public Material material { get { return own ?? fontMaterial; } set { own = value; } }
 	}
 
 	public static class GUI

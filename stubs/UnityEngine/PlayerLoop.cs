@@ -36,7 +36,7 @@ namespace UnityEngine
 			foreach (GameObject g in objects.ToArray()) DestroyNow(g);
 			objects.Clear(); behaviours.Clear(); invokes.Clear(); destroyQueue.Clear(); assets.Clear(); built.Clear();
 			building = buildingAsset = 0; pendingLevel = -1; fixedAccumulator = 0;
-			Time.Reset(); Input.Reset(); PlayerPrefs.Clear(); Wiring.Reset();
+			Time.Reset(); Input.Reset(); PlayerPrefs.Clear(); Wiring.Reset(); Debug.logged.Clear();
 			Application.loadedLevel = 0; Application.quit = false;
 		}
 
