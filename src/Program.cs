@@ -120,10 +120,15 @@ public static class Program
 		GamingClickUI click = add<GamingClickUI>("GamingClickUI");
 		foreach (string name in new[] { "acc", "brake", "pitchup", "pitchdown", "raise", "reset", "flamepush", "help" })
 			child(click.gameObject, name).AddComponent<GUITexture>();
+		// the result screen: its parts in its right panel, which it shows and its reset hides; the buttons it shows are the ones tapped
 		ResultDisplayUI result = add<ResultDisplayUI>("ResultDisplayUI");
-		for (int i = 0; i < result.starAdd.Length; i++) result.starAdd[i] = child(result.gameObject, "starAdd" + i).AddComponent<StarAdd>();
+		result.resultAllGui = result.right = child(result.gameObject, "right");
+		ResultClickUI resultClick = result.gameObject.AddComponent<ResultClickUI>();
+		resultClick.nextButtonPic = result.nextButtonPic = child(result.gameObject, "nextButtonPic").AddComponent<GUITexture>();
+		resultClick.menuButtonPic = result.menuButtonPic = child(result.gameObject, "menuButtonPic").AddComponent<GUITexture>();
+		resultClick.retryButtonPic = result.retryButtonPic = child(result.gameObject, "retryButtonPic").AddComponent<GUITexture>();
+		for (int i = 0; i < result.starAdd.Length; i++) result.starAdd[i] = add<StarAdd>("starAdd" + i);
 		add<Chain>("Chain");
-		add<ResultClickUI>("ResultClickUI");
 		add<PauseClickUI>("PauseClickUI");
 		add<DieClickUI>("DieClickUI");
 		add<TeachUI>("TeachUI");
@@ -325,8 +330,32 @@ public static class Program
 	static readonly HashSet<string> timeStoppedPanels = new HashSet<string> { "right", "left", "gray" };
 	static readonly HashSet<string> rendered = new HashSet<string> { "backgroundMesh", "star", "star0", "star1", "star2", "checkPointBase", "coinBase" };
 
+	// The groups a screen switches on and off as a whole, with the parts the scene held in each.
+	static readonly Dictionary<string, string> groups = new Dictionary<string, string>
+	{
+		{ "LoadingUI/right", "loading levelMap levelName isAllScreenBackground rightMission rightTipsBackground" },
+		{ "LoadingUI/rightMission", "missionText0 missionText1 missionText2 missionIsDone0 missionIsDone1 missionIsDone2" },
+		{ "LoadingUI/rightTipsBackground", "tipsText0 tipsText1" },
+		{ "ResultDisplayUI/backGround", "accountListPic" }, { "ResultDisplayUI/rateObj", "rateYesPic rateNoPic" },
+		{ "ResultDisplayUI/tipsBackground", "tipsContentText" }, { "DieClickUI/limitObj", "checkButtonPic noButtonPic" },
+		{ "TeachUI/chooseModeObj", "modeGravityPic modeButtonPic okPic buttonDuihao gravityDuihao" }, { "TeachUI/accObj", "accFinger" },
+		{ "TeachUI/brakeObj", "brakeFinger" }, { "TeachUI/titlButtonobj", "titlFinger" }, { "TeachUI/titlGravityobj", "titlGravity" },
+		{ "TeachUI/nitroButtonObj", "nitroFinger" }, { "TeachUI/nitroTipsObj", "nitroHandPic nitroTipsPic" },
+		{ "TeachUI/pointObj", "pointPic pointTipsPic" }, { "TeachUI/handleButtonObj", "handleButtonFinger" },
+		{ "TeachUI/handleGravityObj", "handleGravityFinger" },
+		{ "HelpUI/circleObj", "accCircle brakeCircle pitchDownCircle pitchUpCircle raiseCircle" },
+		{ "HelpUI/coinObj", "coinArrow checkPointArrow coinText checkPointText coinCircle checkpointCircle" },
+	};
+	// Screens of the play scene whose parts start switched off: the code shows them piece by piece.
+	static readonly HashSet<string> hiddenScreens = new HashSet<string> { "PauseClickUI", "DieClickUI", "TeachUI", "HelpUI", "LoadingUI" };
+
 	static void dress(List<GameObject> made)
 	{
+		List<(Transform part, Transform group)> moves = new List<(Transform, Transform)>();
+		foreach (GameObject g in made)
+			if (g.transform.parent != null && groups.TryGetValue(g.transform.parent.name + "/" + g.name, out string parts))
+				foreach (string part in parts.Split(' ')) moves.Add((g.transform.parent.Find(part), g.transform));
+		foreach ((Transform part, Transform group) in moves) part.parent = group;
 		foreach (GameObject g in made)
 		{
 			if (g.animation == null) g.AddComponent<Animation>();
@@ -343,23 +372,30 @@ public static class Program
 				foreach (GameObject[] bars in new[] { garage.levelUp, garage.levelProgress, garage.levelProgressBackground })
 					foreach (GameObject bar in bars) bar.AddComponent<GUITexture>();
 			if (g.GetComponent<TeachUI>() != null)
-				foreach (Transform hint in g.transform) hint.gameObject.AddComponent<PauseButtonAnimation>();
+				foreach (Transform hint in g.GetComponentsInChildren<Transform>()) if (hint != g.transform) hint.gameObject.AddComponent<PauseButtonAnimation>();
 			// the main menu's buttons sit in its right panel, which displayMain switches on again
 			MainUI main = g.GetComponent<MainUI>();
 			if (main != null)
 				foreach (Component part in new Component[] { main.quickStart, main.career, main.garage, main.moreGame, main.setting, main.lift,
 					main.liftTime, main.moregameText, main.quickPlayText, main.garageNew, main.careerText, main.garageText, main.liftBoundsPic, main.sign.transform })
 					part.transform.parent = main.right.transform;
+			// the result screen's parts are in resultAllGui, which its reset switches off; it is the right panel displayAccount shows
+			ResultDisplayUI result = g.GetComponent<ResultDisplayUI>();
+			if (result != null)
+			{
+				foreach (Transform part in g.transform) if (part != result.resultAllGui.transform) part.parent = result.resultAllGui.transform;
+				result.resultAllGui.SetActiveRecursively(false);
+			}
 			foreach (MonoBehaviour script in g.GetComponents<MonoBehaviour>())
 			{
-				// the pause and death panels start hidden; the code shows their parts one by one
-				if (script.GetType().GetField("allObj") != null && script.GetType() != typeof(SmallLevelUnit))
-					foreach (Transform part in g.transform) part.gameObject.SetActiveRecursively(false);
 				System.Reflection.FieldInfo missionText = script.GetType().GetField("missionText");
 				if (missionText != null && missionText.FieldType == typeof(GUIText[]))
 					foreach (GUIText text in (GUIText[])missionText.GetValue(script)) text.gameObject.AddComponent<MissionCompleteDisplay>();
 			}
 		}
+		foreach (GameObject g in made)
+			if (Application.loadedLevel == ApplicationLevel.PLAY_GAME && hiddenScreens.Contains(g.name))
+				foreach (Transform part in g.transform) part.gameObject.SetActiveRecursively(false);
 	}
 
 	public static void Main(string[] args)
