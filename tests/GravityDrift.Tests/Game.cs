@@ -20,7 +20,9 @@ public static class Game
 	{
 		Program.setup();
 		PlayerPrefs.Reload();
-		GameData.isPlay = false;
+		// what the last run left in the game's statics, which a new process starts without
+		GameData.isPlay = GameData.isToLevel = false;
+		GamingStorageData.reset();
 		PlayerLoop.loadScene(ApplicationLevel.CHOOSE_LEVEL);
 		run("wait 1");
 	}

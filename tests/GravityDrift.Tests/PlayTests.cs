@@ -1,0 +1,164 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The play scene (1) as the start builds it, reached from the menus and driven by taps and keys as a player would.
+[Collection("game")]
+public class PlayTests
+{
+	const string toGarage = "tap career|wait 1|tap smallLevel_0_0/backgroundUi|wait 1|tap LoadingUI/nextPic|wait 1";
+
+	// Level 1 from the garage's OK, once its countdown is over.
+	static Controler ride(params string[] saved)
+	{
+		Game.launch(saved);
+		Game.run((toGarage + "|tap GarageClickUI/ok_nextPic|wait 5").Split('|'));
+		return Game.find<Controler>();
+	}
+
+	static string result(string button)
+	{
+		return Game.run("key F9", "wait 0.5", "tap accountNextButtonGui", "wait 1", "tap accountNextButtonGui", "wait 1", "tap " + button, "wait 3", "show");
+	}
+
+	[Fact]
+	public void GarageOkShowsTheLoadingScreenThenTheLevelAndItsCountdown()
+	{
+		Game.launch();
+		Game.run(toGarage.Split('|'));
+		Assert.Contains("loading", Game.run("tap GarageClickUI/ok_nextPic", "show"));
+		Assert.Contains("levelCount: Level : 1", Game.run("wait 1", "show"));
+		CT_GetReady ready = Game.find<CT_GetReady>();
+		Assert.True(ready.startLight.upObj.active);
+		Assert.False(ready.startLight.downObj.active);
+		Game.run("wait 3");
+		Assert.True(ready.isReady);
+		Assert.True(ready.startLight.downObj.active);
+		Assert.True(Game.find<CT_Game>().isStart);
+	}
+
+	[Fact]
+	public void TheHudTimerRuns()
+	{
+		ride();
+		Assert.Contains("spendAllTime: 00:01", Game.show());
+		Assert.Contains("spendAllTime: 00:03", Game.run("wait 2", "show"));
+	}
+
+	[Fact]
+	public void ArrowKeysAndSpaceDriveTheBikeOnTheGround()
+	{
+		Motor motor = ride().ct_motor.myMotor;
+		// the test plays the physics engine: both wheels touch the ground
+		foreach (MotorWheel wheel in new[] { motor.backWheel, motor.frontWheel })
+			typeof(MotorContact).GetMethod("OnCollisionEnter", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(wheel, new object[] { new Collision { contacts = new[] { new ContactPoint() } } });
+		Game.run("hold UpArrow 0.5");
+		float driven = motor.motorRigidbody.velocity.z;
+		Assert.True(driven > 2);
+		Game.run("hold DownArrow 0.5");
+		Assert.True(motor.motorRigidbody.velocity.z < driven / 2);
+		Game.run("hold LeftArrow 0.5");
+		Assert.True(motor.motorRigidbody.angularVelocity.x < 0);
+		Game.run("hold RightArrow 1");
+		Assert.True(motor.motorRigidbody.angularVelocity.x > 0);
+		Game.run("hold Space 0.1");
+		Assert.True(motor.motorRigidbody.velocity.y > 0);
+	}
+
+	[Fact]
+	public void EscapePausesWithTheMissionsOpensSettingsAndResumes()
+	{
+		ride();
+		string paused = Game.run("key Escape", "wait 0.5", "show");
+		Assert.Equal(0, Time.timeScale);
+		Assert.Contains("missionText1: No Crash.", paused);
+		Assert.Contains("resumeButtonPic", paused);
+		Assert.DoesNotContain("acc,", paused);
+		Assert.Contains("musicPic", Game.run("tap settingButtonPic", "wait 0.5", "show"));
+		Assert.Contains("settingButtonPic", Game.run("tap backPic", "wait 0.5", "show"));
+		string resumed = Game.run("key Escape", "wait 0.5", "show");
+		Assert.Equal(1, Time.timeScale);
+		Assert.DoesNotContain("resumeButtonPic", resumed);
+		Assert.Contains("acc,", resumed);
+	}
+
+	[Fact]
+	public void PauseRestartCountsDownAgainAndMenuGoesBackToTheLevelList()
+	{
+		CT_GetReady ready = ride().ct_getReady;
+		Game.run("key Escape", "wait 0.5", "tap restartButtonPic", "wait 1");
+		Assert.False(ready.isReady);
+		Assert.Contains("spendAllTime: 00:00", Game.show());
+		Game.run("wait 3");
+		Assert.True(ready.isReady);
+		Game.run("key Escape", "wait 0.5", "tap menuButtonPic", "wait 2");
+		Assert.Equal(ApplicationLevel.CHOOSE_LEVEL, Application.loadedLevel);
+		Assert.Contains("smallMapText: PORT(0/45)", Game.show());
+	}
+
+	[Fact]
+	public void HelpStopsTheGameUntilClosed()
+	{
+		ride();
+		Assert.Contains("accCircle", Game.run("tap help", "wait 0.5", "show"));
+		Assert.Equal(0, Time.timeScale);
+		Assert.DoesNotContain("accCircle", Game.run("tap stop", "wait 0.5", "show"));
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
+	public void FinishShowsTheAccountAndSavesCoinsStarsMissionsAndBestTime()
+	{
+		ride("coinCount=1000");
+		string account = Game.run("key F9", "wait 0.5", "show");
+		Assert.Contains("text: Complete this level", account);
+		Assert.Contains("text: Star award", account);
+		Assert.Equal("1380", Game.saved("coinCount"));
+		Assert.Equal("1", Game.saved("starCount"));
+		Assert.Equal("1", Game.saved("smallMapSutiation0-0"));
+		Assert.Equal("0", Game.saved("smallMapLessTime0-0"));
+		StringWriter log = new StringWriter();
+		TextWriter stderr = Console.Error;
+		Console.SetError(log);
+		string last;
+		try { last = Game.run("tap accountNextButtonGui", "wait 1", "tap accountNextButtonGui", "wait 1", "show"); }
+		finally { Console.SetError(stderr); }
+		Assert.DoesNotContain("error:", log.ToString());
+		Assert.Contains("levelDisplayText: Level 1 :", last);
+		Assert.Contains("missionText0: Pass Level.", last);
+		Assert.Contains("coinText: 1380", last);
+		Assert.Contains("rateYesPic", last);
+	}
+
+	[Fact]
+	public void ResultButtonsLeadToTheNextLevelARetryAndTheMenu()
+	{
+		ride("isRate=1");
+		Assert.Contains("levelCount: Level : 2", result("nextButtonPic"));
+		Assert.Equal(1, GameData.smallMapIndex);
+		Assert.Contains("levelCount: Level : 2", result("retryButtonPic"));
+		Assert.False(Game.find<CT_GetReady>().isReady);
+		string menu = result("menuButtonPic");
+		Assert.Equal(ApplicationLevel.CHOOSE_LEVEL, Application.loadedLevel);
+		Assert.Contains("coinText: " + FileData.coinCount, menu);
+		Assert.Equal(FileData.coinCount.ToString(), Game.saved("coinCount"));
+	}
+
+	[Fact]
+	public void QuickStartOpensTheTutorialOnChoosingTheControls()
+	{
+		Game.launch();
+		string shown = Game.run("tap quickStart", "wait 5", "show");
+		TeachUI teach = Game.find<TeachUI>();
+		Assert.True(GameData.isTeach);
+		Assert.Contains("levelCount: Teach Mode", shown);
+		Assert.Equal(TeachUI.STATE.chooseMode, teach.myState);
+		Assert.Contains("modeGravityPic", shown);
+		Game.run("tap modeGravityPic", "tap okPic");
+		Assert.Equal("1", Game.saved("isUseGravity"));
+		Assert.Equal(TeachUI.STATE.Acc, teach.myState);
+	}
+}
