@@ -52,7 +52,6 @@ public class CommonClickUI : BaseUILogic {
 		}
 		storeUi.displayStoreUi();
 		isPurchase = true;
-		Platform.clickStoreFlurrySend("click store from common ui : " + sign + "!");
 	}
 
 	public override void commonLeaveButton(BaseButton obj) {
