@@ -8,47 +8,11 @@ public class MotorTests
 {
 	static Controler controler;
 
-	static GameObject child(GameObject parent, string name)
-	{
-		GameObject made = new GameObject(name);
-		made.transform.parent = parent.transform;
-		return made;
-	}
-
-	// Motor/motor0 with the parts BaseMotor looks for by name.
-	static GameObject motorPrefab()
-	{
-		GameObject root = new GameObject("motor0");
-		GameObject body = child(root, "body");
-		body.AddComponent<BoxCollider>();
-		child(body, "boxCollider").AddComponent<BoxCollider>();
-		child(root, "backWheel").AddComponent<SphereCollider>();
-		child(root, "frontWheel").AddComponent<SphereCollider>();
-		child(root, "frontFork");
-		child(root, "support");
-		child(root, "flamePush").AddComponent<ParticleSystem>();
-		child(root, "gas").AddComponent<ParticleEmitter>();
-		child(root, "dirt").AddComponent<ParticleSystem>();
-		foreach (string point in new[] { "backWheelPosition", "frontWheelPosition", "exhaust", "leftFoots", "rightFoots", "leftHand", "rightHand", "hipsBody",
-			"hipsY", "hipsZ", "head", "pitchUp", "pitchDown", "hipsYCloneDown", "hipsYCloneUp", "hipsZCloneBack", "hipsZCloneFront", "hipsOrg" })
-			child(body, point);
-		return root;
-	}
-
 	// The scripts CT_Motor reaches in the play scene; the ones it only calls wait on an inactive holder.
 	static CT_Motor ride()
 	{
-		PlayerLoop.reset();
+		Program.setup();
 		FileData.init();
-		PlayerLoop.prefabs["Motor/motor0"] = motorPrefab;
-		PlayerLoop.dress = made =>
-		{
-			foreach (GameObject g in made)
-			{
-				if (g.name.StartsWith("OBJ_")) g.AddComponent<AudioSource>();
-				if (g.name == "shakeBackground") g.AddComponent<Animation>();
-			}
-		};
 		CT_Motor ct_motor = null;
 		PlayerLoop.scenes[1] = () =>
 		{

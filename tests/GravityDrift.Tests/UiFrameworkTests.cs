@@ -89,33 +89,11 @@ public class UiFrameworkTests
 		return made;
 	}
 
-	// The level tile prefab as ChooseLevelDisplay builds the level pages from it.
-	static GameObject smallMap()
-	{
-		GameObject root = new GameObject("SmallMap");
-		SmallLevelUnit unit = root.AddComponent<SmallLevelUnit>();
-		unit.backgroundUi = child(root, "backgroundUi");
-		unit.backgroundUi.AddComponent<GUITexture>();
-		unit.backgroundUi.AddComponent<SmallLevelCheckAppear>();
-		unit.backgroundMesh = child(root, "backgroundMesh");
-		unit.backgroundMesh.AddComponent<Renderer>();
-		unit.backgroundMesh.AddComponent<Animation>();
-		unit.backgroundMeshReflect = child(root, "backgroundMeshReflect").AddComponent<CameraReflect>();
-		for (int k = 0; k < 3; k++)
-		{
-			unit.star[k] = child(root, "star" + k);
-			unit.star[k].AddComponent<Renderer>();
-			unit.starReflect[k] = child(root, "starReflect" + k).AddComponent<CameraReflect>();
-		}
-		return root;
-	}
-
 	[Fact]
 	public void DragOnTheLevelListTurnsThePage()
 	{
-		PlayerLoop.reset();
+		Program.setup();
 		FileData.init();
-		PlayerLoop.prefabs["GUI/ChooseLevel/SmallMap"] = smallMap;
 		ChooseLevelDisplay display = null;
 		ChooseLevelList list = null;
 		PlayerLoop.scenes[0] = () =>
