@@ -148,6 +148,17 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void NextOnAMapsLastLevelLeavesAMenuWhoseQuickStartOpensTheTutorial()
+	{
+		Game.launch("smallMapPassed0=32767", "starCount=40", "isRate=1");
+		Game.run("tap career", "wait 1", "tap smallLevel_0_13/backgroundUi", "wait 1", "tap LoadingUI/nextPic", "wait 1", "tap GarageClickUI/ok_nextPic", "wait 5");
+		Assert.Contains("levelCount: Level : 15", result("nextButtonPic"));
+		result("nextButtonPic");
+		Assert.Equal(ApplicationLevel.CHOOSE_LEVEL, Application.loadedLevel);
+		Assert.Contains("levelCount: Teach Mode", Game.run("tap BoundsUI/okPic", "wait 1", "tap quickStart", "wait 5", "show"));
+	}
+
+	[Fact]
 	public void QuickStartOpensTheTutorialOnChoosingTheControls()
 	{
 		Game.launch();

@@ -162,6 +162,7 @@ public class ResultClickUI : BaseUILogic //按钮
 							GamingStorageData.reset();
 							if (GameData.smallMapIndex == AdjustData.SMALL_MAP_COUNT - 1)
 							{
+								GameData.isRestartScene = 0;
 								ApplicationLevel.LoadLevel(0);
 								controler.myAudio.stopAllSound();
 							}
