@@ -207,7 +207,7 @@ namespace UnityEngine
 			string[] parts = path.Split('/');
 			foreach (GameObject g in PlayerLoop.sceneObjects)
 			{
-				if (g.name != parts[parts.Length - 1] || !g.activeInHierarchy || g.guiTexture == null) continue;
+				if (g.name != parts[parts.Length - 1] || !g.active || g.guiTexture == null) continue;
 				Transform t = g.transform;
 				bool match = true;
 				for (int i = parts.Length - 2; i >= 0 && match; i--)
@@ -251,7 +251,7 @@ namespace UnityEngine
 			List<string> textures = new List<string>();
 			foreach (GameObject g in PlayerLoop.sceneObjects)
 			{
-				if (!g.activeInHierarchy) continue;
+				if (!g.active) continue;
 				if (g.guiText != null && !string.IsNullOrEmpty(g.guiText.text)) text.Append(g.name + ": " + g.guiText.text.Replace("\n", " / ") + "\n");
 				if (g.guiTexture != null) textures.Add(g.name);
 			}

@@ -71,11 +71,11 @@ namespace UnityEngine
 			PlayerLoop.Register(this);
 		}
 
-		public bool activeInHierarchy { get { return activeSelfFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+		// activation as before Unity 4.0: each object's flag is its own, whatever its parents' flags
 		public bool active
 		{
-			get { return activeInHierarchy; }
-			set { activeSelfFlag = value; if (value) PlayerLoop.AwakeTree(this); }
+			get { return activeSelfFlag; }
+			set { activeSelfFlag = value; if (value) PlayerLoop.AwakeObject(this); }
 		}
 
 		public void SetActiveRecursively(bool value)
@@ -132,7 +132,7 @@ namespace UnityEngine
 			List<Component> found = new List<Component>();
 			foreach (Transform t in transform.AllInTree())
 			{
-				if (!includeInactive && !t.gameObject.activeInHierarchy) continue;
+				if (!includeInactive && !t.gameObject.active) continue;
 				foreach (Component c in t.gameObject.components) if (!c.destroyed && type.IsInstanceOfType(c)) found.Add(c);
 			}
 			return found.ToArray();

@@ -95,7 +95,7 @@ namespace UnityEngine
 			if (c is MonoBehaviour mb)
 			{
 				behaviours.Add(mb);
-				if (building == 0 && !c.gameObject.isAsset && c.gameObject.activeInHierarchy) Awake(mb);
+				if (building == 0 && !c.gameObject.isAsset && c.gameObject.active) Awake(mb);
 			}
 		}
 
@@ -108,12 +108,13 @@ namespace UnityEngine
 
 		internal static void AwakeTree(GameObject g)
 		{
-			if (building > 0 || g.isAsset || !g.activeInHierarchy) return;
-			foreach (Transform t in g.transform.AllInTree())
-			{
-				if (!t.gameObject.activeInHierarchy) continue;
-				foreach (Component c in t.gameObject.components.ToArray()) if (c is MonoBehaviour mb) Awake(mb);
-			}
+			foreach (Transform t in g.transform.AllInTree()) AwakeObject(t.gameObject);
+		}
+
+		internal static void AwakeObject(GameObject g)
+		{
+			if (building > 0 || g.isAsset || !g.active) return;
+			foreach (Component c in g.components.ToArray()) if (c is MonoBehaviour mb) Awake(mb);
 		}
 
 		internal static void DestroyNow(Object o)
@@ -148,7 +149,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		static bool Runs(MonoBehaviour b) { return !b.destroyed && b.enabled && !b.gameObject.isAsset && b.gameObject.activeInHierarchy; }
+		static bool Runs(MonoBehaviour b) { return !b.destroyed && b.enabled && !b.gameObject.isAsset && b.gameObject.active; }
 
 		static void Each(string message, params object[] args)
 		{
