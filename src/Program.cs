@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 // The start: does the host's part of Unity. It builds the scenes and prefabs the scripts expect (Unity would
@@ -60,12 +61,22 @@ public static class Program
 	static void menuScene()
 	{
 		add<MainUI>("MainUI");
-		// the level pages live in the sliding right panel, which switches them on again when it opens
+		// the level pages live in the sliding right panel, which switches them on again when it opens; the list's
+		// buttons are in the display's up and down panels, its drag area is the display's list background
 		ChooseLevelDisplay display = add<ChooseLevelDisplay>("ChooseLevelDisplay");
 		display.right = child(display.gameObject, "right");
 		display.right.AddComponent<Animation>().AddClip(slideIn(), "RightAppear");
+		display.up = child(display.gameObject, "up");
+		display.up.AddComponent<Animation>().AddClip(slideIn(), "UpAppear");
+		display.down = child(display.gameObject, "down");
+		display.down.AddComponent<Animation>().AddClip(slideIn(), "DownAppear");
 		ChooseLevelList list = add<ChooseLevelList>("ChooseLevelList");
 		list.listParent = child(display.right, "listParent");
+		display.listBackground = child(display.right, "listBackground");
+		list.listBackgroundPic = display.listBackground.AddComponent<GUITexture>();
+		list.exitPic = child(display.up, "exitPic").AddComponent<GUITexture>();
+		list.beforeIndexListPic = child(display.down, "beforeIndexListPic").AddComponent<GUITexture>();
+		list.nextIndexListPic = child(display.down, "nextIndexListPic").AddComponent<GUITexture>();
 		for (int i = 0; i < display.parent.Length; i++) display.parent[i] = child(list.listParent, "parent" + i);
 		add<LoadingUI>("LoadingUI");
 		add<CT_Mission>("CT_Mission");
@@ -244,7 +255,7 @@ public static class Program
 		return c;
 	}
 
-	// Placeholder art for the level panel's clip: the code parks the panel at (-2,1,0) and the clip brings it home.
+	// Placeholder art for the level panels' clips: the code parks or shifts a panel and the clip brings it home.
 	static AnimationClip slideIn()
 	{
 		AnimationClip clip = new AnimationClip();
@@ -259,6 +270,7 @@ public static class Program
 	{
 		CommonClickUI common = add<CommonClickUI>("Common");
 		child(common.gameObject, "StoreUI").AddComponent<StoreUI>();
+		common.gameObject.AddComponent<StoreOffScreen>();
 		return common.gameObject;
 	}
 
@@ -330,14 +342,28 @@ public static class Program
 	static readonly HashSet<string> timeStoppedPanels = new HashSet<string> { "right", "left", "gray" };
 	static readonly HashSet<string> rendered = new HashSet<string> { "backgroundMesh", "star", "star0", "star1", "star2", "checkPointBase", "coinBase" };
 
-	// The groups a screen switches on and off as a whole, with the parts the scene held in each.
+	// The groups a screen switches on and off as a whole, with the parts the scene held in each: a field's name
+	// stands also for its array's parts (name0, name1, ...), "*" for every part of the screen no other group holds.
 	static readonly Dictionary<string, string> groups = new Dictionary<string, string>
 	{
-		{ "LoadingUI/right", "loading levelMap levelName isAllScreenBackground rightMission rightTipsBackground" },
-		{ "LoadingUI/rightMission", "missionText0 missionText1 missionText2 missionIsDone0 missionIsDone1 missionIsDone2" },
-		{ "LoadingUI/rightTipsBackground", "tipsText0 tipsText1" },
-		{ "ResultDisplayUI/backGround", "accountListPic" }, { "ResultDisplayUI/rateObj", "rateYesPic rateNoPic" },
-		{ "ResultDisplayUI/tipsBackground", "tipsContentText" }, { "DieClickUI/limitObj", "checkButtonPic noButtonPic" },
+		{ "MainUI/right", "quickStart career garage moreGame setting lift liftTime liftBoundsPic garageNew quickPlayText careerText garageText moregameText sign" },
+		{ "ChooseLevelDisplay/right", "background" }, { "ChooseLevelDisplay/down", "smallMapText downListIndex leftPic rightPic" },
+		{ "ChooseLevelList/tipsBackground", "tipsText" },
+		{ "LoadingUI/up", "exitPic sign" }, { "LoadingUI/down", "nextPic nextText" },
+		{ "LoadingUI/right", "loading background isAllScreenBackground levelMap levelName rightBackground rightMission rightTipsBackground" },
+		{ "LoadingUI/rightMission", "missionText missionIsDone" }, { "LoadingUI/rightTipsBackground", "tipsText" },
+		{ "GarageDisplayUI/up", "sign" },
+		{ "GarageDisplayUI/down", "upgradePic upgradeText ok_nextPic ok_nextText levelUpCostPic levelUpCostText levelUpCostSign left" },
+		{ "GarageDisplayUI/left", "leftMotorPic rightMotorPic motorBackgroundPic motorCostBackground motorCostText motorCostSign" },
+		{ "GarageDisplayUI/middle", "motorDestribeText levelRetryCountText levelUp levelProgress levelProgressBackground" },
+		{ "LimitUI/right", "*" }, { "BoundsUI/background", "*" },
+		{ "ExitUI/showScreenViewObj", "yesPic noPic moreGamePic" }, { "ExitUI/noShowScreenViewObj", "yesPicNoScreen noPicNoScreen moreGamePicNoScreen" },
+		{ "StoreUI/right", "exitPic purchasePic" },
+		{ "GamingDisplayUI/RoadAllObj", "biker" },
+		{ "ResultDisplayUI/right", "*" }, { "ResultDisplayUI/backGround", "accountListPic" }, { "ResultDisplayUI/rateObj", "rateYesPic rateNoPic" },
+		{ "ResultDisplayUI/tipsBackground", "tipsContentText" },
+		{ "DieClickUI/allObj", "*" }, { "DieClickUI/limitObj", "checkButtonPic noButtonPic" },
+		{ "PauseClickUI/allObj", "*" }, { "PauseClickUI/skipObj", "skipNoButtonPic skipYesButtonPic" },
 		{ "TeachUI/chooseModeObj", "modeGravityPic modeButtonPic okPic buttonDuihao gravityDuihao" }, { "TeachUI/accObj", "accFinger" },
 		{ "TeachUI/brakeObj", "brakeFinger" }, { "TeachUI/titlButtonobj", "titlFinger" }, { "TeachUI/titlGravityobj", "titlGravity" },
 		{ "TeachUI/nitroButtonObj", "nitroFinger" }, { "TeachUI/nitroTipsObj", "nitroHandPic nitroTipsPic" },
@@ -346,16 +372,46 @@ public static class Program
 		{ "HelpUI/circleObj", "accCircle brakeCircle pitchDownCircle pitchUpCircle raiseCircle" },
 		{ "HelpUI/coinObj", "coinArrow checkPointArrow coinText checkPointText coinCircle checkpointCircle" },
 	};
-	// Screens of the play scene whose parts start switched off: the code shows them piece by piece.
-	static readonly HashSet<string> hiddenScreens = new HashSet<string> { "PauseClickUI", "DieClickUI", "TeachUI", "HelpUI", "LoadingUI" };
+	// What the scene held switched off until a script opens it, each as a whole tree ("Screen/*": every part of the screen).
+	static readonly HashSet<string> closed = new HashSet<string>
+	{
+		"MainUI/right", "MainUI/up", "MainUI/down", "MainUI/tipsObj", "ChooseLevelDisplay/right", "ChooseLevelDisplay/up",
+		"ChooseLevelDisplay/down", "ChooseLevelList/tipsBackground", "LoadingUI/*", "GarageDisplayUI/up", "GarageDisplayUI/down",
+		"GarageDisplayUI/middle", "LimitUI/*", "BoundsUI/*", "ExitUI/*", "StoreUI/right", "StoreUI/background",
+		"GamingDisplayUI/levelCount", "GamingDisplayUI/extraSpendTime", "GamingDisplayUI/reachPointTips",
+		"GamingDisplayUI/reachPointTipsSign", "ResultDisplayUI/right", "PauseClickUI/*", "DieClickUI/*", "TeachUI/*", "HelpUI/*",
+	};
+
+	static bool named(string part, string field) { return part == field || part.StartsWith(field) && int.TryParse(part.Substring(field.Length), out _); }
 
 	static void dress(List<GameObject> made)
 	{
 		List<(Transform part, Transform group)> moves = new List<(Transform, Transform)>();
-		foreach (GameObject g in made)
-			if (g.transform.parent != null && groups.TryGetValue(g.transform.parent.name + "/" + g.name, out string parts))
-				foreach (string part in parts.Split(' ')) moves.Add((g.transform.parent.Find(part), g.transform));
+		foreach (bool rest in new[] { false, true })
+			foreach (GameObject g in made)
+			{
+				Transform screen = g.transform.parent;
+				if (screen == null || !groups.TryGetValue(screen.name + "/" + g.name, out string parts) || (parts == "*") != rest) continue;
+				foreach (Transform part in screen)
+					if (part != g.transform && (rest ? !moves.Exists(m => m.part == part) : Array.Exists(parts.Split(' '), p => named(part.name, p))))
+						moves.Add((part, g.transform));
+			}
 		foreach ((Transform part, Transform group) in moves) part.parent = group;
+		// the garage's buttons are the display's own parts: its buy button is the cost background the display hides for
+		// an owned motor; its exit is in the panel the garage closes
+		foreach (GarageDisplayUI garage in made.Select(g => g.GetComponent<GarageDisplayUI>()).Where(c => c != null).ToArray())
+		{
+			GarageClickUI click = garage.garageClickUi;
+			click.nextPic = same(click.nextPic, garage.rightMotorPic);
+			click.beforePic = same(click.beforePic, garage.leftMotorPic);
+			click.upgragePic = same(click.upgragePic, garage.upgradePic);
+			click.ok_nextPic = same(click.ok_nextPic, garage.ok_nextPic);
+			click.buyMotorPic = same(click.buyMotorPic, garage.motorCostBackground);
+			click.motorBackgroundPic = same(click.motorBackgroundPic, garage.motorBackgroundPic);
+			for (int i = 0; i < click.leveUpPic.Length; i++) click.leveUpPic[i] = same(click.leveUpPic[i], garage.levelUp[i].AddComponent<GUITexture>());
+			click.exitPic.transform.parent = garage.up.transform;
+			made.RemoveAll(g => g == null);
+		}
 		foreach (GameObject g in made)
 		{
 			if (g.animation == null) g.AddComponent<Animation>();
@@ -369,23 +425,10 @@ public static class Program
 				foreach (Transform t in g.transform) t.gameObject.AddComponent<AudioSource>();
 			GarageDisplayUI garage = g.GetComponent<GarageDisplayUI>();
 			if (garage != null)
-				foreach (GameObject[] bars in new[] { garage.levelUp, garage.levelProgress, garage.levelProgressBackground })
+				foreach (GameObject[] bars in new[] { garage.levelProgress, garage.levelProgressBackground })
 					foreach (GameObject bar in bars) bar.AddComponent<GUITexture>();
 			if (g.GetComponent<TeachUI>() != null)
 				foreach (Transform hint in g.GetComponentsInChildren<Transform>()) if (hint != g.transform) hint.gameObject.AddComponent<PauseButtonAnimation>();
-			// the main menu's buttons sit in its right panel, which displayMain switches on again
-			MainUI main = g.GetComponent<MainUI>();
-			if (main != null)
-				foreach (Component part in new Component[] { main.quickStart, main.career, main.garage, main.moreGame, main.setting, main.lift,
-					main.liftTime, main.moregameText, main.quickPlayText, main.garageNew, main.careerText, main.garageText, main.liftBoundsPic, main.sign.transform })
-					part.transform.parent = main.right.transform;
-			// the result screen's parts are in resultAllGui, which its reset switches off; it is the right panel displayAccount shows
-			ResultDisplayUI result = g.GetComponent<ResultDisplayUI>();
-			if (result != null)
-			{
-				foreach (Transform part in g.transform) if (part != result.resultAllGui.transform) part.parent = result.resultAllGui.transform;
-				result.resultAllGui.SetActiveRecursively(false);
-			}
 			foreach (MonoBehaviour script in g.GetComponents<MonoBehaviour>())
 			{
 				System.Reflection.FieldInfo missionText = script.GetType().GetField("missionText");
@@ -394,8 +437,14 @@ public static class Program
 			}
 		}
 		foreach (GameObject g in made)
-			if (Application.loadedLevel == ApplicationLevel.PLAY_GAME && hiddenScreens.Contains(g.name))
-				foreach (Transform part in g.transform) part.gameObject.SetActiveRecursively(false);
+			if (g.transform.parent != null && (closed.Contains(g.transform.parent.name + "/" + g.name) || closed.Contains(g.transform.parent.name + "/*")))
+				g.SetActiveRecursively(false);
+	}
+
+	static T same<T>(T placeholder, T part) where T : Component
+	{
+		UnityEngine.Object.DestroyImmediate(placeholder.gameObject);
+		return part;
 	}
 
 	public static void Main(string[] args)
@@ -408,5 +457,17 @@ public static class Program
 		{
 			Console.Write(Device.execute(line));
 		}
+	}
+}
+
+// The store's art: its panels rest off-screen, and StoreUI's clips slide them in only while it is displayed.
+public class StoreOffScreen : MonoBehaviour
+{
+	void LateUpdate()
+	{
+		StoreUI store = GetComponent<CommonClickUI>().storeUi;
+		if (store.isDisplay) return;
+		store.background.SetActiveRecursively(false);
+		store.right.SetActiveRecursively(false);
 	}
 }

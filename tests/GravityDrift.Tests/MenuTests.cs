@@ -17,7 +17,7 @@ public class MenuTests
 		Assert.Contains("coinText: 1234", shown);
 		Assert.Contains("starText: 5", shown);
 		Assert.Contains("liftTime: 71:59:", shown);
-		Assert.Contains("career", shown);
+		Assert.EndsWith("[quickStart, career, garage, moreGame, setting, lift, liftBoundsPic, addCoinPic]\n", shown);
 		Assert.NotNull(Game.saved("loadingTime"));
 	}
 
@@ -26,15 +26,15 @@ public class MenuTests
 	{
 		Game.launch();
 		Assert.Contains("smallMapText: PORT(0/45)", Game.run("tap career", "wait 1", "show"));
-		Assert.Contains("smallMapText: GORGE(35 star to unlock)", Game.run("tap ChooseLevelList/nextIndexListPic", "wait 1", "show"));
-		Game.run("tap ChooseLevelList/beforeIndexListPic", "wait 1");
+		Assert.Contains("smallMapText: GORGE(35 star to unlock)", Game.run("tap nextIndexListPic", "wait 1", "show"));
+		Game.run("tap beforeIndexListPic", "wait 1");
 		Assert.Contains("tipsText: Collect 20 stars to unlock. (20 left)", Game.run("tap smallLevel_0_12/backgroundUi", "show"));
 		string preview = Game.run("wait 2", "tap smallLevel_0_0/backgroundUi", "wait 1", "show");
 		Assert.Contains("missionText0: Pass Level.", preview);
 		Assert.Contains("missionText1: No Crash.", preview);
 		Assert.Contains("missionText2: Finish Time : 60 Seconds.", preview);
 		Assert.False(Game.find<ChooseLevelDisplay>().isDisplay);
-		Game.run("tap LoadingUI/exitPic", "wait 1");
+		Game.run("tap LoadingUI/up/exitPic", "wait 1");
 		Assert.True(Game.find<ChooseLevelDisplay>().isDisplay);
 	}
 
@@ -42,21 +42,22 @@ public class MenuTests
 	public void GarageSellsAMotorOnlyForEnoughCoinsAndUpgradesIt()
 	{
 		Game.launch("coinCount=20000");
-		string shown = Game.run("tap garage", "wait 1", "tap GarageClickUI/nextPic", "wait 0.5", "show");
+		string shown = Game.run("tap garage", "wait 1", "tap rightMotorPic", "wait 0.5", "show");
 		Assert.Contains("motorDestribeText: Electric bike", shown);
 		Assert.Contains("motorCostText: 18000", shown);
-		Game.run("tap buyMotorPic", "wait 0.5");
+		Game.run("tap motorCostBackground", "wait 0.5");
 		Assert.Equal("2000", Game.saved("coinCount"));
 		Assert.True(FileData.isMotorBuy(1));
 		Assert.Equal("1", Game.saved("useMotor"));
+		Assert.Equal("no active GUITexture motorCostBackground\n", Game.run("tap motorCostBackground"));
 
-		Game.run("tap GarageClickUI/nextPic", "wait 0.5", "tap buyMotorPic", "wait 0.5");
+		Game.run("tap rightMotorPic", "wait 0.5", "tap motorCostBackground", "wait 0.5");
 		Assert.True(Game.find<GarageDisplayUI>().commonClickUI.isPurchase);
 		Assert.False(FileData.isMotorBuy(2));
 
-		Game.run("key Escape", "tap GarageClickUI/beforePic", "wait 0.5", "tap upgragePic", "wait 0.5", "tap leveUpPic0", "wait 0.5");
+		Game.run("key Escape", "tap leftMotorPic", "wait 0.5", "tap upgradePic", "wait 0.5", "tap levelUp0", "wait 0.5");
 		Assert.Contains("levelUpCostText: 800", Game.show());
-		Game.run("tap GarageClickUI/ok_nextPic", "wait 0.5");
+		Game.run("tap ok_nextPic", "wait 0.5");
 		Assert.Equal("1200", Game.saved("coinCount"));
 		Assert.Equal("1", Game.saved("motorProperty1-0"));
 	}
@@ -69,7 +70,7 @@ public class MenuTests
 		Assert.Contains("loginTips1: Current : Day 3", shown);
 		Assert.Contains("loginTips2: 12% extra coins will be rewarded after a race !", shown);
 		Assert.Equal(0.12f, float.Parse(Game.saved("bounds"), System.Globalization.CultureInfo.InvariantCulture), 3);
-		Game.run("tap BoundsUI/okPic", "wait 1");
+		Game.run("tap BoundsUI/background/okPic", "wait 1");
 		Assert.Equal(MainUI.STATE.main, Game.find<MainUI>().state);
 	}
 
@@ -78,7 +79,7 @@ public class MenuTests
 	{
 		Game.launch("coinCount=30000");
 		Assert.Contains("timeLeftTime: 71:59:", Game.run("tap lift", "wait 1", "show"));
-		Game.run("tap LimitUI/okPic", "wait 1");
+		Game.run("tap LimitUI/right/okPic", "wait 1");
 		Assert.True(FileData.isMotorBuy(2));
 		Assert.Equal("0", Game.saved("coinCount"));
 	}
@@ -103,7 +104,7 @@ public class MenuTests
 		StringWriter log = new StringWriter();
 		TextWriter stderr = Console.Error;
 		Console.SetError(log);
-		try { Game.run("tap moreGame", "key Escape", "key Escape", "wait 0.5", "tap ExitUI/yesPic"); }
+		try { Game.run("tap moreGame", "key Escape", "key Escape", "wait 0.5", "tap yesPicNoScreen"); }
 		finally { Console.SetError(stderr); }
 		Assert.Contains("more game", log.ToString());
 		Assert.True(Application.quit);
@@ -113,13 +114,13 @@ public class MenuTests
 	public void MissionPreviewLeadsThroughTheGarageToTheLoadingScene()
 	{
 		Game.launch();
-		Game.run("tap career", "wait 1", "tap smallLevel_0_0/backgroundUi", "wait 1", "tap LoadingUI/nextPic", "wait 1");
+		Game.run("tap career", "wait 1", "tap smallLevel_0_0/backgroundUi", "wait 1", "tap nextPic", "wait 1");
 		Assert.True(Game.find<GarageDisplayUI>().isDiaplay);
 		Action middle = PlayerLoop.scenes[ApplicationLevel.MIDDLE];
 		string loading = null;
 		PlayerLoop.scenes[ApplicationLevel.MIDDLE] = () => { middle(); loading = "loaded"; };
 		PlayerLoop.scenes[ApplicationLevel.PLAY_GAME] = () => loading += ", then asked for the level";
-		Game.run("tap GarageClickUI/ok_nextPic", "wait 0.5");
+		Game.run("tap ok_nextPic", "wait 0.5");
 		Assert.Equal("loaded, then asked for the level", loading);
 		Assert.Equal(ApplicationLevel.PLAY_GAME, Application.loadedLevel);
 	}

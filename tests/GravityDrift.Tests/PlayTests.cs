@@ -8,13 +8,13 @@ using Xunit;
 [Collection("game")]
 public class PlayTests
 {
-	const string toGarage = "tap career|wait 1|tap smallLevel_0_0/backgroundUi|wait 1|tap LoadingUI/nextPic|wait 1";
+	const string toGarage = "tap career|wait 1|tap smallLevel_0_0/backgroundUi|wait 1|tap nextPic|wait 1";
 
 	// Level 1 from the garage's OK, once its countdown is over.
 	static Controler ride(params string[] saved)
 	{
 		Game.launch(saved);
-		Game.run((toGarage + "|tap GarageClickUI/ok_nextPic|wait 5").Split('|'));
+		Game.run((toGarage + "|tap ok_nextPic|wait 5").Split('|'));
 		return Game.find<Controler>();
 	}
 
@@ -28,7 +28,7 @@ public class PlayTests
 	{
 		Game.launch();
 		Game.run(toGarage.Split('|'));
-		Assert.Contains("loading", Game.run("tap GarageClickUI/ok_nextPic", "show"));
+		Assert.Contains("loading", Game.run("tap ok_nextPic", "show"));
 		Assert.Contains("levelCount: Level : 1", Game.run("wait 1", "show"));
 		CT_GetReady ready = Game.find<CT_GetReady>();
 		Assert.True(ready.startLight.upObj.active);
@@ -151,11 +151,11 @@ public class PlayTests
 	public void NextOnAMapsLastLevelLeavesAMenuWhoseQuickStartOpensTheTutorial()
 	{
 		Game.launch("smallMapPassed0=32767", "starCount=40", "isRate=1");
-		Game.run("tap career", "wait 1", "tap smallLevel_0_13/backgroundUi", "wait 1", "tap LoadingUI/nextPic", "wait 1", "tap GarageClickUI/ok_nextPic", "wait 5");
+		Game.run("tap career", "wait 1", "tap smallLevel_0_13/backgroundUi", "wait 1", "tap nextPic", "wait 1", "tap ok_nextPic", "wait 5");
 		Assert.Contains("levelCount: Level : 15", result("nextButtonPic"));
 		result("nextButtonPic");
 		Assert.Equal(ApplicationLevel.CHOOSE_LEVEL, Application.loadedLevel);
-		Assert.Contains("levelCount: Teach Mode", Game.run("tap BoundsUI/okPic", "wait 1", "tap quickStart", "wait 5", "show"));
+		Assert.Contains("levelCount: Teach Mode", Game.run("tap BoundsUI/background/okPic", "wait 1", "tap quickStart", "wait 5", "show"));
 	}
 
 	[Fact]
@@ -171,5 +171,21 @@ public class PlayTests
 		Game.run("tap modeGravityPic", "tap okPic");
 		Assert.Equal("1", Game.saved("isUseGravity"));
 		Assert.Equal(TeachUI.STATE.Acc, teach.myState);
+	}
+
+	[Fact]
+	public void TheTutorialsSkipDialogResumesOnNoAndLeavesOnYes()
+	{
+		Game.launch();
+		Game.run("tap quickStart", "wait 5", "tap okPic", "tap acc", "wait 1");
+		string asked = Game.run("tap skipPic", "wait 0.5", "show");
+		Assert.Equal(0, Time.timeScale);
+		Assert.Contains("skipNoButtonPic, skipYesButtonPic", asked);
+		string resumed = Game.run("tap skipNoButtonPic", "wait 0.5", "show");
+		Assert.Equal(1, Time.timeScale);
+		Assert.DoesNotContain("skipYesButtonPic", resumed);
+		Assert.Contains("skipPic", resumed);
+		Game.run("tap skipPic", "wait 0.5", "tap skipYesButtonPic", "wait 3");
+		Assert.Equal(ApplicationLevel.CHOOSE_LEVEL, Application.loadedLevel);
 	}
 }
