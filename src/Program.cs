@@ -203,7 +203,9 @@ public static class Program
 	static GameObject terrainPrefab(bool tutorial)
 	{
 		GameObject terrain = new GameObject("terrain");
-		child(terrain, "dimian").AddComponent<Renderer>();
+		GameObject ground = child(terrain, "dimian");
+		ground.AddComponent<Renderer>();
+		ground.AddComponent<MeshCollider>();
 		lamps(at(terrain, "start", 0));
 		at(terrain, "end", 300);
 		for (int i = 1; i <= 3; i++) at(terrain, "coin", 60 * i);

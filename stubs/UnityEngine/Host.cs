@@ -174,9 +174,13 @@ namespace UnityEngine
 			string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0) return "";
 			CultureInfo inv = CultureInfo.InvariantCulture;
+			string rest = line.Trim().Substring(words[0].Length).Trim();
 			switch (words[0])
 			{
 				case "tap": return touch(words[1], 0, 0);
+				case "touch": return trigger(rest, "OnTriggerEnter");
+				case "leave": return trigger(rest, "OnTriggerExit");
+				case "hit": return hit(words[1], rest.Substring(words[1].Length).Trim());
 				case "drag": return touch(words[1], float.Parse(words[2], inv), float.Parse(words[3], inv));
 				case "key":
 					KeyCode key = ParseKey(words[1]);
@@ -201,13 +205,17 @@ namespace UnityEngine
 
 		static KeyCode ParseKey(string name) { return (KeyCode)Enum.Parse(typeof(KeyCode), name, true); }
 
-		// The active GUITexture named NAME, or the one whose path ends in NAME's parent/child parts.
-		public static GUITexture find(string path)
+		// The active object named NAME, or whose path ends in NAME's parent/child parts, that `accept` takes;
+		// NAME#N picks the Nth of them where several match (the coins of a level: gold(Clone)#2).
+		public static GameObject find(string path, Func<GameObject, bool> accept)
 		{
+			int nth = 1, hash = path.LastIndexOf('#');
+			if (hash > 0 && int.TryParse(path.Substring(hash + 1), out nth)) path = path.Substring(0, hash);
+			else nth = 1;
 			string[] parts = path.Split('/');
 			foreach (GameObject g in PlayerLoop.sceneObjects)
 			{
-				if (g.name != parts[parts.Length - 1] || !g.active || g.guiTexture == null) continue;
+				if (g.name != parts[parts.Length - 1] || !g.active || !accept(g)) continue;
 				Transform t = g.transform;
 				bool match = true;
 				for (int i = parts.Length - 2; i >= 0 && match; i--)
@@ -215,15 +223,46 @@ namespace UnityEngine
 					t = t.parent;
 					match = t != null && t.name == parts[i];
 				}
-				if (match) return g.guiTexture;
+				if (match && --nth == 0) return g;
 			}
 			return null;
 		}
 
+		// The physics engine's reports, between objects with colliders. The bike's body: the first Rigidbody of the
+		// layer "motor" (the bike's parts).
+		static string trigger(string name, string message)
+		{
+			GameObject target = find(name, g => g.collider != null);
+			if (target == null) return "no active collider " + name + "\n";
+			GameObject body = PlayerLoop.sceneObjects.FirstOrDefault(g => g.active && g.layer == LayerMask.NameToLayer("motor") && g.rigidbody != null);
+			if (body == null) return "no bike\n";
+			send(target, message, body.collider);
+			PlayerLoop.frame();
+			return "";
+		}
+
+		static string hit(string name, string otherName)
+		{
+			GameObject target = find(name, g => g.collider != null), other = find(otherName, g => g.collider != null);
+			if (target == null || other == null) return "no active collider " + (target == null ? name : otherName) + "\n";
+			ContactPoint[] contact = { new ContactPoint { point = other.transform.position, normal = Vector3.up } };
+			send(target, "OnCollisionEnter", new Collision { gameObject = other, collider = other.collider, rigidbody = other.rigidbody, contacts = contact });
+			send(other, "OnCollisionEnter", new Collision { gameObject = target, collider = target.collider, rigidbody = target.rigidbody, contacts = contact });
+			PlayerLoop.frame();
+			return "";
+		}
+
+		// as in Unity, disabled scripts get these messages too
+		static void send(GameObject target, string message, object arg)
+		{
+			foreach (MonoBehaviour script in target.GetComponents<MonoBehaviour>()) script.Send(message, arg);
+		}
+
 		static string touch(string name, float dx, float dy)
 		{
-			GUITexture target = find(name);
-			if (target == null) return "no active GUITexture " + name + "\n";
+			GameObject found = find(name, g => g.guiTexture != null);
+			if (found == null) return "no active GUITexture " + name + "\n";
+			GUITexture target = found.guiTexture;
 			Rect r = target.GetScreenRect();
 			Vector2 at = new Vector2(r.x + r.width / 2, r.y + r.height / 2);
 			int id = finger++;

@@ -188,4 +188,28 @@ public class PlayTests
 		Game.run("tap skipPic", "wait 0.5", "tap skipYesButtonPic", "wait 3");
 		Assert.Equal(ApplicationLevel.CHOOSE_LEVEL, Application.loadedLevel);
 	}
+
+	[Fact]
+	public void TouchedCoinsArePickedUpOnceAndCountedAtTheFinish()
+	{
+		ride();
+		Game.run("tap acc", "touch gold(Clone)#1", "touch gold(Clone)#2", "touch gold(Clone)#2", "wait 1");
+		Assert.Contains("text: Coins picked : 2", Game.run("touch CT_End_trigger", "wait 3", "show"));
+	}
+
+	[Fact]
+	public void APaidContinueClosesTheDieMenuUntilTheNextDeathAndTooFewCoinsOpenTheStore()
+	{
+		ride("coinCount=100");
+		string crash = "hit dimian Bip02 Head";
+		Game.run("tap acc", crash, "wait 4", crash, "wait 4", crash, "wait 4", crash, "wait 4");
+		Assert.Contains("continueCost: 60", Game.show());
+		string riding = Game.run("tap continueButtonPic", "wait 4", "show");
+		Assert.Equal("40", Game.saved("coinCount"));
+		Assert.DoesNotContain("continueButtonPic", riding);
+		Assert.Contains("acc,", riding);
+		Assert.Contains("continueCost: 120", Game.run(crash, "wait 4", "show"));
+		Assert.Contains("purchasePic0", Game.run("tap continueButtonPic", "wait 1", "show"));
+		Assert.Equal("40", Game.saved("coinCount"));
+	}
 }
