@@ -24,7 +24,8 @@ public static class Program
 			for (int s = 0; s <= AdjustData.SMALL_MAP_COUNT; s++)
 			{
 				bool tutorial = s == AdjustData.SMALL_MAP_COUNT;
-				PlayerLoop.prefabs[levels + "scene/motor" + b + "_" + s] = () => terrainPrefab(tutorial);
+				int map = b;
+				PlayerLoop.prefabs[levels + "scene/motor" + b + "_" + s] = () => terrainPrefab(map, tutorial);
 			}
 		for (int n = 0; n < 12; n++) PlayerLoop.prefabs[levels + "scene/base_" + n] = basePrefab;
 		for (int n = 0; n < 12; n++) PlayerLoop.prefabs["Scene/Light/" + n] = () => add<Light>("light").gameObject;
@@ -32,10 +33,12 @@ public static class Program
 			"Particle/negativeSnowWind", "Particle/snowFlake", "Model/smoke" })
 			PlayerLoop.prefabs["Scene/" + name] = () => add<ParticleSystem>("particle").gameObject;
 		PlayerLoop.prefabs[levels + "daoju/teshu/shuiniguan"] = () => new GameObject("shuiniguan");
-		PlayerLoop.prefabs[levels + "daoju/daoju/cf-zd"] = () => prop("cf-zd");
-		// motor0_4's props: fire, lifts, loose and hinged obstacles, a turning drum, a dropping bucket
-		foreach (string name in new[] { "cf-hq", "cf-sjta_x", "cf-yta_x", "yt-a", "cf-xzb", "cf-gtb_x", "cf-ttb", "cf-jzxb" })
+		// motor0_1's bomb, crash plate and spring plate, motor0_2's pipe and bridge; motor0_4's props: fire, lifts,
+		// loose and hinged obstacles, a turning drum, a dropping bucket
+		foreach (string name in new[] { "cf-zd", "cf-hbe", "sn-a", "cf-hq", "cf-sjta_x", "cf-yta_x", "yt-a", "cf-xzb", "cf-gtb_x", "cf-ttb", "cf-jzxb" })
 			PlayerLoop.prefabs[levels + "daoju/daoju/" + name] = () => prop(name);
+		PlayerLoop.prefabs[levels + "daoju/daoju/cf-sjtcd"] = () => child(prop("cf-sjtcd"), "sjt-c").transform.parent.gameObject;
+		PlayerLoop.prefabs[levels + "daoju/daoju/cf-tqa"] = bridgePrefab;
 		PlayerLoop.prefabs[levels + "daoju/daoju/cf-sjtc"] = () => child(prop("cf-sjtc"), "sjt-b").transform.parent.gameObject;
 		PlayerLoop.prefabs[levels + "daoju/daoju/cf-sntt_x"] = () => child(prop("cf-sntt_x"), "cf-ttd").transform.parent.gameObject;
 		PlayerLoop.prefabs[levels + "daoju/daoju/cf-fsab"] = () => child(prop("cf-fsab"), "fs-b").transform.parent.gameObject;
@@ -199,8 +202,8 @@ public static class Program
 	}
 
 	// A level's terrain, blank but for the markers BuildScenes looks for: ground, start and finish, three coins,
-	// a checkpoint, and in the tutorial its trigger points.
-	static GameObject terrainPrefab(bool tutorial)
+	// a checkpoint, the port's sea, the snow map's wind, and in the tutorial its trigger points.
+	static GameObject terrainPrefab(int map, bool tutorial)
 	{
 		GameObject terrain = new GameObject("terrain");
 		GameObject ground = child(terrain, "dimian");
@@ -210,6 +213,13 @@ public static class Program
 		at(terrain, "end", 300);
 		for (int i = 1; i <= 3; i++) at(terrain, "coin", 60 * i);
 		lamps(at(terrain, "sign", 150));
+		if (map == 0) child(terrain, "dahai 1");
+		if (map == GlobalDefine.SNOW)
+		{
+			GameObject wind = child(terrain, "wind");
+			at(wind, "-windStart", 200);
+			at(wind, "-windEnd", 250);
+		}
 		string[] teach = { "brakeTrigger", "titlTrigger", "notirTrigger", "handleTrigger" };
 		for (int i = 0; tutorial && i < teach.Length; i++) at(terrain, teach[i], 40 + 50 * i);
 		return terrain;
@@ -220,6 +230,18 @@ public static class Program
 		GameObject scenery = new GameObject("base");
 		child(child(scenery, "bounds"), "flare");
 		return scenery;
+	}
+
+	// The bridge: its planks from the middle out, 1..5 on one side and -1..-5 on the other.
+	static GameObject bridgePrefab()
+	{
+		GameObject bridge = prop("cf-tqa");
+		for (int i = 1; i <= 5; i++)
+		{
+			at(bridge, "" + i, i);
+			at(bridge, "-" + i, -i);
+		}
+		return bridge;
 	}
 
 	static GameObject prop(string name)
@@ -342,7 +364,7 @@ public static class Program
 	// What the scene files gave the objects beyond their own fields: every UI object is animated (its clips are
 	// art), the sound objects have sources, the sliding panels and tutorial hints play with time stopped.
 	static readonly HashSet<string> timeStoppedPanels = new HashSet<string> { "right", "left", "gray" };
-	static readonly HashSet<string> rendered = new HashSet<string> { "backgroundMesh", "star", "star0", "star1", "star2", "checkPointBase", "coinBase" };
+	static readonly HashSet<string> rendered = new HashSet<string> { "backgroundMesh", "star", "star0", "star1", "star2", "checkPointBase", "coinBase", "cf-zd", "sn-a" };
 
 	// The groups a screen switches on and off as a whole, with the parts the scene held in each: a field's name
 	// stands also for its array's parts (name0, name1, ...), "*" for every part of the screen no other group holds.
