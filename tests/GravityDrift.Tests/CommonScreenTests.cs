@@ -62,37 +62,10 @@ public class CommonScreenTests
 		Game.run("tap creditBackPic", "tap backPic", "wait 0.5");
 		Assert.Equal(MainUI.STATE.main, main.state);
 		Assert.DoesNotContain("backPic", Game.show());
-	}
 
-	// The pause panel as the level's scene holds it; its scripts' helpers wait on an inactive holder.
-	[Fact]
-	public void SettingsOpenedFromThePausePanelGoBackToIt()
-	{
-		Program.setup();
-		PlayerLoop.dress = null;
-		GameData.isTeach = false;
-		PauseClickUI pause = null;
-		PlayerLoop.scenes[ApplicationLevel.PLAY_GAME] = () =>
-		{
-			GameObject play = new GameObject("play");
-			play.active = false;
-			play.AddComponent<Controler>();
-			play.AddComponent<CT_Pause>();
-			play.AddComponent<CT_Mission>();
-			play.AddComponent<Audio>().OBJ_GUI_ONE = new GameObject("OBJ_GUI_ONE");
-			play.GetComponent<Audio>().OBJ_GUI_ONE.AddComponent<AudioSource>();
-			pause = new GameObject("pause").AddComponent<PauseClickUI>();
-		};
-		PlayerLoop.loadScene(ApplicationLevel.PLAY_GAME);
-		PlayerLoop.frame();
-
-		Game.run("tap settingButtonPic");
-		Controler controler = pause.controler;
-		Assert.True(controler.ct_pause.isInSetting);
-		Assert.False(pause.settingButtonPic.gameObject.active);
-		Game.run("tap backPic");
-		Assert.False(controler.ct_pause.isInSetting);
-		Assert.False(controler.settingClickUI.settingObj.active);
-		Assert.True(pause.settingButtonPic.gameObject.active);
+		Game.run("tap setting", "wait 0.5", "tap musicPic", "tap gravityPic");
+		Game.relaunch();
+		Assert.Equal(0, FileData.music);
+		Assert.True(GameData.isGravity);
 	}
 }

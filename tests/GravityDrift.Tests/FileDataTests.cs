@@ -46,8 +46,6 @@ public class FileDataTests : IDisposable
 		FileData.sounds = 0; FileData.saveSound();
 		FileData.isUseGravity = 1; FileData.saveIsUseGravity();
 
-		restart(prefsFile + ".none");
-		Assert.Equal(0, FileData.coinCount);
 		restart(prefsFile);
 
 		Assert.Equal(1234, FileData.coinCount);

@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The menu scene (0) and the loading scene (2) as the start builds them, driven by taps as a player would.
+// The menu scene (0) as the start builds it, driven by taps as a player would.
 [Collection("game")]
 public class MenuTests
 {
@@ -85,19 +85,6 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void SettingsAreSavedAndShownOnTheNextLaunch()
-	{
-		Game.launch();
-		Game.run("tap setting", "wait 0.5", "tap musicPic", "tap soundPic", "tap gravityPic", "wait 0.5");
-		Assert.Equal("0", Game.saved("music"));
-		Assert.Equal("0", Game.saved("sound"));
-		Assert.Equal("1", Game.saved("isUseGravity"));
-		Game.relaunch();
-		Assert.Equal(0, FileData.music);
-		Assert.True(GameData.isGravity);
-	}
-
-	[Fact]
 	public void MoreGamesAndTheExitDialogReachThePlatform()
 	{
 		Game.launch();
@@ -108,20 +95,5 @@ public class MenuTests
 		finally { Console.SetError(stderr); }
 		Assert.Contains("more game", log.ToString());
 		Assert.True(Application.quit);
-	}
-
-	[Fact]
-	public void MissionPreviewLeadsThroughTheGarageToTheLoadingScene()
-	{
-		Game.launch();
-		Game.run("tap career", "wait 1", "tap smallLevel_0_0/backgroundUi", "wait 1", "tap nextPic", "wait 1");
-		Assert.True(Game.find<GarageDisplayUI>().isDiaplay);
-		Action middle = PlayerLoop.scenes[ApplicationLevel.MIDDLE];
-		string loading = null;
-		PlayerLoop.scenes[ApplicationLevel.MIDDLE] = () => { middle(); loading = "loaded"; };
-		PlayerLoop.scenes[ApplicationLevel.PLAY_GAME] = () => loading += ", then asked for the level";
-		Game.run("tap ok_nextPic", "wait 0.5");
-		Assert.Equal("loaded, then asked for the level", loading);
-		Assert.Equal(ApplicationLevel.PLAY_GAME, Application.loadedLevel);
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -48,14 +47,12 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void ArrowKeysAndSpaceDriveTheBikeOnTheGround()
+	public void ArrowKeysAndSpaceDriveTheBikeOnlyOnTheGround()
 	{
 		Motor motor = ride().ct_motor.myMotor;
-		// the test plays the physics engine: both wheels touch the ground
-		foreach (MotorWheel wheel in new[] { motor.backWheel, motor.frontWheel })
-			typeof(MotorContact).GetMethod("OnCollisionEnter", BindingFlags.Instance | BindingFlags.NonPublic)
-				.Invoke(wheel, new object[] { new Collision { contacts = new[] { new ContactPoint() } } });
 		Game.run("hold UpArrow 0.5");
+		Assert.Equal(0, motor.motorRigidbody.velocity.z);
+		Game.run("hit dimian backWheel", "hit dimian frontWheel", "hold UpArrow 0.5");
 		float driven = motor.motorRigidbody.velocity.z;
 		Assert.True(driven > 2);
 		Game.run("hold DownArrow 0.5");
@@ -211,5 +208,33 @@ public class PlayTests
 		Assert.Contains("continueCost: 120", Game.run(crash, "wait 4", "show"));
 		Assert.Contains("purchasePic0", Game.run("tap continueButtonPic", "wait 1", "show"));
 		Assert.Equal("40", Game.saved("coinCount"));
+	}
+
+	[Fact]
+	public void NitroPushesOnlyWhileTheGaugeLasts()
+	{
+		Rigidbody body = ride().ct_motor.myMotor.motorRigidbody;
+		// three seconds in the air fill the gauge; on the ground it fills no more
+		Game.run("tap acc", "wait 3", "hit dimian backWheel", "hit dimian frontWheel", "wait 0.1");
+		Assert.True(GamingStorageData.flamePushTime > 0);
+		Game.run("tap flamepush", "wait 0.2");
+		float pushing = body.velocity.z;
+		Assert.True(pushing > 1);
+		Game.run("wait 5");
+		Assert.False(Game.find<CT_Motor>().isFlamePush);
+		Assert.Equal(0, GamingStorageData.flamePushTime);
+		float spent = body.velocity.z;
+		Assert.True(spent > pushing);
+		Game.run("wait 0.5");
+		Assert.True(body.velocity.z <= spent);
+	}
+
+	[Fact]
+	public void GarageLevelsRaiseTopSpeedAndLives()
+	{
+		float topSpeed = ride().ct_motor.myMotor.maxVelocity;
+		Controler controler = ride("motorProperty0-0=3", "motorProperty0-4=2");
+		Assert.True(controler.ct_motor.myMotor.maxVelocity > topSpeed);
+		Assert.Contains("retryCount: 6", Game.show());
 	}
 }

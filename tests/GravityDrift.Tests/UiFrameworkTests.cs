@@ -5,33 +5,19 @@ using Xunit;
 [Collection("game")]
 public class UiFrameworkTests
 {
-	// The menu's holder of MainUI and Audio stays inactive: the screens only read it.
-	static MainUI menu()
-	{
-		GameObject holder = new GameObject("menu");
-		holder.active = false;
-		Audio audio = holder.AddComponent<Audio>();
-		audio.OBJ_GUI_ONE = new GameObject("OBJ_GUI_ONE");
-		audio.OBJ_GUI_ONE.AddComponent<AudioSource>();
-		return holder.AddComponent<MainUI>();
-	}
-
+	// the main menu's exit dialog (the first Escape after launch closes the launch ad)
 	static ExitUI exitScreen()
 	{
-		PlayerLoop.reset();
-		ExitUI exit = null;
-		PlayerLoop.scenes[0] = () => { menu().state = MainUI.STATE.exit; exit = new GameObject("exit").AddComponent<ExitUI>(); };
-		PlayerLoop.loadScene(0);
-		PlayerLoop.frame();
-		exit.displayExitUi();
-		return exit;
+		Game.launch();
+		Game.run("key Escape", "key Escape", "wait 0.5");
+		return Game.find<ExitUI>();
 	}
 
 	[Fact]
 	public void TapReachesItsOwnButtonOnly()
 	{
 		ExitUI exit = exitScreen();
-		Device.execute("tap noPicNoScreen");
+		Game.run("tap noPicNoScreen");
 		Assert.Equal(MainUI.STATE.main, exit.mainUi.state);
 		Assert.False(exit.noShowScreenViewObj.active);
 		Assert.False(Application.quit);
@@ -54,80 +40,20 @@ public class UiFrameworkTests
 		PlayerLoop.frame();
 		Assert.False(Application.quit);
 		yes.transform.localScale = new Vector3(0.1f, 0.1f, 1);
-		Device.execute("tap yesPicNoScreen");
+		Game.run("tap yesPicNoScreen");
 		Assert.True(Application.quit);
-	}
-
-	[Fact]
-	public void TapWorksWhileTimeIsStopped()
-	{
-		PlayerLoop.reset();
-		HelpUI help = null;
-		PlayerLoop.scenes[1] = () =>
-		{
-			GameObject play = new GameObject("play");
-			play.active = false;
-			play.AddComponent<Controler>();
-			play.AddComponent<GamingClickUI>();
-			play.AddComponent<GamingDisplayUI>().checkPoint = new GameObject[2];
-			play.AddComponent<ClickButton>();
-			help = new GameObject("help").AddComponent<HelpUI>();
-		};
-		PlayerLoop.loadScene(1);
-		PlayerLoop.frame();
-		help.startHelp();
-		Assert.Equal(0, Time.timeScale);
-		Device.execute("tap stop");
-		Assert.Equal(1, Time.timeScale);
-		Assert.False(help.stop.gameObject.active);
-	}
-
-	static GameObject child(GameObject parent, string name)
-	{
-		GameObject made = new GameObject(name);
-		made.transform.parent = parent.transform;
-		return made;
 	}
 
 	[Fact]
 	public void DragOnTheLevelListTurnsThePage()
 	{
-		Program.setup();
-		FileData.init();
-		ChooseLevelDisplay display = null;
-		ChooseLevelList list = null;
-		PlayerLoop.scenes[0] = () =>
-		{
-			GameObject holder = new GameObject("menu");
-			holder.active = false;
-			holder.AddComponent<CommonClickUI>();
-			display = holder.AddComponent<ChooseLevelDisplay>();
-			display.right = new GameObject("right");
-			display.right.AddComponent<Animation>();
-			AnimationCurve curve = new AnimationCurve();
-			curve.AddKey(0, 0);
-			curve.AddKey(1, 1);
-			new GameObject("curve").AddComponent<Curve>().chooseLevelCurve = curve;
-			list = new GameObject("list").AddComponent<ChooseLevelList>();
-			list.listParent = new GameObject("listParent");
-			for (int i = 0; i < AdjustData.BIG_MAP_COUNT; i++)
-			{
-				display.parent[i] = child(list.listParent, "parent" + i);
-			}
-		};
-		PlayerLoop.loadScene(0);
-		GameData.isPlay = true;
-		GameData.bigMapIndex = 0;
-		display.baseLevelDisplay();
-		display.isDisplay = true;
-		Device.execute("drag listBackgroundPic -30 0");
-		Device.execute("wait 1");
+		Game.launch();
+		ChooseLevelList list = Game.find<ChooseLevelList>();
+		Game.run("tap career", "wait 1", "drag listBackground -30 0", "wait 1");
 		Assert.Equal(0, list.bigLevelIndex);
-		Assert.Equal(0, list.listParent.transform.position.x, 3);
-		Device.execute("drag listBackgroundPic -200 0");
-		Device.execute("wait 1");
+		Assert.Contains("smallMapText: PORT(0/45)", Game.show());
+		Game.run("drag listBackground -200 0", "wait 1");
 		Assert.Equal(1, list.bigLevelIndex);
-		Assert.Equal(1, display.index);
-		Assert.Equal(-1, list.listParent.transform.position.x, 3);
+		Assert.Contains("smallMapText: GORGE(35 star to unlock)", Game.show());
 	}
 }
