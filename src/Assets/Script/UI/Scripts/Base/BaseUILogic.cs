@@ -39,10 +39,6 @@ public abstract class BaseUILogic : MonoBehaviour
 	{
 		button.pressAnimationStr = press;
 		button.unPressAnimationStr = unPress;
-		if (button.animation == null)
-		{
-			button.gameObject.AddComponent<Animation>();
-		}
 	}
 
 	public bool checkIsClickButton(BaseButton button)

@@ -7,10 +7,6 @@ public class PauseButtonAnimation : MonoBehaviour
 
 	private Animation clips()
 	{
-		if (animation == null)
-		{
-			gameObject.AddComponent<Animation>();
-		}
 		return animation;
 	}
 
