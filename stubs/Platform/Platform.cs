@@ -1,5 +1,5 @@
 // Stand-in for the native platform layer (ads, analytics, billing, rating, more games, daily-login count):
-// calls are logged, ad views only keep their shown state, billing starts no purchase.
+// calls are logged, the full-screen ad view keeps its shown state, billing starts no purchase.
 using System;
 using UnityEngine;
 
@@ -8,7 +8,6 @@ public static class Platform
 	public static float lanuchWaitTime = 0.5f;
 
 	static bool screenViewShowing;
-	static int freatureView;
 
 	public static void platFormInit() {
 		Debug.Log("Platform: init");
@@ -31,18 +30,20 @@ public static class Platform
 	}
 
 	public static void showFreatureView(int which) {
-		freatureView = which;
+		Debug.Log("Platform: show feature view " + which);
 	}
 
 	public static void hideFreatureView() {
-		freatureView = 0;
+		Debug.Log("Platform: hide feature view");
 	}
 
 	public static void firstScreenShowView() {
+		Debug.Log("Platform: first screen view");
 		screenViewShowing = true;
 	}
 
 	public static void overScreenShowView() {
+		Debug.Log("Platform: over screen view");
 		screenViewShowing = true;
 	}
 
@@ -51,6 +52,7 @@ public static class Platform
 	}
 
 	public static void closeScreenView() {
+		Debug.Log("Platform: close screen view");
 		screenViewShowing = false;
 	}
 

@@ -20,16 +20,11 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public int fingerId;
-		public Vector2 position, deltaPosition;
+		public Vector2 position;
 		public TouchPhase phase;
 	}
 
-	public enum KeyCode
-	{
-		None, Backspace, Tab, Return, Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow,
-		A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		F1, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12
-	}
+	public enum KeyCode { Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow, E, R, F2, F9, F10 }
 
 	public static class Input
 	{
@@ -47,7 +42,6 @@ namespace UnityEngine
 		public static void release(KeyCode key) { held.Remove(key); }
 		public static void setTouches(params Touch[] list) { touches.Clear(); touches.AddRange(list); }
 
-		internal static void BeginFrame() { }
 		internal static void EndFrame() { down.Clear(); }
 		internal static void Reset() { held.Clear(); down.Clear(); touches.Clear(); acceleration = Vector3.zero; }
 	}
@@ -58,7 +52,7 @@ namespace UnityEngine
 		public static int height { get { return 480; } }
 	}
 
-	public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer }
+	public enum RuntimePlatform { LinuxPlayer, Android }
 
 	public static class Application
 	{
@@ -72,7 +66,7 @@ namespace UnityEngine
 
 	public static class PlayerPrefs
 	{
-		public static string path = Environment.GetEnvironmentVariable("GRAVITYDRIFT_PREFS") ?? "gravitydrift.prefs";
+		public static string path = "gravitydrift.prefs";
 		static readonly Dictionary<string, string> values = new Dictionary<string, string>();
 		static readonly CultureInfo inv = CultureInfo.InvariantCulture;
 
@@ -140,7 +134,7 @@ namespace UnityEngine
 		public static void LogException(Exception e)
 		{
 			string[] trace = (e.StackTrace ?? "").Split('\n');
-			string text = e.GetType().Name + ": " + e.Message + " " + trace[0].Trim(); if (e is System.Reflection.TargetException) text += e.StackTrace;
+			string text = e.GetType().Name + ": " + e.Message + " " + trace[0].Trim();
 			if (logged.Add(text)) LogError(text);
 		}
 	}

@@ -273,7 +273,7 @@ namespace UnityEngine
 			for (int i = 0; i < steps; i++)
 			{
 				at = new Vector2(at.x + step.x, at.y + step.y);
-				Input.setTouches(new Touch { fingerId = id, position = at, deltaPosition = step, phase = TouchPhase.Moved });
+				Input.setTouches(new Touch { fingerId = id, position = at, phase = TouchPhase.Moved });
 				PlayerLoop.frame();
 			}
 			Input.setTouches(new Touch { fingerId = id, position = at, phase = TouchPhase.Ended });

@@ -39,7 +39,6 @@ namespace UnityEngine
 		}
 
 		public static void Destroy(Object o) { if (!IsNull(o)) PlayerLoop.destroyQueue.Add(o); }
-		public static void Destroy(Object o, float t) { Destroy(o); }
 		public static void DestroyImmediate(Object o) { PlayerLoop.DestroyNow(o); }
 		public static void DontDestroyOnLoad(Object o)
 		{
@@ -165,7 +164,6 @@ namespace UnityEngine
 		public Component GetComponent(string className) { return owner.GetComponent(className); }
 		public T GetComponentInChildren<T>() where T : Component { return owner.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() where T : Component { return owner.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return owner.GetComponentsInChildren<T>(includeInactive); }
 		public Component[] GetComponentsInChildren(Type type) { return owner.GetComponentsInChildren(type); }
 
 		public AudioSource audio { get { return owner.audio; } }

@@ -172,7 +172,6 @@ namespace UnityEngine
 			Time.realtimeSinceStartup += frameTime;
 			Time.deltaTime = frameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
-			Input.BeginFrame();
 			StartPending();
 			fixedAccumulator += Time.deltaTime;
 			float delta = Time.deltaTime;

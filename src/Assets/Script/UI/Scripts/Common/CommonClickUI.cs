@@ -16,10 +16,9 @@ public class CommonClickUI : BaseUILogic {
 	public GUIText starText;
 
 	public bool isPurchase;
-	public int sign; // UiSign.COMMON_UI_*: the screen that shows the bar
 
+	// UiSign.COMMON_UI_*: the screen that shows the bar
 	public void setSign(int sign) {
-		this.sign = sign;
 	}
 
 	public void display() {
