@@ -179,8 +179,11 @@ namespace UnityEngine
 			{
 				case "tap": return touch(words[1], 0, 0);
 				case "touch": return trigger(rest, "OnTriggerEnter");
-				case "leave": return trigger(rest, "OnTriggerExit");
-				case "hit": return hit(words[1], rest.Substring(words[1].Length).Trim());
+				case "leave":
+					if (words.Length > 2 && find(rest, g => g.collider != null) == null) return collide(words[1], rest.Substring(words[1].Length).Trim(), "OnCollisionExit");
+					return trigger(rest, "OnTriggerExit");
+				case "hit": return collide(words[1], rest.Substring(words[1].Length).Trim(), "OnCollisionEnter");
+				case "turn": return turn(float.Parse(words[1], inv));
 				case "drag": return touch(words[1], float.Parse(words[2], inv), float.Parse(words[3], inv));
 				case "key":
 					KeyCode key = ParseKey(words[1]);
@@ -230,24 +233,45 @@ namespace UnityEngine
 
 		// The physics engine's reports, between objects with colliders. The bike's body: the first Rigidbody of the
 		// layer "motor" (the bike's parts).
+		static GameObject bike() { return PlayerLoop.sceneObjects.FirstOrDefault(g => g.active && g.layer == LayerMask.NameToLayer("motor") && g.rigidbody != null); }
+
 		static string trigger(string name, string message)
 		{
 			GameObject target = find(name, g => g.collider != null);
 			if (target == null) return "no active collider " + name + "\n";
-			GameObject body = PlayerLoop.sceneObjects.FirstOrDefault(g => g.active && g.layer == LayerMask.NameToLayer("motor") && g.rigidbody != null);
+			GameObject body = bike();
 			if (body == null) return "no bike\n";
 			send(target, message, body.collider);
 			PlayerLoop.frame();
 			return "";
 		}
 
-		static string hit(string name, string otherName)
+		static string collide(string name, string otherName, string message)
 		{
 			GameObject target = find(name, g => g.collider != null), other = find(otherName, g => g.collider != null);
 			if (target == null || other == null) return "no active collider " + (target == null ? name : otherName) + "\n";
 			ContactPoint[] contact = { new ContactPoint { point = other.transform.position, normal = Vector3.up } };
-			send(target, "OnCollisionEnter", new Collision { gameObject = other, collider = other.collider, rigidbody = other.rigidbody, contacts = contact });
-			send(other, "OnCollisionEnter", new Collision { gameObject = target, collider = target.collider, rigidbody = target.rigidbody, contacts = contact });
+			send(target, message, new Collision { gameObject = other, collider = other.collider, rigidbody = other.rigidbody, contacts = contact });
+			send(other, message, new Collision { gameObject = target, collider = target.collider, rigidbody = target.rigidbody, contacts = contact });
+			PlayerLoop.frame();
+			return "";
+		}
+
+		// The body turning about its axle in the air, 6 degrees a frame, the lean key of that way held: positive is a
+		// back turn (nose up, the lean-back key), negative a front turn.
+		static string turn(float degrees)
+		{
+			GameObject body = bike();
+			if (body == null) return "no bike\n";
+			KeyCode lean = degrees > 0 ? KeyCode.LeftArrow : KeyCode.RightArrow;
+			int frames = (int)Math.Ceiling(Math.Abs(degrees) / 6);
+			Input.press(lean);
+			for (int i = 0; i < frames; i++)
+			{
+				body.transform.Rotate(Vector3.right, -degrees / frames);
+				PlayerLoop.frame();
+			}
+			Input.release(lean);
 			PlayerLoop.frame();
 			return "";
 		}

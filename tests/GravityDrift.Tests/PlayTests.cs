@@ -211,6 +211,22 @@ public class PlayTests
 	}
 
 	[Fact]
+	public void ATypedFrontFlipInTheAirIsCountedWithItsSoarTimeAndItsMissionIsDoneAtTheFinish()
+	{
+		Game.launch("smallMapPassed0=15");
+		Game.run("tap career", "wait 1", "tap smallLevel_0_3/backgroundUi", "wait 1", "tap nextPic", "wait 1", "tap ok_nextPic", "wait 5");
+		string air = Game.run("hit dimian backWheel", "leave dimian backWheel", "turn -360", "wait 1.5", "show");
+		Assert.Contains("rotateCount: frontflips + 1", air);
+		Assert.Contains("inAirTime: Soar time:2.", air);
+		Game.run("hit dimian backWheel");
+		Assert.Equal(1, GamingStorageData.forwardRotationCount);
+		Assert.True(GamingStorageData.inAirTime > 2);
+		Assert.Contains("rotateCount: backflips + 1", Game.run("leave dimian backWheel", "turn 360", "show"));
+		Assert.Contains("text: Frontflips : 1", Game.run("hit dimian backWheel", "touch CT_End_trigger", "wait 3", "show"));
+		Assert.Equal("3", Game.saved("smallMapSutiation0-3"));
+	}
+
+	[Fact]
 	public void NitroPushesOnlyWhileTheGaugeLasts()
 	{
 		Rigidbody body = ride().ct_motor.myMotor.motorRigidbody;
