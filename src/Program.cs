@@ -406,6 +406,11 @@ public static class Program
 		"GamingDisplayUI/reachPointTipsSign", "ResultDisplayUI/right", "PauseClickUI/*", "DieClickUI/*", "TeachUI/*", "HelpUI/*",
 	};
 
+	// The tutorial's pictures of the HUD buttons it teaches, each over its button, which takes the touch beneath it; the
+	// hop's under the finger that TeachUI sets on the hop wherever it stands.
+	static readonly string[,] taught = { { "titlButtonobj", "pitchup" }, { "titlButtonobj", "pitchdown" }, { "nitroButtonObj", "flamepush" },
+		{ "handleButtonObj/handleButtonFinger", "raise" }, { "handleGravityObj/handleGravityFinger", "raise" } };
+
 	static bool named(string part, string field) { return part == field || part.StartsWith(field) && int.TryParse(part.Substring(field.Length), out _); }
 
 	static void dress(List<GameObject> made)
@@ -452,7 +457,18 @@ public static class Program
 				foreach (GameObject[] bars in new[] { garage.levelProgress, garage.levelProgressBackground })
 					foreach (GameObject bar in bars) bar.AddComponent<GUITexture>();
 			if (g.GetComponent<TeachUI>() != null)
+			{
 				foreach (Transform hint in g.GetComponentsInChildren<Transform>()) if (hint != g.transform) hint.gameObject.AddComponent<PauseButtonAnimation>();
+				Transform hud = made.First(o => o.GetComponent<GamingClickUI>() != null).transform;
+				for (int i = 0; i < taught.GetLength(0); i++)
+				{
+					GUITexture beneath = hud.Find(taught[i, 1]).guiTexture;
+					GUITexture picture = child(g.transform.Find(taught[i, 0]).gameObject, taught[i, 1]).AddComponent<GUITexture>();
+					picture.pixelInset = beneath.pixelInset;
+					picture.transform.localScale = Vector3.zero;
+					picture.transform.localPosition = taught[i, 0].EndsWith("Finger") ? new Vector3(-0.06f, 0.16f, -10) : beneath.transform.position;
+				}
+			}
 			foreach (MonoBehaviour script in g.GetComponents<MonoBehaviour>())
 			{
 				System.Reflection.FieldInfo missionText = script.GetType().GetField("missionText");

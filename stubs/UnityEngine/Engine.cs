@@ -11,8 +11,9 @@ namespace UnityEngine
 		public static float time, deltaTime, realtimeSinceStartup;
 		public static float fixedDeltaTime = 0.02f;
 		public static float timeScale = 1;
+		public static int frameCount;
 
-		internal static void Reset() { time = deltaTime = realtimeSinceStartup = 0; fixedDeltaTime = 0.02f; timeScale = 1; }
+		internal static void Reset() { time = deltaTime = realtimeSinceStartup = 0; fixedDeltaTime = 0.02f; timeScale = 1; frameCount = 0; }
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }

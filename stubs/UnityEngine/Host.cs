@@ -184,6 +184,7 @@ namespace UnityEngine
 					return trigger(rest, "OnTriggerExit");
 				case "hit": return collide(words[1], rest.Substring(words[1].Length).Trim(), "OnCollisionEnter");
 				case "turn": return turn(float.Parse(words[1], inv));
+				case "tilt": Input.acceleration.y = float.Parse(words[1], inv); return "";
 				case "drag": return touch(words[1], float.Parse(words[2], inv), float.Parse(words[3], inv));
 				case "key":
 					KeyCode key = ParseKey(words[1]);

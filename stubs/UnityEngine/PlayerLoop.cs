@@ -63,6 +63,8 @@ namespace UnityEngine
 				builder();
 				made = built.GetRange(start, built.Count - start);
 				Wiring.Wire(made, asset);
+				// cells before the start's part too, so that it can lay a picture over a button
+				Wiring.Cells(made);
 				if (dress != null) dress(made);
 				Wiring.Cells(made);
 			}
@@ -169,6 +171,7 @@ namespace UnityEngine
 
 		public static void frame()
 		{
+			Time.frameCount++;
 			Time.realtimeSinceStartup += frameTime;
 			Time.deltaTime = frameTime * Time.timeScale;
 			Time.time += Time.deltaTime;

@@ -168,6 +168,41 @@ public class PlayTests
 		Game.run("tap modeGravityPic", "tap okPic");
 		Assert.Equal("1", Game.saved("isUseGravity"));
 		Assert.Equal(TeachUI.STATE.Acc, teach.myState);
+		// in gravity mode the tilt step ends on the device's tilt, read from 1.2 s after the step starts
+		Game.run("hit dimian backWheel", "tap acc", "wait 1", "touch brake_trigger", "tap brake", "wait 1", "touch titl_trigger", "tilt 0.5", "wait 0.5");
+		Assert.Equal(TeachUI.STATE.Titl, teach.myState);
+		Game.run("wait 1");
+		Assert.Equal(TeachUI.STATE.TitlToNitroTips, teach.myState);
+	}
+
+	[Fact]
+	public void TheTutorialTypedStepByStepInButtonModeEndsOnItsResultsAndTheMenu()
+	{
+		Game.launch();
+		Game.run("tap quickStart", "wait 5", "tap modeButtonPic", "tap okPic", "hit dimian backWheel", "hit dimian frontWheel", "tap acc", "wait 1");
+		TeachUI teach = Game.find<TeachUI>();
+		Game.run("touch brake_trigger");
+		Assert.Equal(TeachUI.STATE.Brake, teach.myState);
+		Game.run("tap brake", "wait 1", "touch titl_trigger");
+		Assert.Equal(TeachUI.STATE.Titl, teach.myState);
+		Assert.Equal(0, Time.timeScale);
+		Game.run("tap pitchup");
+		Assert.Equal(TeachUI.STATE.TitlToNitroTips, teach.myState);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Contains("nitroTipsPic", Game.run("leave dimian backWheel", "leave dimian frontWheel", "turn 360", "show"));
+		Game.run("tap nitroTipsPic", "hit dimian backWheel", "touch CT_CheckPoint_trigger");
+		Assert.Equal(TeachUI.STATE.Point, teach.myState);
+		Game.run("tap pointPic", "touch nitro_trigger");
+		Assert.Equal(TeachUI.STATE.Nitro, teach.myState);
+		Game.run("tap flamepush");
+		Assert.Equal(TeachUI.STATE.NitroToHandle, teach.myState);
+		Assert.True(Game.find<CT_Motor>().isFlamePush);
+		Game.run("touch handle_trigger", "tap raise");
+		Assert.Equal(TeachUI.STATE.HandleToResult, teach.myState);
+		string results = Game.run("touch CT_End_trigger", "wait 3", "tap accountNextButtonGui", "wait 1", "tap accountNextButtonGui", "wait 1", "show");
+		Assert.Contains("nextButtonText: CONTINUE", results);
+		Game.run("tap nextButtonPic", "wait 3");
+		Assert.Equal(ApplicationLevel.CHOOSE_LEVEL, Application.loadedLevel);
 	}
 
 	[Fact]

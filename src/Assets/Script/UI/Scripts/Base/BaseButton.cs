@@ -1,7 +1,8 @@
 using UnityEngine;
 
-// A touch button on a GUITexture: reads the touches itself every frame (real time, so it works while
-// Time.timeScale is 0) and reports them to the screen set by commonClickButtonDelegateSet.
+// A touch button on a GUITexture: reads the touches every frame (real time, so it works while Time.timeScale
+// is 0), itself or, while its object is off, through its screen, and reports them to the screen set by
+// commonClickButtonDelegateSet. It takes touches where it lies whether shown or not; the screens decide.
 public class BaseButton : MonoBehaviour
 {
 	public int sign;
@@ -21,13 +22,15 @@ public class BaseButton : MonoBehaviour
 	private bool isTaken;
 	private Vector2 lastPosition;
 	private float lastTime;
+	private int lastFrame = -1;
 
 	public void resetRect()
 	{
 		Rect screenRect = guiTexture.GetScreenRect();
 		rect = new Rect(screenRect.x + extraRect.x, screenRect.y + extraRect.y,
 			screenRect.width + extraRect.width, screenRect.height + extraRect.height);
-		isRectSet = true;
+		// kept once shown; while off it is found again at each touch (its panel may still be parked off its place)
+		isRectSet = gameObject.active;
 	}
 
 	private bool isInside(Vector2 position)
@@ -48,6 +51,17 @@ public class BaseButton : MonoBehaviour
 
 	void Update()
 	{
+		readTouches();
+	}
+
+	// once a frame
+	public void readTouches()
+	{
+		if (lastFrame == Time.frameCount)
+		{
+			return;
+		}
+		lastFrame = Time.frameCount;
 		bool isHeld = false;
 		for (int i = 0; i < Input.touchCount; i++)
 		{

@@ -1,8 +1,12 @@
 using UnityEngine;
+using System.Collections.Generic;
 
-// A screen: builds its buttons in findTransform and takes their touches through the common* callbacks.
+// A screen: builds its buttons in findTransform and takes their touches through the common* callbacks; it reads
+// the touches of its buttons whose object is off.
 public abstract class BaseUILogic : MonoBehaviour
 {
+	private List<BaseButton> buttons = new List<BaseButton>();
+
 	public void init()
 	{
 		findTransform();
@@ -22,6 +26,19 @@ public abstract class BaseUILogic : MonoBehaviour
 	public void commonClickButtonDelegateSet(BaseButton button)
 	{
 		button.uiLogic = this;
+		buttons.Add(button);
+	}
+
+	void LateUpdate()
+	{
+		buttons.RemoveAll(button => button == null);
+		foreach (BaseButton button in buttons.ToArray())
+		{
+			if (!button.gameObject.active)
+			{
+				button.readTouches();
+			}
+		}
 	}
 
 	public void commonCubeButtonAnimationSet(BaseButton button)
