@@ -49,7 +49,7 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get { return 800; } }
+		public static int width = 800; // a test may play a smaller device
 		public static int height { get { return 480; } }
 	}
 

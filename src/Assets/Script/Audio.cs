@@ -431,7 +431,7 @@ public class Audio : MonoBehaviour
                 OBJ_UI_ONE.audio.Play();
                 break;
             case STATE_AUDIO_NAME.UI_NUMBERADD:
-                if(OBJ_UI_ONE.audio.clip!=numberAdd)
+                if(OBJ_UI_ONE.audio.clip!=numberAdd||!OBJ_UI_ONE.audio.isPlaying)
 				{
 				    OBJ_UI_ONE.audio.volume = 1f;
                     OBJ_UI_ONE.audio.clip =numberAdd;
@@ -570,6 +570,7 @@ public class Audio : MonoBehaviour
                     OBJ_MOTOR_NOTIR.audio.loop = false;
                     OBJ_MOTOR_NOTIR.audio.Play();
                     isAcc = true;
+                    if (motorState == MOTOR_STATE.NOTACC) motorState = MOTOR_STATE.WAIT;
                     startAccTime = Time.time;
                 }
                 break;

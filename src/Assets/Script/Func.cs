@@ -427,14 +427,14 @@ public class Func : MonoBehaviour
 		}
 		if(res.z < -val/3)
 		{
-			res = new Vector3(res.x,-val/3,res.z);
+			res = new Vector3(res.x,res.y,-val/3);
 		}
 		return res;
 	}
 	
 	public static float parseStr(string s)
 	{
-		return float.Parse(s);
+		return float.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 	}
 	
 	public static void setPhyMaterial(PhysicMaterial phyMaterial,PhyMaterial phyMaterialData)

@@ -692,8 +692,8 @@ public class CT_Motor : MonoBehaviour {
     public void stop() //到达目的地
         {
         endAcc();
-        endPitchDown();
-        endPitchUp();
+        commonEndPitchDown();
+        commonEndPitchUp();
         endFlamePush();
         myMotor.particleEnd();
         myMotor.stop();
@@ -702,8 +702,8 @@ public class CT_Motor : MonoBehaviour {
 
     public void over() //死亡
         {
-        myMotor.particleEnd();
         endFlamePush();
+        myMotor.particleEnd();
         isAccrate = false;
         isPitchUp = false;
         isPitchDown = false;

@@ -25,7 +25,7 @@ public  class CT_Acceleration :MonoBehaviour
 			j=0;
 		if(j>=240)
 			j=239;
-		return y/Mathf.Abs(y)*titlCuve[j];
+		return y==0?0:y/Mathf.Abs(y)*titlCuve[j];
 	}
 	public bool checkCanGet()
 	{

@@ -128,10 +128,10 @@ public class Motor_Biker : MonoBehaviour {
 						explosionMotorVel=new Vector3(0,Random.Range(1f,2f),Random.Range(4f,6f));
 				}else if(t==0){
 						explosionBikerVel=new Vector3(0,Random.Range(6f,8f),6f);
-						explosionMotorVel=new Vector3(Random.Range(1,2),Random.Range(1f,2f),Random.Range(1f,2f));
+						explosionMotorVel=new Vector3(Random.Range(1f,2f),Random.Range(1f,2f),Random.Range(1f,2f));
 				}else{
 						explosionBikerVel=new Vector3(0,Random.Range(8f,10f),2f);
-						explosionMotorVel=new Vector3(Random.Range(1,2),Random.Range(0,1f),Random.Range(1f,2f));
+						explosionMotorVel=new Vector3(Random.Range(1f,2f),Random.Range(0,1f),Random.Range(1f,2f));
 				}
 		}
 

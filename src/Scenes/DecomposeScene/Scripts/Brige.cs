@@ -126,7 +126,9 @@ public class Brige : MonoBehaviour {
 	
 	public void buildConnect(Rigidbody a,Rigidbody b,float limit)
 	{
-		ConfigurableJoint t1 = a.gameObject.AddComponent<ConfigurableJoint>();
+		ConfigurableJoint t1 = a.gameObject.GetComponent<ConfigurableJoint>();
+		if(t1 == null)
+			t1 = a.gameObject.AddComponent<ConfigurableJoint>();
 		t1.angularXMotion = ConfigurableJointMotion.Limited;
 		t1.angularYMotion = ConfigurableJointMotion.Locked;
 		t1.angularZMotion = ConfigurableJointMotion.Locked;

@@ -18,6 +18,7 @@ public class FlameShake : MonoBehaviour {
 	public bool isRandom = false;
 
 	public void reset(){
+		if(isShake) transform.localPosition = oldPosition;
 		isShake = false;
 	}
 
@@ -31,6 +32,7 @@ public class FlameShake : MonoBehaviour {
 	}
 
 	public void endShake(){
+		if(isShake) transform.localPosition = oldPosition;
 		isShake = false;
 	}
 

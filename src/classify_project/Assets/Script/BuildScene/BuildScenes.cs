@@ -207,7 +207,7 @@ public class BuildScenes:MonoBehaviour
     }
     public void result()
     {
-        if (GameData.bigMapIndex==3)
+        if (GameData.bigMapIndex==3 && snowParticle!=null)
         {
             snowParticle.startTransform = ct_game.controler.followMotor.gameObject.transform;
             ((SnowParticle)snowParticle).position = new Vector3(-5, 1, -2);
@@ -900,7 +900,7 @@ public class BuildScenes:MonoBehaviour
     }
     static float parse(string s)
     {
-        return float.Parse(s);
+        return float.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
     }
     public void over()
     {
