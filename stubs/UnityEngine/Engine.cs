@@ -29,22 +29,23 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 		internal static readonly List<Touch> touches = new List<Touch>();
 		public static Vector3 acceleration;
 
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
+		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
 		public static int touchCount { get { return touches.Count; } }
 		public static Touch GetTouch(int index) { return touches[index]; }
 
 		// The device's side: a key goes down for this frame, stays held, or is let go.
 		public static void press(KeyCode key) { if (held.Add(key)) down.Add(key); }
-		public static void release(KeyCode key) { held.Remove(key); }
+		public static void release(KeyCode key) { if (held.Remove(key)) up.Add(key); }
 		public static void setTouches(params Touch[] list) { touches.Clear(); touches.AddRange(list); }
 
-		internal static void EndFrame() { down.Clear(); }
-		internal static void Reset() { held.Clear(); down.Clear(); touches.Clear(); acceleration = Vector3.zero; }
+		internal static void EndFrame() { down.Clear(); up.Clear(); }
+		internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); touches.Clear(); acceleration = Vector3.zero; }
 	}
 
 	public static class Screen

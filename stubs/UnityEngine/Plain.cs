@@ -231,6 +231,15 @@ namespace UnityEngine
 		public bool IsPlaying(string name) { return false; }
 		public void Stop() { }
 		public void AddClip(AnimationClip clip, string newName) { clips[newName] = clip; }
+
+		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		public AnimationState this[string name] { get { if (!states.ContainsKey(name)) states[name] = new AnimationState(); return states[name]; } }
+		public void Sample() { }
+	}
+
+	public class AnimationState
+	{
+		public float time;
 	}
 
 	// ---- particles

@@ -62,6 +62,9 @@ public class CommonScreenTests
 		Game.run("tap creditBackPic", "tap backPic", "wait 0.5");
 		Assert.Equal(MainUI.STATE.main, main.state);
 		Assert.DoesNotContain("backPic", Game.show());
+		Game.press(Game.find<SettingClickUI>().musicPic);
+		Game.lift();
+		Assert.Equal("1", Game.saved("music"));
 
 		Game.run("tap setting", "wait 0.5", "tap musicPic", "tap gravityPic");
 		Game.relaunch();

@@ -36,6 +36,24 @@ public static class Game
 
 	public static string show() { return Device.execute("show"); }
 
+	// A finger put down where a GUITexture lies, shown or not, and held there; lift() takes it off.
+	public static void press(GUITexture texture)
+	{
+		Rect r = texture.GetScreenRect();
+		Vector2 at = new Vector2(r.x + r.width / 2, r.y + r.height / 2);
+		Input.setTouches(new Touch { fingerId = 99, position = at, phase = TouchPhase.Began });
+		PlayerLoop.frame();
+		Input.setTouches(new Touch { fingerId = 99, position = at, phase = TouchPhase.Stationary });
+	}
+
+	public static void lift()
+	{
+		Input.setTouches(new Touch { fingerId = 99, position = Input.GetTouch(0).position, phase = TouchPhase.Ended });
+		PlayerLoop.frame();
+		Input.setTouches();
+		PlayerLoop.frame();
+	}
+
 	public static T find<T>() where T : Component
 	{
 		foreach (GameObject g in PlayerLoop.sceneObjects) if (g.GetComponent<T>() != null) return g.GetComponent<T>();

@@ -212,6 +212,7 @@ public class PlayTests
 		Game.run("tap quickStart", "wait 5", "tap okPic", "tap acc", "wait 1");
 		string asked = Game.run("tap skipPic", "wait 0.5", "show");
 		Assert.Equal(0, Time.timeScale);
+		Assert.Single(Game.find<GamingClickUI>().skipPic.gameObject.GetComponents<ClickButton>());
 		Assert.Contains("skipNoButtonPic, skipYesButtonPic", asked);
 		string resumed = Game.run("tap skipNoButtonPic", "wait 0.5", "show");
 		Assert.Equal(1, Time.timeScale);
@@ -259,6 +260,19 @@ public class PlayTests
 		Assert.Contains("rotateCount: backflips + 1", Game.run("leave dimian backWheel", "turn 360", "show"));
 		Assert.Contains("text: Frontflips : 1", Game.run("hit dimian backWheel", "touch CT_End_trigger", "wait 3", "show"));
 		Assert.Equal("3", Game.saved("smallMapSutiation0-3"));
+	}
+
+	[Fact]
+	public void HoldingTheThrottleButtonDrivesUntilTheFingerIsLifted()
+	{
+		CT_Motor motor = ride().ct_motor;
+		Game.run("hit dimian backWheel", "hit dimian frontWheel");
+		Game.press(Game.find<GamingClickUI>().accButton.guiTexture);
+		Game.run("wait 0.5");
+		Assert.True(motor.isAccrate);
+		Assert.True(motor.myMotor.motorRigidbody.velocity.z > 2);
+		Game.lift();
+		Assert.False(motor.isAccrate);
 	}
 
 	[Fact]

@@ -88,7 +88,7 @@ public class LevelUpLogic : MonoBehaviour {
 			}
 		}
 		
-		if(GUI.Button(new Rect (100 * scaleX + 80  + tempx * scaleX + 300 * scaleX, 40 * scaleY + tempy, 100 * scaleX, 50 * scaleY), "Play")) {
+		if(GUI.Button(new Rect (100 * scaleX + 80 * scaleX + tempx * scaleX + 300 * scaleX, 40 * scaleY + tempy, 100 * scaleX, 50 * scaleY), "Play")) {
 			ApplicationLevel.LoadLevel(1);
 		}
 		

@@ -120,8 +120,8 @@ public class MainUI : BaseUILogic {
 			displayMain();
 			
 			if(canGetLift) {
-				state = STATE.limit;
 				unDisplayButton();
+				state = STATE.limit;
 				limitUi.displayUI();
 				GameData.isToLimit = false;
 			}
@@ -331,13 +331,13 @@ public class MainUI : BaseUILogic {
 		
 		case 74 :
 			
-			state = STATE.setting;
 			unDisplayButton();
+			state = STATE.setting;
 			settingClickUI.displayUI(0);
 			break;
 		case 76 :
-			state = STATE.limit;
 			unDisplayButton();
+			state = STATE.limit;
 			limitUi.displayUI();
 			Platform.limitFlurrySend("limit click from mainClick");
 			break;

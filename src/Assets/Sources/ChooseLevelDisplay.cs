@@ -199,8 +199,10 @@ public class ChooseLevelDisplay : MonoBehaviour {
 		}		
 		if(index==0) {
 			rightPic.gameObject.active=false;
+			leftPic.gameObject.active=true;
 		}
 		else if(index==AdjustData.BIG_MAP_COUNT-1) {
+			rightPic.gameObject.active=true;
 			leftPic.gameObject.active=false;
 		}
 		else {

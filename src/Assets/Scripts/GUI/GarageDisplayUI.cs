@@ -397,7 +397,9 @@ public class GarageDisplayUI : MonoBehaviour {
 		int index=displayMotorIndex;
 		if(displayMotorIndex==0){
 			leftMotorPic.gameObject.active=false;
+			rightMotorPic.gameObject.active=true;
 		}else if(displayMotorIndex==AdjustData.MOTOR_ALL_NUMBER-1){
+			leftMotorPic.gameObject.active=true;
 			rightMotorPic.gameObject.active=false;
 		}else{
 			leftMotorPic.gameObject.active=true;

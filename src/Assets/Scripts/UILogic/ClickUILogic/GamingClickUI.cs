@@ -218,15 +218,15 @@ public class GamingClickUI:BaseUILogic
 				
                 commonButtonSet(helpButton);
             }
-			
-			if(GameData.isTeach)
-			{
-				skipButton = skipPic.gameObject.AddComponent<ClickButton>();
-				skipButton.sign = 8;
-				commonButtonSet(skipButton);				
-			}
-			skipPic.gameObject.active = false;
         }
+		
+		if(GameData.isTeach)
+		{
+			skipButton = skipPic.gameObject.AddComponent<ClickButton>();
+			skipButton.sign = 8;
+			commonButtonSet(skipButton);				
+		}
+		skipPic.gameObject.active = false;
     }
 
 
@@ -882,7 +882,7 @@ public class GamingClickUI:BaseUILogic
 		{
 			ct_motor.startAcc();
 		}
-		else
+		else if(Input.GetKeyUp(KeyCode.UpArrow))
 		{
 			ct_motor.endAcc();
 		}
@@ -891,7 +891,7 @@ public class GamingClickUI:BaseUILogic
 		{
 			ct_motor.startBrake();
 		}
-		else
+		else if(Input.GetKeyUp(KeyCode.DownArrow))
 		{
 			ct_motor.endBrake();	
 		}
@@ -900,7 +900,7 @@ public class GamingClickUI:BaseUILogic
 		{
 			ct_motor.startPitchUp();
 		}
-		else
+		else if(Input.GetKeyUp(KeyCode.LeftArrow))
 		{
 			ct_motor.endPitchUp();	
 		}
@@ -909,7 +909,7 @@ public class GamingClickUI:BaseUILogic
 		{
 			ct_motor.startPitchDown();
 		}
-		else
+		else if(Input.GetKeyUp(KeyCode.RightArrow))
 		{
 			ct_motor.endPitchDown();	
 		}
@@ -922,7 +922,7 @@ public class GamingClickUI:BaseUILogic
         {
             ct_motor.startAcc();
         }
-        else
+        else if(Input.GetKeyUp(KeyCode.UpArrow))
         {
             ct_motor.endAcc();
         }

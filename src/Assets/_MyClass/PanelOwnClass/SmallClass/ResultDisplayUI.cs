@@ -158,7 +158,8 @@ public class ResultDisplayUI : MonoBehaviour {
 		accountParent.transform.position=Vector3.zero;
 		resultAllGui.SetActiveRecursively(false);
 		accountCoinCount.Clear();accountList.Clear();
-		earnAllCoinCount=0;earnCount=0;
+		earnAllCoinCount=0;earnCount=0;nowCoinCount=0;
+		timeSpendIndex=retryCountIndex=-1;
 		isSkip=false;
 		for(int i=0;i<20;i++){
 			accountListArray[i]=Instantiate(baseAccountUnit) as GameObject;
@@ -231,6 +232,7 @@ public class ResultDisplayUI : MonoBehaviour {
 		string tm=string.Empty;
 		if(minute<10&&second<10)tm="0"+minute+":0"+second;
 		else if(minute<10&&second>=10) tm="0"+minute+":"+second;
+		else if(second<10) tm=minute+":0"+second;
 		else tm=minute+":"+second;
 		timeSpend.text=tm;
 		retryCount.text=GamingStorageData.retryCount+"";

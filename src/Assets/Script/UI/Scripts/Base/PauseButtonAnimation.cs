@@ -4,6 +4,8 @@ using UnityEngine;
 public class PauseButtonAnimation : MonoBehaviour
 {
 	private ChooseLevelDisplay chooseLevelDisplay;
+	private string playing;
+	private float playedAt;
 
 	private Animation clips()
 	{
@@ -13,6 +15,8 @@ public class PauseButtonAnimation : MonoBehaviour
 	public void playAniamtion(string name)
 	{
 		clips().Play(name);
+		playing = name;
+		playedAt = Time.realtimeSinceStartup;
 	}
 
 	public bool isPlayAnimation(string name)
@@ -28,6 +32,12 @@ public class PauseButtonAnimation : MonoBehaviour
 
 	void Update()
 	{
+		// the engine moves clips on by scaled time: while it is 0 the clip is moved on by real time
+		if (Time.timeScale == 0 && playing != null && clips().IsPlaying(playing))
+		{
+			clips()[playing].time = Time.realtimeSinceStartup - playedAt;
+			clips().Sample();
+		}
 		if (chooseLevelDisplay != null)
 		{
 			chooseLevelDisplay.reflectFollow();

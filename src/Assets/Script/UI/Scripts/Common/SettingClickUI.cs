@@ -105,6 +105,9 @@ public class SettingClickUI : BaseUILogic {
 	}
 
 	public override bool commonTouchButton(BaseButton obj) {
+		if(!obj.gameObject.active) { // the panel is closed
+			return false;
+		}
 		if(!obj.GetComponent<PauseButtonAnimation>().isPlayAnimation(obj.pressAnimationStr)) {
 			obj.GetComponent<PauseButtonAnimation>().playAniamtion(obj.pressAnimationStr);
 		}
