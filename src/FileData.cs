@@ -172,7 +172,7 @@ public class FileData : MonoBehaviour {
 
         bigMapPassed = PlayerPrefs.GetInt(BIG_MAP_PASSED, 1);
 		//新手大关
-		smallMapPassed[0] = PlayerPrefs.GetInt(SMALL_MAP_PASSED[0], Func.xx(10));
+		smallMapPassed[0] = PlayerPrefs.GetInt(SMALL_MAP_PASSED[0], Func.getBitMask(10));
         for (int i = 1; i < AdjustData.BIG_MAP_COUNT; i++)
         {
             smallMapPassed[i] = PlayerPrefs.GetInt(SMALL_MAP_PASSED[i], 0);
@@ -330,7 +330,7 @@ public class FileData : MonoBehaviour {
     {
         if ((bigMapPassed & (1 << bigMapIndex)) == 0)
         {
-            smallMapPassed[bigMapIndex] = Func.xx(5);
+            smallMapPassed[bigMapIndex] = Func.getBitMask(5);
         }
         bigMapPassed |= 1 << bigMapIndex;
         PlayerPrefs.SetInt(SMALL_MAP_PASSED[bigMapIndex], smallMapPassed[bigMapIndex]);

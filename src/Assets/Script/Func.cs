@@ -312,10 +312,10 @@ public class Func : MonoBehaviour
 		}
 	}
 	
-	public static int xx(int index)
+	public static int getBitMask(int count)
 	{
 		int re = 0;
-		for(int a=0;a<index;a++)
+		for(int a=0;a<count;a++)
 		{
 			re |= (1<<a);
 		}

@@ -3,7 +3,7 @@ using UnityEngine;
 public class GravitySetting : MonoBehaviour {
 	float angle;
 	
-	int index=1;
+	int direction=1;
 	// Use this for initialization
 	void Start () {
 		angle=transform.eulerAngles.x;
@@ -13,11 +13,11 @@ public class GravitySetting : MonoBehaviour {
 	void Update () {
 		if(angle<60f){
 			angle+=1f*Time.deltaTime;
-			index=1;
+			direction=1;
 		}else if(angle>90f){
 			angle-=1f*Time.deltaTime;
-			index=-1;
-		}else if(index==1){
+			direction=-1;
+		}else if(direction==1){
 			angle+=1f*Time.deltaTime;
 		}else{
 			angle-=1f*Time.deltaTime;

@@ -151,25 +151,25 @@ public class FollowMotor : MonoBehaviour {
 			if(ct_motor.myMotor.motorRigidbody != null && !ct_motor.myMotor.backWheel.isContact && !ct_motor.myMotor.frontWheel.isContact){
 				if(ct_motor.myMotor.motorRigidbody.velocity.y > 0){
 					heightDamping = Mathf.Lerp(heightDamping,5,4*Time.deltaTime);
-					lerp(ref heightDamping,5);
+					snapIfNear(ref heightDamping,5);
 				}else{
 					heightDamping = Mathf.Lerp(heightDamping,0.7f,4*Time.deltaTime);
-					lerp(ref heightDamping,0.7f);
+					snapIfNear(ref heightDamping,0.7f);
 				}
 			}else{
 				heightDamping = Mathf.Lerp(heightDamping,2,4*Time.deltaTime);
-				lerp(ref heightDamping,2);
+				snapIfNear(ref heightDamping,2);
 			}
 			
 			currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping*Time.deltaTime);
-			lerp(ref currentHeight, wantedHeight);
+			snapIfNear(ref currentHeight, wantedHeight);
 
 			targetLerpZ = Mathf.Lerp(targetLerpZ,target.position.z,zDamping*Time.deltaTime);
-			lerp(ref targetLerpZ,target.position.z);
+			snapIfNear(ref targetLerpZ,target.position.z);
 
 			diffTargetZ = target.position.z - targetLerpZ;
 			diffTargetLerpZ = Mathf.Lerp(diffTargetLerpZ,diffTargetZ,zDamping*0.5f*Time.deltaTime);
-			lerp(ref diffTargetLerpZ,diffTargetZ);
+			snapIfNear(ref diffTargetLerpZ,diffTargetZ);
 			
 
 			if(diffTargetLerpZ > lookAtTargetZPlaneMax){
@@ -192,14 +192,14 @@ public class FollowMotor : MonoBehaviour {
 					}
 				}else{
 
-					float sa = diffTargetLerpZ;
-					if(sa < 0){
-						sa = 0;
+					float forwardDiffZ = diffTargetLerpZ;
+					if(forwardDiffZ < 0){
+						forwardDiffZ = 0;
 					}
 
-					camera.fieldOfView = Mathf.Lerp(camera.fieldOfView,sa*cameraFieldMoveDiff + cameraFieldStop,cameraFieldDamping*Time.deltaTime);
-					if(Mathf.Abs(camera.fieldOfView - (sa*cameraFieldMoveDiff + cameraFieldStop)) < 0.0001f){
-						camera.fieldOfView = sa*cameraFieldMoveDiff + cameraFieldStop;
+					camera.fieldOfView = Mathf.Lerp(camera.fieldOfView,forwardDiffZ*cameraFieldMoveDiff + cameraFieldStop,cameraFieldDamping*Time.deltaTime);
+					if(Mathf.Abs(camera.fieldOfView - (forwardDiffZ*cameraFieldMoveDiff + cameraFieldStop)) < 0.0001f){
+						camera.fieldOfView = forwardDiffZ*cameraFieldMoveDiff + cameraFieldStop;
 					}
 				}
 				lookAtDiffY = (camera.fieldOfView - cameraFieldStop)/cameraFieldMoveDiff * (lookAtDiffYEnd - lookAtDiffYStart) + lookAtDiffYStart;
@@ -292,7 +292,7 @@ public class FollowMotor : MonoBehaviour {
 		}
 
 
-	public void lerp(ref float a, float b){
+	public void snapIfNear(ref float a, float b){
 		if(Mathf.Abs(a-b) < 0.0001f){
 			a = b;
 		}

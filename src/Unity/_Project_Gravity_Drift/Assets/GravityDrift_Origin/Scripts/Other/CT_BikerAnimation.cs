@@ -156,7 +156,7 @@ public class CT_BikerAnimation : MonoBehaviour {
 		isPitchUp = true;
 		isPitchDown = false;
 		
-		getXY();
+		getYZ();
 		nowHipsDiff = new Vector3(nowHipsPosition.x - hipsYPosition.position.x,nowHipsPosition.y - y,nowHipsPosition.z - z);
 		this.titl = titl;
 	}
@@ -175,7 +175,7 @@ public class CT_BikerAnimation : MonoBehaviour {
 		isPitchDown = true;
 		isPitchUp = false;
 		
-		getXY();
+		getYZ();
 		nowHipsDiff = new Vector3(nowHipsPosition.x - hipsYPosition.position.x,nowHipsPosition.y - y, nowHipsPosition.z - z);
 		this.titl = titl;
 	}
@@ -205,7 +205,7 @@ public class CT_BikerAnimation : MonoBehaviour {
 			return ;
 		}
 		brakeTime = Time.time;
-		getXY();
+		getYZ();
 		nowHipsDiff = new Vector3(nowHipsPosition.x - hipsYPosition.position.x,nowHipsPosition.y - y, nowHipsPosition.z - z);	
 		
 		titl = 1.0f;
@@ -226,7 +226,7 @@ public class CT_BikerAnimation : MonoBehaviour {
 		
 		titl = 1.0f;
 		
-		getXY();
+		getYZ();
 		nowHipsDiff = new Vector3(nowHipsPosition.x - hipsYPosition.position.x,nowHipsPosition.y - y, nowHipsPosition.z - z);
 	}
 	
@@ -248,7 +248,7 @@ public class CT_BikerAnimation : MonoBehaviour {
 		hips.rigidbody.angularVelocity = myMotor.motorBody.rigidbody.angularVelocity*4f;
 	}
 	
-	public void getXY()
+	public void getYZ()
 	{
 		float minHipsZ,maxHipsZ,minHipsY,maxHipsY;
 		
@@ -311,9 +311,9 @@ public class CT_BikerAnimation : MonoBehaviour {
 		{
 			return;
 		}
-		getXY();
+		getYZ();
 		
-		Vector3 myVel = new Vector3(0,y-hipsOrg.position.y,z - hipsOrg.position.z);
+		Vector3 hipsOffset = new Vector3(0,y-hipsOrg.position.y,z - hipsOrg.position.z);
 		
 	
 		
@@ -377,9 +377,9 @@ public class CT_BikerAnimation : MonoBehaviour {
 		
 		if(isBrake || isPitchUp || isPitchDown || isRaise)
 		{
-			if(Mathf.Abs(targetNowHipsDiff.y)-Mathf.Abs(myVel.y) > 0)
+			if(Mathf.Abs(targetNowHipsDiff.y)-Mathf.Abs(hipsOffset.y) > 0)
 			{
-				targetNowHipsDiff = new Vector3(0,targetNowHipsDiff.y-myVel.y,targetNowHipsDiff.z);
+				targetNowHipsDiff = new Vector3(0,targetNowHipsDiff.y-hipsOffset.y,targetNowHipsDiff.z);
 			}
 			else
 			{
