@@ -104,9 +104,7 @@ public class CT_MotorCheck : MonoBehaviour {
 
         float angleOffset;
 
-        Vector3 velocity = controler.ct_motor.myMotor.motorRigidbody.velocity;
-
-        if (Mathf.Abs(velocity.z) < 0.4f) {
+        if (Mathf.Abs(controler.ct_motor.myMotor.motorRigidbody.velocity.z) < 0.4f) {
             return;
         }
 
@@ -114,9 +112,7 @@ public class CT_MotorCheck : MonoBehaviour {
         angleOffset = 6f;
 
         if (angle >= 10 && angle <= 80) {
-            Vector3 velodity = controler.ct_motor.myMotor.motorRigidbody.velocity;
-
-            if (velodity.z > 0) {
+            if (controler.ct_motor.myMotor.motorRigidbody.velocity.z > 0) {
                 controler.ct_motor.myMotor.motorRigidbody.velocity *= Time.fixedDeltaTime * ((angle - 10) / 70 * angleOffset / 2 + angleOffset / 2) * 1.6f + 1f;
             }
         }

@@ -214,8 +214,7 @@ public class Audio : MonoBehaviour
         }
         else
         {
-            Vector3 temp=controler.ct_motor.myMotor.motorRigidbody.velocity;
-            speed=Mathf.Abs(temp.y)+Mathf.Abs(controler.ct_motor.myMotor.motorRigidbody.velocity.z);
+            speed=Mathf.Abs(controler.ct_motor.myMotor.motorRigidbody.velocity.y)+Mathf.Abs(controler.ct_motor.myMotor.motorRigidbody.velocity.z);
         }
         float volItemOne=0f;
         if (speed > controler.ct_motor.myMotor.maxVelocity)

@@ -86,7 +86,7 @@ public class CT_Motor : MonoBehaviour {
 
         oldPosition = GamingStorageData.checkPointStartPosition + new Vector3(0, 0.5f, 0);
         DestroyImmediate(myMotor.motor);
-        DestroyImmediate(motor.GetComponent(motorList[(int)GameData.motorIndex]));
+        DestroyImmediate(motor.GetComponent(motorList[GameData.motorIndex]));
     }
 
     public void otherInit()
@@ -147,7 +147,7 @@ public class CT_Motor : MonoBehaviour {
             myMotor = motor.AddComponent(motorList[4]) as Motor;
             return;
             }
-        myMotor = motor.AddComponent(motorList[(int)GameData.motorIndex]) as Motor;
+        myMotor = motor.AddComponent(motorList[GameData.motorIndex]) as Motor;
         }
 
     void FixedUpdate()
@@ -440,8 +440,7 @@ public class CT_Motor : MonoBehaviour {
                 motorBiker.controler.myAudio.playSound(Audio.STATE_AUDIO_NAME.MOTOR_ACC);
             if (Time.time - lastAccrateTime > 1f)
                 {
-                Vector3 motorSpeed = myMotor.motorRigidbody.velocity;
-                if (Mathf.Abs(motorSpeed.y) + Mathf.Abs(myMotor.motorRigidbody.velocity.z) <= myMotor.maxVelocity*0.5f)
+                if (Mathf.Abs(myMotor.motorRigidbody.velocity.y) + Mathf.Abs(myMotor.motorRigidbody.velocity.z) <= myMotor.maxVelocity*0.5f)
                     {
                     motorBiker.controler.myAudio.motorBoomChoice(GameData.motorIndex);
                     }

@@ -186,8 +186,7 @@ public class CT_BikerAnimation : MonoBehaviour {
 		{
 			return;
 		}
-		Vector3 localVelocity = myMotor.motorRigidbody.velocity;
-		if(localVelocity.z <= 0)
+		if(myMotor.motorRigidbody.velocity.z <= 0)
 		{
 			return;
 		}
