@@ -90,7 +90,7 @@ public class Audio : MonoBehaviour
     }
     void Awake()
     {
-        if (Application.loadedLevel == 1)
+        if (Application.loadedLevel == ApplicationLevel.PLAY_GAME)
         {
             TextureUnload.loadTexture();
             AudioUnload.loadMainAudio();
@@ -100,7 +100,7 @@ public class Audio : MonoBehaviour
                 loadDaoju();
             }
         }
-        if (Application.loadedLevel == 0)
+        if (Application.loadedLevel == ApplicationLevel.CHOOSE_LEVEL)
         {
             AudioUnload.loadMainAudio();
         }
@@ -167,7 +167,7 @@ public class Audio : MonoBehaviour
         float pitchScaleMax=1.25f;
         float pitchScaleMin=0.9f;
         pitchMin=0.8f;
-        pitchMax=(pitchScaleMax-pitchScaleMin)*((splitStrMax-splitStrMin)*speedPercent + splitStrMin)+ 0.9f;
+        pitchMax=(pitchScaleMax-pitchScaleMin)*((splitStrMax-splitStrMin)*speedPercent + splitStrMin)+ pitchScaleMin;
         oldPitchMax = pitchMax;
         notAccVolMin = 0f;
         notAccVolMax = 0.35f;
@@ -204,7 +204,7 @@ public class Audio : MonoBehaviour
     void Update()
     {
         //在gui界面的时候没有马达声音
-        if (Application.loadedLevel != 1) return;
+        if (Application.loadedLevel != ApplicationLevel.PLAY_GAME) return;
 
         float speed=0f;
 
@@ -339,7 +339,7 @@ public class Audio : MonoBehaviour
         {
                 //主界面
             case STATE_AUDIO_NAME.GUI_BACKGROUND:
-				if(Application.loadedLevel==0)
+				if(Application.loadedLevel==ApplicationLevel.CHOOSE_LEVEL)
 				{
 				     OBJ_GUI_BACKGROUND.audio.volume = 0.7f;
 				}

@@ -48,7 +48,7 @@ public class Func : MonoBehaviour
 	
 	public static int compareMap(int a,int b)
 	{
-		return 3;
+		return GlobalDefine.RESET_SCENE;
 	}
 	
 	public static int getDieCoin()

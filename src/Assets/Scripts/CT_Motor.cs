@@ -144,7 +144,7 @@ public class CT_Motor : MonoBehaviour {
         {
         if (GameData.isTeach)
             {
-            myMotor = motor.AddComponent(motorList[4]) as Motor;
+            myMotor = motor.AddComponent(motorList[(int)Motor.MotorType.Race]) as Motor;
             return;
             }
         myMotor = motor.AddComponent(motorList[GameData.motorIndex]) as Motor;

@@ -68,12 +68,12 @@ public class Motor_Biker : MonoBehaviour {
 
 		void Update(){
 				if(Input.GetKey(KeyCode.R)){
-						GameData.isRestartScene=1;
+						GameData.isRestartScene=GlobalDefine.OWN_SCENE;
 						controler.loadingUI.displyLoading(2);
 				}
 				if(Input.GetKey(KeyCode.E)){
 						GamingStorageData.reset();
-						GameData.isRestartScene=1;
+						GameData.isRestartScene=GlobalDefine.OWN_SCENE;
 						controler.loadingUI.displyLoading(2);
 				}
 
