@@ -31,10 +31,10 @@ public class CT_Mission : MonoBehaviour {
         TextAsset ta = Resources.Load("Mission/mission") as TextAsset;
         string allStr = ta.text;
 
-        int smallIndex = GameData.bigMapIndex * AdjustData.SMALL_MAP_COUNT + GameData.smallMapIndex;
+        int levelIndex = GameData.bigMapIndex * AdjustData.SMALL_MAP_COUNT + GameData.smallMapIndex;
 
         string[] str = allStr.Split(GlobalDefine.Seperator_Para_Array);
-        string[] str2 = str[smallIndex].Split(GlobalDefine.Seperator_Part_Array);
+        string[] str2 = str[levelIndex].Split(GlobalDefine.Seperator_Part_Array);
         for (int i = 0; i < MISSION_COUNT; i++) {
             mission[i, 0] = float.Parse(str2[i * 2].ToString());
             mission[i, 1] = float.Parse(str2[i * 2 + 1].ToString());

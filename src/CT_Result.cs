@@ -120,24 +120,24 @@ public class CT_Result : MonoBehaviour {
         FileData.saveStar();
         for (int i = 0; i < AdjustData.BIG_MAP_COUNT; i++) {
             if (FileData.starCount - getStarCount < AdjustData.mapLockStar[i] && FileData.starCount >= AdjustData.mapLockStar[i]) {
-                FileData.lockBigMap(i);
+                FileData.unlockBigMap(i);
                 isLockNewLevel = true;
             }
         }
         for (int i = 0; i < 4; i++) {
             if (i == 0) {
                 if (FileData.starCount - getStarCount < AdjustData.mapLockStar[i] + 20 && FileData.starCount >= AdjustData.mapLockStar[i] + 20) {
-                    FileData.lockSmallMap(i, 9);
+                    FileData.unlockSmallMap(i, 9);
                     isLockNewLevel = true;
                 }
             }
             else {
                 if (FileData.starCount - getStarCount < AdjustData.mapLockStar[i] + 10 && FileData.starCount >= AdjustData.mapLockStar[i] + 10) {
-                    FileData.lockSmallMap(i, 4);
+                    FileData.unlockSmallMap(i, 4);
                     isLockNewLevel = true;
                 }
                 if (FileData.starCount - getStarCount < AdjustData.mapLockStar[i] + 20 && FileData.starCount >= AdjustData.mapLockStar[i] + 20) {
-                    FileData.lockSmallMap(i, 9);
+                    FileData.unlockSmallMap(i, 9);
                     isLockNewLevel = true;
                 }
             }

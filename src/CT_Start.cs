@@ -13,15 +13,15 @@ public class CT_Start : MonoBehaviour {
     }
 
     public void load(Controler controler, GameObject startObj) {
-        GameObject clone = null;
+        GameObject lightObj = null;
 
         foreach (Transform child in startObj.GetComponentInChildren<Transform>()) {
-            clone = child.gameObject;
+            lightObj = child.gameObject;
         }
 
-        StartLight sl = clone.AddComponent<StartLight>();
+        StartLight sl = lightObj.AddComponent<StartLight>();
         sl.controler = controler;
-        foreach (Transform child in clone.GetComponentInChildren<Transform>()) {
+        foreach (Transform child in lightObj.GetComponentInChildren<Transform>()) {
             if (child.name.Equals("xia")) {
                 sl.downObj = child.gameObject;
             }

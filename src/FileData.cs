@@ -326,7 +326,7 @@ public class FileData : MonoBehaviour {
         }
     }
 
-    public static void lockBigMap(int bigMapIndex)
+    public static void unlockBigMap(int bigMapIndex)
     {
         if ((bigMapPassed & (1 << bigMapIndex)) == 0)
         {
@@ -372,7 +372,7 @@ public class FileData : MonoBehaviour {
 
 
 
-    public static void lockSmallMap(int bigMapIndex, int smallMapIndex)
+    public static void unlockSmallMap(int bigMapIndex, int smallMapIndex)
     {
         for (int i = smallMapIndex + 1; i < smallMapIndex + 1 + 5; i++)
         {

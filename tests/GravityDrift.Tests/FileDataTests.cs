@@ -38,7 +38,7 @@ public class FileDataTests : IDisposable
 		FileData.starCount = 7; FileData.saveStar();
 		FileData.getMotor(2); FileData.chooseMotor(2);
 		FileData.levelMotor(2, 1, 3);
-		FileData.lockBigMap(1);
+		FileData.unlockBigMap(1);
 		FileData.setSmallMapSituation(1, 2, 5);
 		FileData.setSmallMapLessTime(1, 2, 42.5f);
 		FileData.setSmallMapLessCount(1, 2, 3);
@@ -71,15 +71,15 @@ public class FileDataTests : IDisposable
 		Assert.False(FileData.checkBigMapCanPlay(1));
 
 		// CT_Result.setStar: map 0 +20 stars, then map 1 reached, then map 1 +10 stars
-		FileData.lockSmallMap(0, 9);
-		FileData.lockBigMap(1);
+		FileData.unlockSmallMap(0, 9);
+		FileData.unlockBigMap(1);
 		Assert.True(FileData.checkSmallMapCanPlay(0, 14));
 		Assert.True(FileData.checkSmallMapCanPlay(1, 4));
 		Assert.False(FileData.checkSmallMapCanPlay(1, 5));
 		Assert.Equal(1, FileData.getBigMapMax());
 
-		FileData.lockSmallMap(1, 4);
-		FileData.lockBigMap(1);
+		FileData.unlockSmallMap(1, 4);
+		FileData.unlockBigMap(1);
 		Assert.True(FileData.checkSmallMapCanPlay(1, 9));
 		Assert.False(FileData.checkSmallMapCanPlay(1, 10));
 	}

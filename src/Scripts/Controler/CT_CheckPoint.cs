@@ -59,37 +59,37 @@ public class CT_CheckPoint : MonoBehaviour
 		brakeTrigger.checkPointTransform=brakeTranform;
 	}
 	
-	public void createHandelTrigger(GameObject trigger ,Transform brakeTranform)
+	public void createHandelTrigger(GameObject trigger ,Transform handleTransform)
 	{
 		GameObject obj=Instantiate(trigger) as GameObject;
 		obj.name="handle_trigger";
-		obj.transform.parent=brakeTranform;
+		obj.transform.parent=handleTransform;
 		handleTrigger =obj.AddComponent<HandleTrigger>() as HandleTrigger;
-		handleTrigger.createTrigger(brakeTranform.position,-100,100);
+		handleTrigger.createTrigger(handleTransform.position,-100,100);
 		handleTrigger.ct_game=controler.ct_game;
-		handleTrigger.checkPointTransform=brakeTranform;
+		handleTrigger.checkPointTransform=handleTransform;
 	}
 	
-	public void createTitlTrigger(GameObject trigger ,Transform brakeTranform)
+	public void createTitlTrigger(GameObject trigger ,Transform titlTransform)
 	{
 		GameObject obj=Instantiate(trigger) as GameObject;
 		obj.name="titl_trigger";
-		obj.transform.parent=brakeTranform;
+		obj.transform.parent=titlTransform;
 		titlTrigger =obj.AddComponent<TitlTrigger>() as TitlTrigger;
-		titlTrigger.createTrigger(brakeTranform.position,-100,100);
+		titlTrigger.createTrigger(titlTransform.position,-100,100);
 		titlTrigger.ct_game=controler.ct_game;
-		titlTrigger.checkPointTransform=brakeTranform;
+		titlTrigger.checkPointTransform=titlTransform;
 	}
 	
-	public void createNitroTrigger(GameObject trigger ,Transform brakeTranform)
+	public void createNitroTrigger(GameObject trigger ,Transform nitroTransform)
 	{
 		GameObject obj=Instantiate(trigger) as GameObject;
 		obj.name="nitro_trigger";
-		obj.transform.parent=brakeTranform;
+		obj.transform.parent=nitroTransform;
 		nirtoTrigger =obj.AddComponent<NitroTrigger>() as NitroTrigger;
-		nirtoTrigger.createTrigger(brakeTranform.position,-100,100);
+		nirtoTrigger.createTrigger(nitroTransform.position,-100,100);
 		nirtoTrigger.ct_game=controler.ct_game;
-		nirtoTrigger.checkPointTransform=brakeTranform;
+		nirtoTrigger.checkPointTransform=nitroTransform;
 	}
 	
 	public void createTrigger(GameObject displayObj,GameObject trigger ,Transform checkPointTransform,Vector3 checkPointDiff,float min, float max)

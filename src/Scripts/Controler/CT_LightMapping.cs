@@ -24,69 +24,69 @@ public class CT_LightMapping : MonoBehaviour
  	 }
  	 
  	 //设置地面图
- 	int tmpI=0;
+ 	int groundIndex=0;
  	if((GameData.bigMapIndex==0  &&(GameData.smallMapIndex==0 || GameData.smallMapIndex==3 || GameData.smallMapIndex==5 || GameData.smallMapIndex==9 || GameData.smallMapIndex==11 || GameData.smallMapIndex==15))
  	  )
  	{
- 		tmpI=0;
+ 		groundIndex=0;
  	}
  	if((GameData.bigMapIndex==0  &&(GameData.smallMapIndex==1 || GameData.smallMapIndex==4 || GameData.smallMapIndex==6 || GameData.smallMapIndex==10 || GameData.smallMapIndex==12))
  	  )
  	{
- 		tmpI=2;
+ 		groundIndex=2;
  	}
  	if((GameData.bigMapIndex==0  &&(GameData.smallMapIndex==2 || GameData.smallMapIndex==7 || GameData.smallMapIndex==8 || GameData.smallMapIndex==13 || GameData.smallMapIndex==14))
  	  )
  	{
- 		tmpI=4;
+ 		groundIndex=4;
  	}
  	if((GameData.bigMapIndex==1  &&(GameData.smallMapIndex==0 || GameData.smallMapIndex==3 || GameData.smallMapIndex==4 || GameData.smallMapIndex==6 || GameData.smallMapIndex==11))
  	  )
  	{
- 		tmpI=6;
+ 		groundIndex=6;
  	}
  	if((GameData.bigMapIndex==1  &&(GameData.smallMapIndex==1 || GameData.smallMapIndex==7 || GameData.smallMapIndex==8 || GameData.smallMapIndex==10 || GameData.smallMapIndex==13))
  	  )
  	{
- 		tmpI=8;
+ 		groundIndex=8;
  	}
  	if((GameData.bigMapIndex==1  &&(GameData.smallMapIndex==2 || GameData.smallMapIndex==5 || GameData.smallMapIndex==9 || GameData.smallMapIndex==12 || GameData.smallMapIndex==14))
  	  )
  	{
- 		tmpI=10;
+ 		groundIndex=10;
  	}
  	if((GameData.bigMapIndex==2  &&(GameData.smallMapIndex==0 || GameData.smallMapIndex==2 || GameData.smallMapIndex==6 || GameData.smallMapIndex==10 || GameData.smallMapIndex==12))
  	  )
  	{
- 		tmpI=12;
+ 		groundIndex=12;
  	}
  	if((GameData.bigMapIndex==2  &&(GameData.smallMapIndex==3 || GameData.smallMapIndex==8 || GameData.smallMapIndex==9 || GameData.smallMapIndex==11 || GameData.smallMapIndex==13))
  	  )
  	{
- 		tmpI=14;
+ 		groundIndex=14;
  	}
  	if((GameData.bigMapIndex==2  &&(GameData.smallMapIndex==1 || GameData.smallMapIndex==4 || GameData.smallMapIndex==5 || GameData.smallMapIndex==7 || GameData.smallMapIndex==14))
  	  )
  	{
- 		tmpI=16;
+ 		groundIndex=16;
  	}
  	if((GameData.bigMapIndex==3  &&(GameData.smallMapIndex==0 || GameData.smallMapIndex==2 || GameData.smallMapIndex==6 || GameData.smallMapIndex==9 || GameData.smallMapIndex==11))
  	  )
  	{
- 		tmpI=18;
+ 		groundIndex=18;
  	}
  	if((GameData.bigMapIndex==3  &&(GameData.smallMapIndex==1 || GameData.smallMapIndex==4 || GameData.smallMapIndex==7 || GameData.smallMapIndex==10 || GameData.smallMapIndex==13))
  	  )
  	{
- 		tmpI=20;
+ 		groundIndex=20;
  	}
  	if((GameData.bigMapIndex==3  &&(GameData.smallMapIndex==3 || GameData.smallMapIndex==5 || GameData.smallMapIndex==8 || GameData.smallMapIndex==12 || GameData.smallMapIndex==14))
  	  )
  	{
- 		tmpI=22;
+ 		groundIndex=22;
  	}
- 	tmp1=Resources.Load("Scene/LightMap/Ground/"+tmpI) as Texture2D;
- 	tmp2=Resources.Load("Scene/LightMap/Ground/"+(tmpI+1)) as Texture2D;
+ 	tmp1=Resources.Load("Scene/LightMap/Ground/"+groundIndex) as Texture2D;
+ 	tmp2=Resources.Load("Scene/LightMap/Ground/"+(groundIndex+1)) as Texture2D;
 
  	LightmapData[]  mapData=new LightmapData[3];
 	for(int i=0;i<count;i++)

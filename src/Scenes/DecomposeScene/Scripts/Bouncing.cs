@@ -19,18 +19,18 @@ public class Bouncing : MonoBehaviour {
 	
 	public void buildBounce(string name, Controler controler)
 	{
-		string[] materials = name.Split(GlobalDefine.Seperator_Para_Array);
-		if(materials.Length == 1)
+		string[] para = name.Split(GlobalDefine.Seperator_Para_Array);
+		if(para.Length == 1)
 		{
 			force = 6;
 			angle = 0;
 		}
 		else
 		{
-			force = Func.parseStr(materials[1]);
-			if(materials.Length >2)
+			force = Func.parseStr(para[1]);
+			if(para.Length >2)
 			{
-				angle = Func.parseStr(materials[2]);
+				angle = Func.parseStr(para[2]);
 			}
 		}
 		force *= 1.4f;

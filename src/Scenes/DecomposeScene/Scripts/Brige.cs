@@ -58,11 +58,11 @@ public class Brige : MonoBehaviour {
 	{
 		this.myMotor = myMotor;
 		DestroyImmediate(gameObject.GetComponent<MeshCollider>());
-		string[] materials = name.Split(GlobalDefine.Seperator_Para_Array);
+		string[] para = name.Split(GlobalDefine.Seperator_Para_Array);
 		length = 10;
-		if(materials.Length > 1)
+		if(para.Length > 1)
 		{
-			length = (int)Func.parseStr(materials[1]);
+			length = (int)Func.parseStr(para[1]);
 		}
 		
 		leftBrigeRigidbody = new Rigidbody[length/2+1];
@@ -126,35 +126,35 @@ public class Brige : MonoBehaviour {
 	
 	public void buildConnect(Rigidbody a,Rigidbody b,float limit)
 	{
-		ConfigurableJoint t1 = a.gameObject.GetComponent<ConfigurableJoint>();
-		if(t1 == null)
-			t1 = a.gameObject.AddComponent<ConfigurableJoint>();
-		t1.angularXMotion = ConfigurableJointMotion.Limited;
-		t1.angularYMotion = ConfigurableJointMotion.Locked;
-		t1.angularZMotion = ConfigurableJointMotion.Locked;
-		t1.xMotion = ConfigurableJointMotion.Locked;
-		t1.yMotion = ConfigurableJointMotion.Locked;
-		t1.zMotion = ConfigurableJointMotion.Locked;
+		ConfigurableJoint joint = a.gameObject.GetComponent<ConfigurableJoint>();
+		if(joint == null)
+			joint = a.gameObject.AddComponent<ConfigurableJoint>();
+		joint.angularXMotion = ConfigurableJointMotion.Limited;
+		joint.angularYMotion = ConfigurableJointMotion.Locked;
+		joint.angularZMotion = ConfigurableJointMotion.Locked;
+		joint.xMotion = ConfigurableJointMotion.Locked;
+		joint.yMotion = ConfigurableJointMotion.Locked;
+		joint.zMotion = ConfigurableJointMotion.Locked;
 		if(limit>0 && limit < 100)
 		{
-			t1.angularXMotion = ConfigurableJointMotion.Limited;
+			joint.angularXMotion = ConfigurableJointMotion.Limited;
 			SoftJointLimit jointLimit;
 			jointLimit = new SoftJointLimit();
 			jointLimit.limit = -limit;
 			jointLimit.damper = 100;
-			t1.lowAngularXLimit = jointLimit;
+			joint.lowAngularXLimit = jointLimit;
 			jointLimit.limit = limit;
 			jointLimit.damper = 100;
-			t1.highAngularXLimit = jointLimit;
+			joint.highAngularXLimit = jointLimit;
 		}
 		else if(limit == 0)
 		{
-			t1.angularXMotion = ConfigurableJointMotion.Locked;
+			joint.angularXMotion = ConfigurableJointMotion.Locked;
 		}
 		else
 		{
-			t1.angularXMotion = ConfigurableJointMotion.Free;
+			joint.angularXMotion = ConfigurableJointMotion.Free;
 		}
-		t1.connectedBody = b;
+		joint.connectedBody = b;
 	}
 }

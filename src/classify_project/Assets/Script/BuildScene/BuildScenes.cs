@@ -272,8 +272,8 @@ public class BuildScenes:MonoBehaviour
     void bulidDetailInfo(GameObject combineRoot, GameObject unCombineRoot, string prefabName, string detailStr)
     {
         string gameobjectName = prefabName;
-        string[] wes = prefabName.Split(GlobalDefine.Seperator_Para_Array);
-        prefabName = wes[0];
+        string[] para = prefabName.Split(GlobalDefine.Seperator_Para_Array);
+        prefabName = para[0];
         string[] splits;
         string resourcePath = "Assets/Resources/Scene/DecomposeScene/prefabs/daoju/daoju/" + prefabName;
         resourcePath = resourcePath.Substring(17, resourcePath.Length - 17);
@@ -796,21 +796,21 @@ public class BuildScenes:MonoBehaviour
             Fire fire = prefab.AddComponent<Fire>();
             fire.controler = ct_game.controler;
             fire.ct_motor = ct_game.controler.ct_motor;
-            ParticleEmitter par2 = (ParticleEmitter)prefab.gameObject.AddComponent("MeshParticleEmitter");
-             ParticleAnimator landamge2 = prefab.gameObject.AddComponent<ParticleAnimator>();
-           ParticleRenderer paricleParticleRenderer2 = prefab.gameObject.AddComponent<ParticleRenderer>();
+            ParticleEmitter emitter = (ParticleEmitter)prefab.gameObject.AddComponent("MeshParticleEmitter");
+             ParticleAnimator particleAnimator = prefab.gameObject.AddComponent<ParticleAnimator>();
+           ParticleRenderer particleRenderer = prefab.gameObject.AddComponent<ParticleRenderer>();
 
-            par2.minSize = 0.8f;
-            par2.maxSize = 1;
-            par2.minEnergy = 0.5f;
-            par2.maxEnergy = 0.8f;
-            par2.minEmission = 35;
-            par2.maxEmission = 45;
-            par2.localVelocity = new Vector3(0, 0, 2.5f);
-            par2.rndVelocity = new Vector3(0.4f, 0.4f, 0);
-            landamge2.force = new Vector3(0, 0.2f, 0);
-            landamge2.rndForce = new Vector3(0, 0.1f, 0);
-            paricleParticleRenderer2.material = huoyanMaterial;
+            emitter.minSize = 0.8f;
+            emitter.maxSize = 1;
+            emitter.minEnergy = 0.5f;
+            emitter.maxEnergy = 0.8f;
+            emitter.minEmission = 35;
+            emitter.maxEmission = 45;
+            emitter.localVelocity = new Vector3(0, 0, 2.5f);
+            emitter.rndVelocity = new Vector3(0.4f, 0.4f, 0);
+            particleAnimator.force = new Vector3(0, 0.2f, 0);
+            particleAnimator.rndForce = new Vector3(0, 0.1f, 0);
+            particleRenderer.material = huoyanMaterial;
         }
 
         if (prefabName.Equals("cf-hbe"))
@@ -830,9 +830,9 @@ public class BuildScenes:MonoBehaviour
         root.transform.position-=position;
 
         ct_game.controler.gamingDisplayUI.displayRoadMessage(ct_game.controler.ct_start.startTransform,(Transform[])ct_game.controler.ct_checkPoint.checkPointList.ToArray(typeof(Transform)),(Transform[])ct_game.controler.ct_coin.coinList.ToArray(typeof(Transform)),ct_game.controler.ct_end.endTransform);
-        getVertices();
+        setGroundLightmap();
     }
-    public void getVertices()
+    public void setGroundLightmap()
     {
         if (GameData.isRestartScene==1||GameData.isRestartScene==2)
         {
@@ -843,9 +843,9 @@ public class BuildScenes:MonoBehaviour
           {
               return;
           }
-          string vertices = textAsset.text;
+          string lightmapText = textAsset.text;
 
-          string[] splits = vertices.Split(GlobalDefine.Seperator_Part_Array);
+          string[] splits = lightmapText.Split(GlobalDefine.Seperator_Part_Array);
           if (ground.renderer!=null)
           {
               string[] points = splits[splits.Length - 2].Split(GlobalDefine.Seperator_Data_Array);
