@@ -36,11 +36,11 @@ public class CT_Mission : MonoBehaviour {
         string[] str = allStr.Split(GlobalDefine.Seperator_Para_Array);
         string[] str2 = str[levelIndex].Split(GlobalDefine.Seperator_Part_Array);
         for (int i = 0; i < MISSION_COUNT; i++) {
-            mission[i, 0] = float.Parse(str2[i * 2].ToString());
-            mission[i, 1] = float.Parse(str2[i * 2 + 1].ToString());
-            missionDestribe[i] = destribe[int.Parse(str2[i * 2].ToString())];
+            mission[i, 0] = float.Parse(str2[i * 2]);
+            mission[i, 1] = float.Parse(str2[i * 2 + 1]);
+            missionDestribe[i] = destribe[int.Parse(str2[i * 2])];
             if (mission[i, 0] == 8 || mission[i, 0] == 10) {
-                missionDestribe[i] = missionDestribe[i].Replace("#", ((float.Parse(mission[i, 1].ToString()) * 360).ToString()));
+                missionDestribe[i] = missionDestribe[i].Replace("#", ((mission[i, 1] * 360).ToString()));
             }
             else if (mission[i, 1] == 1 && int.Parse(str2[i * 2]) == 7) {
                 missionDestribe[i] = Destribe7Other.Replace("#", mission[i, 1].ToString());

@@ -53,7 +53,7 @@ public class CT_CheckPoint : MonoBehaviour
 		GameObject obj=Instantiate(trigger) as GameObject;
 		obj.name="brake_trigger";
 		obj.transform.parent=brakeTranform;
-		brakeTrigger =obj.AddComponent<BrakeTrigger>() as BrakeTrigger;
+		brakeTrigger =obj.AddComponent<BrakeTrigger>();
 		brakeTrigger.createTrigger(brakeTranform.position,-100,100);
 		brakeTrigger.ct_game=controler.ct_game;
 		brakeTrigger.checkPointTransform=brakeTranform;
@@ -64,7 +64,7 @@ public class CT_CheckPoint : MonoBehaviour
 		GameObject obj=Instantiate(trigger) as GameObject;
 		obj.name="handle_trigger";
 		obj.transform.parent=handleTransform;
-		handleTrigger =obj.AddComponent<HandleTrigger>() as HandleTrigger;
+		handleTrigger =obj.AddComponent<HandleTrigger>();
 		handleTrigger.createTrigger(handleTransform.position,-100,100);
 		handleTrigger.ct_game=controler.ct_game;
 		handleTrigger.checkPointTransform=handleTransform;
@@ -75,7 +75,7 @@ public class CT_CheckPoint : MonoBehaviour
 		GameObject obj=Instantiate(trigger) as GameObject;
 		obj.name="titl_trigger";
 		obj.transform.parent=titlTransform;
-		titlTrigger =obj.AddComponent<TitlTrigger>() as TitlTrigger;
+		titlTrigger =obj.AddComponent<TitlTrigger>();
 		titlTrigger.createTrigger(titlTransform.position,-100,100);
 		titlTrigger.ct_game=controler.ct_game;
 		titlTrigger.checkPointTransform=titlTransform;
@@ -86,7 +86,7 @@ public class CT_CheckPoint : MonoBehaviour
 		GameObject obj=Instantiate(trigger) as GameObject;
 		obj.name="nitro_trigger";
 		obj.transform.parent=nitroTransform;
-		nirtoTrigger =obj.AddComponent<NitroTrigger>() as NitroTrigger;
+		nirtoTrigger =obj.AddComponent<NitroTrigger>();
 		nirtoTrigger.createTrigger(nitroTransform.position,-100,100);
 		nirtoTrigger.ct_game=controler.ct_game;
 		nirtoTrigger.checkPointTransform=nitroTransform;
@@ -97,7 +97,7 @@ public class CT_CheckPoint : MonoBehaviour
 		//display obj
 		directiveObj=displayObj;
 		directiveObj.transform.parent=checkPointTransform;
-		TrafficLght trafficLght=directiveObj.AddComponent<TrafficLght>() as TrafficLght;
+		TrafficLght trafficLght=directiveObj.AddComponent<TrafficLght>();
 		Transform tmpArray=directiveObj.GetComponentInChildren<Transform>();
 		foreach(Transform tmp in tmpArray)
 		{
@@ -116,7 +116,7 @@ public class CT_CheckPoint : MonoBehaviour
 			GameObject obj=Instantiate(trigger) as GameObject;
 			obj.name=gameObject.name+"_trigger";
 			obj.transform.parent=checkPointTransform;
-			checkPointTrigger =obj.AddComponent<CheckPointTrigger>() as CheckPointTrigger;
+			checkPointTrigger =obj.AddComponent<CheckPointTrigger>();
 			checkPointTrigger.createTrigger(checkPointTransform.position,min,max);
 			checkPointTrigger.ct_game=controler.ct_game;
 			checkPointTrigger.checkPointTransform=checkPointTransform;

@@ -139,7 +139,7 @@ public class CT_End :MonoBehaviour
 			GameObject obj=Instantiate(trigger) as GameObject;
 			obj.name=gameObject.name+"_trigger";
 			obj.transform.parent=endTransform.transform;
-			endTrigger =obj.AddComponent<EndTrigger>() as EndTrigger;
+			endTrigger =obj.AddComponent<EndTrigger>();
 			endTrigger.createTrigger(endTransform.position);
 			endTrigger.ct_game=controler.ct_game;
 		}
@@ -149,7 +149,7 @@ public class CT_End :MonoBehaviour
 			obj.name=gameObject.name+"_trigger_motorStop";
 			obj.transform.parent=endTransform.transform;
 			stopMotorTrigger=null;
-			stopMotorTrigger =obj.AddComponent<StopMotorTrigger>() as StopMotorTrigger;
+			stopMotorTrigger =obj.AddComponent<StopMotorTrigger>();
 			stopMotorTrigger.createTrigger(endTransform.position+new Vector3(0,0,4));
 			stopMotorTrigger.ct_game=controler.ct_game;
 		}

@@ -124,8 +124,7 @@ public class BuildScenes:MonoBehaviour
         string sceneDetailPath = "Assets/Resources/Scene/DecomposeScene/txt/";
         string detailPath = sceneDetailPath.Substring(17, sceneDetailPath.Length - 17) + sceneName;
         TextAsset textasset = Resources.Load(detailPath) as TextAsset;
-        string str = textasset.text;
-        buildDetailInfo(sceneStaticRootCombine, sceneRootUnCombine, str);
+        buildDetailInfo(sceneStaticRootCombine, sceneRootUnCombine, textasset.text);
         buildTerrain(sceneStaticRootCombine, sceneRootUnCombine, sceneName);
         if (parent == null)
         {
@@ -261,11 +260,9 @@ public class BuildScenes:MonoBehaviour
     {
         string[] splits = detailStr.Split(GlobalDefine.Seperator_Dor_Array,System.StringSplitOptions.RemoveEmptyEntries);
         string[] detailDataSplits;
-        string split = string.Empty;
         foreach (string str in splits)
         {
-            split = str;
-            detailDataSplits = split.Split(GlobalDefine.Seperator_Data_Array);
+            detailDataSplits = str.Split(GlobalDefine.Seperator_Data_Array);
             bulidDetailInfo(combineRoot,unCombineRoot,detailDataSplits[0],detailDataSplits[1]);
         }
     }
@@ -498,7 +495,6 @@ public class BuildScenes:MonoBehaviour
         {
             directive = childTransform.gameObject;
         }
-        string name = tran.name;
         float begin = -100;
         float end = 100;
         ct_game.controler.ct_checkPoint.createTrigger(directive, baseCubeTrigger, tran, relativePosition, begin, end);
@@ -624,12 +620,12 @@ public class BuildScenes:MonoBehaviour
                     fan.ct_motor = ct_game.controler.ct_motor;
                     fanList.Add(fan);
                     MeshCollider meshCollider=transform.gameObject.AddComponent<MeshCollider>();
-                    setPhyMaterial(meshCollider,string.Empty+transform.name);
+                    setPhyMaterial(meshCollider,transform.name);
                 }
                 else
                 {
                     MeshCollider meshCollider=transform.gameObject.AddComponent<MeshCollider>();
-                    setPhyMaterial(meshCollider,string.Empty+transform.name);
+                    setPhyMaterial(meshCollider,transform.name);
                 }
             }
         }
@@ -656,7 +652,7 @@ public class BuildScenes:MonoBehaviour
                 else
                 {
                     MeshCollider meshCollider=transform.gameObject.AddComponent<MeshCollider>();
-                    setPhyMaterial(meshCollider,string.Empty+transform.name);
+                    setPhyMaterial(meshCollider,transform.name);
                 }
             }
         }
@@ -672,7 +668,7 @@ public class BuildScenes:MonoBehaviour
                 else
                 {
                     MeshCollider meshCollider=transform.gameObject.AddComponent<MeshCollider>();
-                    setPhyMaterial(meshCollider,string.Empty+transform.name);
+                    setPhyMaterial(meshCollider,transform.name);
                 }
             }
         }
@@ -684,13 +680,13 @@ public class BuildScenes:MonoBehaviour
                 {
                     Bouncing bouncing = transform.gameObject.AddComponent<Bouncing>();
                     MeshCollider meshCollider=transform.gameObject.AddComponent<MeshCollider>();
-                    setPhyMaterial(meshCollider,string.Empty+transform.name);
+                    setPhyMaterial(meshCollider,transform.name);
                     bouncing.buildBounce(prefab.name,ct_game.controler);
                 }
                 else
                 {
                     MeshCollider meshCollider=transform.gameObject.AddComponent<MeshCollider>();
-                    setPhyMaterial(meshCollider,string.Empty+transform.name);
+                    setPhyMaterial(meshCollider,transform.name);
                 }
             }
         }
