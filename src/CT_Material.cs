@@ -15,7 +15,7 @@ public class CT_Material : MonoBehaviour {
 
     public void setMaterial(int big, int small) {
         this.setAmbientLight();
-        if (big == 3) {
+        if (big == GlobalDefine.SNOW) {
             if (Func.getMapIndex(big, small) == 10) {
                 snowSkyBox.color = new Color(19f / 255f, 22f / 255f, 27f / 255f, 1.0f);
             }
@@ -23,7 +23,7 @@ public class CT_Material : MonoBehaviour {
                 snowSkyBox.color = new Color(150f / 255f, 150f / 255f, 150f / 255f, 1.0f);
             }
         }
-        else if (big == 2) {
+        else if (big == GlobalDefine.DESERT) {
             if (Func.getMapIndex(big, small) == 7) {
                 shamolu.color = new Color(255f / 255f, 236f / 255f, 215f / 255f, 1.0f);
                 shamolu1.color = new Color(255f / 255f, 236f / 255f, 215f / 255f, 1.0f);
@@ -37,7 +37,7 @@ public class CT_Material : MonoBehaviour {
                 shamoSkyBox.color = new Color(135f / 255f, 132f / 255f, 130f / 255f, 1.0f);
             }
         }
-        else if (big == 0) {
+        else if (big == GlobalDefine.CITY) {
             if (Func.getMapIndex(big, small) == 0) {
                 chengshiSkyBox.color = new Color(173f / 255f, 126f / 255f, 75f / 255f, 1.0f);
             }

@@ -345,7 +345,7 @@ public class FileData : MonoBehaviour {
     {
         int maxMapIndex = 0;
 
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < AdjustData.BIG_MAP_COUNT; i++)
         {
             if ((bigMapPassed & (1 << i)) != 0)
             {

@@ -5,7 +5,7 @@ public class Fog : MonoBehaviour
     {
         if (GameData.isSmallScreen==false)
         {
-            if (GameData.bigMapIndex == 1)
+            if (GameData.bigMapIndex == GlobalDefine.FOREST)
             {
                 if (Func.getMapIndex(GameData.bigMapIndex, GameData.smallMapIndex) == 3)
                 {
@@ -28,7 +28,7 @@ public class Fog : MonoBehaviour
                     RenderSettings.ambientLight = new Color(135f / 255f, 135f / 255f, 135f / 255f, 255f / 255f);
                 }
             }
-            else if (GameData.bigMapIndex == 3)
+            else if (GameData.bigMapIndex == GlobalDefine.SNOW)
             {
                 if (Func.getMapIndex(GameData.bigMapIndex, GameData.smallMapIndex) == 9)
                 {
@@ -61,7 +61,7 @@ public class Fog : MonoBehaviour
                     RenderSettings.ambientLight = new Color(135f / 255f, 135f / 255f, 135f / 255f, 255f / 255f);
                 }
             }
-            else if (GameData.bigMapIndex == 2)
+            else if (GameData.bigMapIndex == GlobalDefine.DESERT)
             {
                 if (Func.getMapIndex(GameData.bigMapIndex, GameData.smallMapIndex) == 6)
                 {

@@ -3,7 +3,7 @@ using UnityEngine;
 public class SceneLight : MonoBehaviour {
     public static GameObject lightObj;
     public static void init() {
-        if (Application.loadedLevel == 1)
+        if (Application.loadedLevel == ApplicationLevel.PLAY_GAME)
         {
             if (GameData.isRestartScene == GlobalDefine.NO_SCENE || GameData.isRestartScene == GlobalDefine.RESET_SCENE)
             {

@@ -48,7 +48,7 @@ public class CT_End :MonoBehaviour
 		{
 			point2=tmpInfo.point;
 		}
-		if(GameData.bigMapIndex==1 && Func.getMapIndex(GameData.bigMapIndex,GameData.smallMapIndex)==5)
+		if(GameData.bigMapIndex==GlobalDefine.FOREST && Func.getMapIndex(GameData.bigMapIndex,GameData.smallMapIndex)==5)
 			point2=new Vector3(point2.x,point1.y,point2.z);
 		float angle=Mathf.Atan((point2.y-point1.y)/(point2.x-point1.x));
 		angle=57.29578f*angle;

@@ -47,7 +47,7 @@ public class CT_Game :MonoBehaviour
 	
 	public void init()
 	{
-		Platform.startGameFlurrySend("start level:"+(GameData.bigMapIndex*15+GameData.smallMapIndex+1)+" use car : "+GameData.motorIndex+"  modeIsGravity : "+GameData.isGravity);
+		Platform.startGameFlurrySend("start level:"+(GameData.bigMapIndex*AdjustData.SMALL_MAP_COUNT+GameData.smallMapIndex+1)+" use car : "+GameData.motorIndex+"  modeIsGravity : "+GameData.isGravity);
 		controler.myAudio.stopAllSound();
 		controler.loadingUI.desert=1;
 		controler.loadingUI.unDisplayLoading();

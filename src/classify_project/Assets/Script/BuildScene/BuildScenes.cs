@@ -46,7 +46,7 @@ public class BuildScenes:MonoBehaviour
             boundsFlare.active=false;
         }
         parent.transform.position=Vector3.zero;
-        if (GameData.isRestartScene==1)
+        if (GameData.isRestartScene==GlobalDefine.OWN_SCENE)
         {
             for (int i =0;i<overHideObjList.Count ;i++)
             {
@@ -56,7 +56,7 @@ public class BuildScenes:MonoBehaviour
                 }
             }
         }
-        if (GameData.isRestartScene==2)
+        if (GameData.isRestartScene==GlobalDefine.BASE_SCENE)
         {
             List<GameObject> list = new List<GameObject>();
             foreach (Transform child in sceneStaticRootCombine.GetComponentInChildren<Transform>())
@@ -73,7 +73,7 @@ public class BuildScenes:MonoBehaviour
             fanKuangList.Clear();
             concretePipeList.Clear();
         }
-        if (GameData.isRestartScene==3)
+        if (GameData.isRestartScene==GlobalDefine.RESET_SCENE)
         {
             List<GameObject> list = new List<GameObject>();
             foreach (Transform child in sceneStaticRootCombine.GetComponentInChildren<Transform>())
@@ -162,7 +162,7 @@ public class BuildScenes:MonoBehaviour
     public void loadParticle()
     {
         coin = Func.resourceLoad("Scene/Model/gold");
-        if (GameData.bigMapIndex==3)
+        if (GameData.bigMapIndex==GlobalDefine.SNOW)
         {
             if (GameData.isSmallScreen)
             {
@@ -184,7 +184,7 @@ public class BuildScenes:MonoBehaviour
             snowParticle.start();
             houseSmoke = Func.resourceLoad("Scene/Model/smoke");
         }
-        else if (GameData.bigMapIndex==0)
+        else if (GameData.bigMapIndex==GlobalDefine.CITY)
         {
             if (GameData.isSmallScreen)
             {
@@ -206,7 +206,7 @@ public class BuildScenes:MonoBehaviour
     }
     public void result()
     {
-        if (GameData.bigMapIndex==3 && snowParticle!=null)
+        if (GameData.bigMapIndex==GlobalDefine.SNOW && snowParticle!=null)
         {
             snowParticle.startTransform = ct_game.controler.followMotor.gameObject.transform;
             ((SnowParticle)snowParticle).position = new Vector3(-5, 1, -2);
@@ -220,7 +220,7 @@ public class BuildScenes:MonoBehaviour
         terrain = Func.resourceLoad(path);
         terrain = Instantiate(terrain) as GameObject;
         terrain.name="terrain";
-        if (GameData.isRestartScene==0||GameData.isRestartScene==3)
+        if (GameData.isRestartScene==GlobalDefine.NO_SCENE||GameData.isRestartScene==GlobalDefine.RESET_SCENE)
         {
             path = "Assets/Resources/Scene/DecomposeScene/prefabs/scene/";
         
@@ -251,7 +251,7 @@ public class BuildScenes:MonoBehaviour
             terrain.transform.parent = combineRoot.transform;
         }
         extraAddRootMessage(terrain.gameObject,root);
-        if (GameData.isRestartScene!=0&&GameData.isRestartScene!=3)
+        if (GameData.isRestartScene!=GlobalDefine.NO_SCENE&&GameData.isRestartScene!=GlobalDefine.RESET_SCENE)
         {
             DestroyImmediate(terrain.gameObject);
         }
@@ -276,7 +276,7 @@ public class BuildScenes:MonoBehaviour
         resourcePath = resourcePath.Substring(17, resourcePath.Length - 17);
         bool flag = true;
 
-        if (GameData.isRestartScene==1&&checkIsCombine(prefabName))
+        if (GameData.isRestartScene==GlobalDefine.OWN_SCENE&&checkIsCombine(prefabName))
         {
             flag = false;
         }
@@ -830,7 +830,7 @@ public class BuildScenes:MonoBehaviour
     }
     public void setGroundLightmap()
     {
-        if (GameData.isRestartScene==1||GameData.isRestartScene==2)
+        if (GameData.isRestartScene==GlobalDefine.OWN_SCENE||GameData.isRestartScene==GlobalDefine.BASE_SCENE)
         {
             return;
         }
