@@ -330,10 +330,10 @@ public class ChooseLevelDisplay : MonoBehaviour {
 		}
 	}
 	
-	public int getStarCount(int i) {
+	public int getStarCount(int situation) {
 		int count=0;
 		for(int j=0;j<3;j++) {
-			int k=i&(1<<j);
+			int k=situation&(1<<j);
 			if(k!=0) {
 				count++;
 			}

@@ -381,7 +381,7 @@ public class GarageDisplayUI : MonoBehaviour {
 		setLevelProgress();
 		
 	}
-	public void glusThisLevel(int level){
+	public void minusLevelUpThisLevel(int level){
 		levelProgessExtra[level]=levelProgessExtra[level]-1;
 		displayCostCoinChange(levelUpAllCost,levelUpAllCost-garageMotorLevelUp.levelUpThisLevelCost(level,levelProgessExtra[level]));
 		levelUpAllCost=levelUpAllCost-garageMotorLevelUp.levelUpThisLevelCost(level,levelProgessExtra[level]);

@@ -231,7 +231,7 @@ public class GarageClickUI : BaseUILogic {
           {
             if (garageDisplayUi.levelProgessExtra[temp / 2] != 0)
             {
-              garageDisplayUi.glusThisLevel(temp / 2);
+              garageDisplayUi.minusLevelUpThisLevel(temp / 2);
             }
           }
           else
