@@ -6,8 +6,7 @@ public class GUI_Scale_Same : MonoBehaviour
     {
         GlobalDefine.init();
 		float w,h;
-		Rect r = guiTexture.pixelInset;
-		w = r.width * GlobalDefine.screenScale.x;
+		w = guiTexture.pixelInset.width * GlobalDefine.screenScale.x;
 		h = guiTexture.pixelInset.height * GlobalDefine.screenScale.y;
 		
 		if(w > h)

@@ -16,9 +16,7 @@ public class SmallLevelCheckAppear : MonoBehaviour {
 			rect = guiTexture.GetScreenRect();
 		}
 		
-		Vector3 postion = gameObject.transform.position;
-		
-		if(postion.x - rect.width/2/Screen.width > 1.0f || gameObject.transform.position.x + rect.width/2/Screen.width < 0) {
+		if(gameObject.transform.position.x - rect.width/2/Screen.width > 1.0f || gameObject.transform.position.x + rect.width/2/Screen.width < 0) {
 			if(unit.allObj.gameObject.active) {
 				unit.allObj.SetActiveRecursively(false);	
 			}

@@ -50,8 +50,7 @@ public class ChooseLevelDisplay : MonoBehaviour {
 		}
 		int smallIndex=0;;
 		for(int j=AdjustData.SMALL_MAP_COUNT-1;j>=0;j--) {
-			int k=FileData.smallMapPassed[mapIndex]&(1<<j);
-			if(k!=0) {
+			if((FileData.smallMapPassed[mapIndex]&(1<<j))!=0) {
 				smallIndex=j;
 				break;
 			}
@@ -333,8 +332,7 @@ public class ChooseLevelDisplay : MonoBehaviour {
 	public int getStarCount(int situation) {
 		int count=0;
 		for(int j=0;j<3;j++) {
-			int k=situation&(1<<j);
-			if(k!=0) {
+			if((situation&(1<<j))!=0) {
 				count++;
 			}
 		}

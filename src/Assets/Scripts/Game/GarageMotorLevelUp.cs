@@ -69,8 +69,7 @@ public class GarageMotorLevelUp : MonoBehaviour {
 	public float getThisLevelAllPercent(int level){//return the max percent in the garage bar
 		
 		string[] percents=motorPropertyPercent[motorNowIndex].Split(GlobalDefine.Seperator_Para_Array);
-		float start=Func.parseStr(percents[level*2+1]);
-		return start;
+		return Func.parseStr(percents[level*2+1]);
 		
 	}
 	public float getThisLevelPercent(int level,int extraAdd){//return the now percent in the garage bar
@@ -82,7 +81,7 @@ public class GarageMotorLevelUp : MonoBehaviour {
 		if(motorLevel[level]+extraAdd>motorLevelUpNumber[motorNowIndex,level]){
 			return end;
 		}
-		return   ((float)(motorLevel[level]+extraAdd)/(float)(motorLevelUpNumber[motorNowIndex,level]))*(end-start)+start;
+		return   ((float)(motorLevel[level]+extraAdd)/motorLevelUpNumber[motorNowIndex,level])*(end-start)+start;
 	}
 	public bool isThisLevelCanLevelUp(int level,int extraAdd){
 		if(motorLevel[level]+extraAdd<motorLevelUpNumber[motorNowIndex,level]){
