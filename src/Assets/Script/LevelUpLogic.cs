@@ -89,7 +89,7 @@ public class LevelUpLogic : MonoBehaviour {
 		}
 		
 		if(GUI.Button(new Rect (100 * scaleX + 80 * scaleX + tempx * scaleX + 300 * scaleX, 40 * scaleY + tempy, 100 * scaleX, 50 * scaleY), "Play")) {
-			ApplicationLevel.LoadLevel(1);
+			ApplicationLevel.LoadLevel(ApplicationLevel.PLAY_GAME);
 		}
 		
 		GameData.isGravity = GUI.Toggle(new Rect(100 * scaleX + 80 * scaleX + tempx + 300 * scaleX, 40 * scaleY + tempy - 100 * scaleY, 120 * scaleX, 100 * scaleY), GameData.isGravity, "isUseGravity");

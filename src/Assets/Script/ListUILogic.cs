@@ -74,7 +74,7 @@ public class ListUILogic : BaseUILogic {
 	public override void commonDragButton (BaseButton obj)
 	{
 		if(checkIsListButton(obj)) {
-			if(obj.dir == 10000) {
+			if(obj.dir == UiSign.RIGHT) {
 				isDrag = true;
 			} else {
 				isDrag = true;

@@ -242,7 +242,7 @@ public class MainUI : BaseUILogic {
 		commonClickUI = commonClickObj.GetComponent<CommonClickUI>();
 		commonClickObj.transform.parent = up.transform;
 		commonClickUI.init();
-		commonClickUI.setSign(43);
+		commonClickUI.setSign(UiSign.COMMON_UI_MAIN);
 		commonClickUI.mainUi = this;
 		}
 		commonClickUI.display();
@@ -251,27 +251,27 @@ public class MainUI : BaseUILogic {
 	
 	public override void findTransform() {
 		quickStartButton = quickStart.gameObject.AddComponent<ClickButton>();
-		quickStartButton.sign = 70;
+		quickStartButton.sign = UiSign.MAIN_QUICK_START;
 		commonBigButtonSet(quickStartButton);
 		
 		careerButton = career.gameObject.AddComponent<ClickButton>();
-		careerButton.sign = 71;
+		careerButton.sign = UiSign.MAIN_CAREER;
 		commonBigButtonSet(careerButton);
 		
 		garageButton = garage.gameObject.AddComponent<ClickButton>();
-		garageButton.sign = 72;
+		garageButton.sign = UiSign.MAIN_GARAGE;
 		commonBigButtonSet(garageButton);
 		
 		moreGameButton = moreGame.gameObject.AddComponent<ClickButton>();
-		moreGameButton.sign = 73;
+		moreGameButton.sign = UiSign.MAIN_MORE_GAME;
 		commonBigButtonSet(moreGameButton);
 		
 		settingButton = setting.gameObject.AddComponent<ClickButton>();
-		settingButton.sign = 74;
+		settingButton.sign = UiSign.MAIN_SETTING;
 		commonSmallButtonSet(settingButton);
 		
 		liftButton = lift.gameObject.AddComponent<ClickButton>();
-		liftButton.sign = 76;
+		liftButton.sign = UiSign.MAIN_LIFT;
 		commonSmallButtonSet(liftButton);
 		
 		
@@ -300,7 +300,7 @@ public class MainUI : BaseUILogic {
 			return;
 		}
 		switch(obj.sign) {
-		case 70 :
+		case UiSign.MAIN_QUICK_START :
 			GameData.bigMapIndex = 0;
 			GameData.smallMapIndex = 15;
 			garageDisplayUi.loadingUi.displyLoading(4);
@@ -311,12 +311,12 @@ public class MainUI : BaseUILogic {
 		
 		
 		
-		case 71 :
+		case UiSign.MAIN_CAREER :
 			chooseLevelDisplay.displayLevel();
 			unDisplayMain();
 			
 			break;
-		case 72 :
+		case UiSign.MAIN_GARAGE :
 			garageDisplayUi.displayGarage(0);
 			unDisplayMain();
 			if(FileData.garageIsNew != 0) {
@@ -324,18 +324,18 @@ public class MainUI : BaseUILogic {
 			}
 
 			break;
-		case 73 :
+		case UiSign.MAIN_MORE_GAME :
 			Platform.showMoreGame();
 
 			break;
 		
-		case 74 :
+		case UiSign.MAIN_SETTING :
 			
 			unDisplayButton();
 			state = STATE.setting;
 			settingClickUI.displayUI(0);
 			break;
-		case 76 :
+		case UiSign.MAIN_LIFT :
 			unDisplayButton();
 			state = STATE.limit;
 			limitUi.displayUI();

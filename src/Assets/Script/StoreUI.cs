@@ -59,7 +59,7 @@ public class StoreUI : BaseUILogic {
 		exitButton = exitPic.gameObject.AddComponent<ClickButton> ();
 		exitButton.addExtarRect (new Rect (-40f * GlobalDefine.screenScale.x, -30f * GlobalDefine.screenScale.y, 80f * GlobalDefine.screenScale.x, 90f * GlobalDefine.screenScale.y));
 		exitButton.resetRect ();
-		exitButton.sign = 110;
+		exitButton.sign = UiSign.STORE_EXIT;
 		commonSmallButtonSet (exitButton);
 	}
 
@@ -103,7 +103,7 @@ public class StoreUI : BaseUILogic {
 	{
 		if (obj.sign < 115) {
 			switch (obj.sign) {
-			case 110:
+			case UiSign.STORE_EXIT:
 				unDisplayStoreUi ();
 				commonClickUi.isPurchase = false;
 				commonClickUi.addCoinPic.gameObject.animation.Play (commonClickUi.addCoinPic.gameObject.GetComponent<BaseButton> ().unPressAnimationStr);

@@ -120,11 +120,11 @@ public class BoundsUI : BaseUILogic
 	{
 		exitButton=exitPic.gameObject.AddComponent<ClickButton>();
 		exitButton.addExtarRect(new Rect(0,0,60*GlobalDefine.screenScale.x,0));
-		exitButton.sign=100;
+		exitButton.sign=UiSign.BOUNDS_EXIT;
 		commonSmallButtonSet(exitButton);
 		
 		okButton=okPic.gameObject.AddComponent<ClickButton>();
-		okButton.sign=101;
+		okButton.sign=UiSign.BOUNDS_OK;
 		commonBigButtonSet(okButton);
 	}
 	
@@ -144,7 +144,7 @@ public class BoundsUI : BaseUILogic
 		if(!obj.animation.IsPlaying(obj.pressAnimationStr)) {
 			obj.animation.Play(obj.pressAnimationStr);
 		}
-		if(obj.sign==100) {
+		if(obj.sign==UiSign.BOUNDS_EXIT) {
 			mainUi.myAudio.playSound(Audio.STATE_AUDIO_NAME.GUI_BUTTON);
 		}
 		else {

@@ -55,7 +55,7 @@ public class ChooseLevelDisplay : MonoBehaviour {
 				break;
 			}
 		}
-		Platform.lockMapFlurrySend("lockMap : "+(mapIndex*15+(smallIndex+1)));
+		Platform.lockMapFlurrySend("lockMap : "+(mapIndex*AdjustData.SMALL_MAP_COUNT+(smallIndex+1)));
 	}
 	
 	public void displayLevel() {
@@ -113,7 +113,7 @@ public class ChooseLevelDisplay : MonoBehaviour {
 			commonClickUI=commonClickObj.GetComponent<CommonClickUI>();
 			commonClickObj.transform.parent=up.transform;
 			commonClickUI.init();
-			commonClickUI.setSign(44);
+			commonClickUI.setSign(UiSign.COMMON_UI_LEVEL);
 			commonClickUI.chooseLevelDisplay=this;
 			commonClickObj.SetActiveRecursively(false);
 		}
@@ -139,7 +139,7 @@ public class ChooseLevelDisplay : MonoBehaviour {
 				chooseLevelList.reset(index);
 			}	
 			right.transform.position=new Vector3(-2,1,0);
-			Invoke("unDisplayRightBeauceseOfUpdate",0.033333335f);		
+			Invoke("unDisplayRightBeauceseOfUpdate",GlobalDefine.FRAME_TIME);		
 			up.SetActiveRecursively(false);
 			down.SetActiveRecursively(false);
 		}
@@ -293,7 +293,7 @@ public class ChooseLevelDisplay : MonoBehaviour {
 						smallLevelUnit[i,j].number.text="0"+(j+1);
 					}
 					else {
-						smallLevelUnit[i,j].number.text=string.Empty+(j+1+i*15);
+						smallLevelUnit[i,j].number.text=string.Empty+(j+1+i*AdjustData.SMALL_MAP_COUNT);
 					}
 
 				}

@@ -176,7 +176,7 @@ public class GarageDisplayUI : MonoBehaviour {
 			
 			commonClickUI.init();
 			
-			commonClickUI.setSign(45);
+			commonClickUI.setSign(UiSign.COMMON_UI_GARAGE);
 			
 			commonClickUI.garageDisplayUi=this;
 			

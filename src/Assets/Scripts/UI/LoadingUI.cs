@@ -52,7 +52,7 @@ public class LoadingUI : BaseUILogic {
 	void Start(){
 		GlobalDefine.init();
 		ct_mission.init();
-		if(Application.loadedLevel == 0){ // not from level, car or instruction page
+		if(Application.loadedLevel == ApplicationLevel.CHOOSE_LEVEL){ // not from level, car or instruction page
 			init();
 		}
         getCommonUI();
@@ -92,7 +92,7 @@ public class LoadingUI : BaseUILogic {
             commonClickUI = commonClickObj.GetComponent<CommonClickUI>();
 			commonClickObj.transform.parent = up.transform;
             commonClickUI.init();
-            commonClickUI.setSign(46);
+            commonClickUI.setSign(UiSign.COMMON_UI_LOADING);
 			commonClickUI.loadingUi = this; // vital!!
         }
         commonClickUI.display();
@@ -103,11 +103,11 @@ public class LoadingUI : BaseUILogic {
         exitButton = exitPic.gameObject.AddComponent<ClickButton>();
         exitButton.addExtarRect(new Rect(0, -20 * GlobalDefine.screenScale.y, 60 * GlobalDefine.screenScale.x, 20 * GlobalDefine.screenScale.y));
         exitButton.resetRect();
-        exitButton.sign = 91;
+        exitButton.sign = UiSign.LOADING_EXIT;
         commonSmallButtonSet(exitButton);
 
         nextButton = nextPic.gameObject.AddComponent<ClickButton>();
-        nextButton.sign = 92;
+        nextButton.sign = UiSign.LOADING_NEXT;
         commonBigButtonSet(nextButton);
 	}
 
@@ -132,10 +132,10 @@ public class LoadingUI : BaseUILogic {
 			obj.animation.Play(obj.pressAnimationStr);
 		}
 		switch(obj.sign){
-		case 91: // exit
+		case UiSign.LOADING_EXIT: // exit
 			mainUi.myAudio.playSound(Audio.STATE_AUDIO_NAME.GUI_BUTTON); // back sound
 			break;
-		case 92: // next
+		case UiSign.LOADING_NEXT: // next
 			mainUi.myAudio.playSound(Audio.STATE_AUDIO_NAME.GUI_BUTTON); // enter sound
 			break;
 		}
@@ -148,12 +148,12 @@ public class LoadingUI : BaseUILogic {
 		}
         Platform.hideFreatureView();
 		switch(obj.sign){
-		case 91: // exit
+		case UiSign.LOADING_EXIT: // exit
             desert = 0;
 			chooseLevelDisplay.displayLevel();
 			unDisplayLoading();
 			break;
-		case 92: // next
+		case UiSign.LOADING_NEXT: // next
             desert = 1;
             garageDisplayUi.displayGarage(LoadingUI.GARAGE);
 			unDisplayLoading();
@@ -178,14 +178,14 @@ public class LoadingUI : BaseUILogic {
 
 	// load car level list
 	public void invokeLoad(){
-		if(GameData.isRestartScene == 0){
-			if (Application.loadedLevel == 1)
+		if(GameData.isRestartScene == GlobalDefine.NO_SCENE){
+			if (Application.loadedLevel == ApplicationLevel.PLAY_GAME)
             {
-				ApplicationLevel.LoadLevel(0);
+				ApplicationLevel.LoadLevel(ApplicationLevel.CHOOSE_LEVEL);
             }
 			else
             {
-				ApplicationLevel.LoadLevel(1);
+				ApplicationLevel.LoadLevel(ApplicationLevel.PLAY_GAME);
             }
         }
         else
@@ -283,7 +283,7 @@ public class LoadingUI : BaseUILogic {
 				levelMap.texture = getMapPic(GameData.bigMapIndex, GameData.smallMapIndex);
 				levelName.text = AdjustData.smallMapDestribe[GameData.bigMapIndex];
 			}
-			ApplicationLevel.LoadLevel(2);
+			ApplicationLevel.LoadLevel(ApplicationLevel.MIDDLE);
 		}
 	}
 

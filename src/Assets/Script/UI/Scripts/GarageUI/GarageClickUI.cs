@@ -196,7 +196,7 @@ public class GarageClickUI : BaseUILogic {
             }
             else
             {
-              GameData.isRestartScene = 0;
+              GameData.isRestartScene = GlobalDefine.NO_SCENE;
               garageDisplayUi.unDisplayGarage();
               GameData.isTeach = false;
               GameData.isAllScreen = false;

@@ -193,7 +193,7 @@ public class ChooseLevelList : BaseUILogic
               break;
 
             case UiSign.CHOOSE_LEVEL_EXIT:
-              chooseLevelDisplay.desert = 0;
+              chooseLevelDisplay.desert = ChooseLevelDisplay.MAIN;
               chooseLevelDisplay.unDisplayLevel();
               chooseLevelDisplay.mainUI.displayMain();
               break;
@@ -432,7 +432,7 @@ public class ChooseLevelList : BaseUILogic
     {
       if (isCanTouch && this.myState == STATE.normal)
       {
-        chooseLevelDisplay.desert = 0;
+        chooseLevelDisplay.desert = ChooseLevelDisplay.MAIN;
         chooseLevelDisplay.unDisplayLevel();
         chooseLevelDisplay.mainUI.displayMain();
       }
