@@ -333,17 +333,17 @@ public class ResultDisplayUI : MonoBehaviour {
 			//---------加成-------------
 			commonCreateAccountList("Daily bonus : +"+GameData.addBounds*100+"%",(int)(earnAllCoinCount*GameData.addBounds),startPosition,ref diff,8);
 			//---------------额外获得某些东西的奖励
-			int dis;
+			int recordBonus;
 			if(controler.ct_result.isFlushRetryCount){
-				extraCount++;dis=50;
-				earnAllCoinCount+=dis;
-				accountCoinCount.Add(dis);
+				extraCount++;recordBonus=50;
+				earnAllCoinCount+=recordBonus;
+				accountCoinCount.Add(recordBonus);
 				retryCountIndex=accountCoinCount.Count-1;
 			}
 			if(controler.ct_result.isFlushCompleteTime){
-				extraCount++;dis=50;
-				earnAllCoinCount+=dis;
-				accountCoinCount.Add(dis);
+				extraCount++;recordBonus=50;
+				earnAllCoinCount+=recordBonus;
+				accountCoinCount.Add(recordBonus);
 				timeSpendIndex=accountCoinCount.Count-1;
 			}
 			setCoin(earnAllCoinCount);//------此处实际操作存储数据-------
@@ -444,14 +444,14 @@ public class ResultDisplayUI : MonoBehaviour {
 		//-------------任务显示部分
 		for(int i=0;i<3;i++){
 			missionIsDone[i].gameObject.active=true;missionText[i].gameObject.active=true;
-			int order=controler.ct_result.completeSituation[i];
+			int situation=controler.ct_result.completeSituation[i];
 			//----------在此刷新任务的状态
-			if(order==1){
+			if(situation==1){
 				missionIsDone[i].texture=missionPic[1];
 				starCount++;haveCount++;
 				missionText[i].material=null;
 			}
-			else if(order==2){
+			else if(situation==2){
 				missionIsDone[i].texture=missionPic[1];
 				starCount++;
 				missionText[i].material=justCompleteMissionTips;
@@ -618,12 +618,12 @@ public class ResultDisplayUI : MonoBehaviour {
 		return false;
 	}
 	public bool checkIsCanBuyNewBike(){
-		bool result=false;int[] motor=new int[5];
+		bool result=false;int[] motorCost=new int[5];
 		//---------------
-		motor[0]=0;motor[1]=18000;motor[2]=60000;motor[3]=120000;motor[4]=250000;
+		motorCost[0]=0;motorCost[1]=18000;motorCost[2]=60000;motorCost[3]=120000;motorCost[4]=250000;
 		//------------
 		for(int i=AdjustData.MOTOR_ALL_NUMBER-1;i>0;i--){
-			if((1<<i&FileData.haveMotor)==0&&FileData.coinCount>=motor[i]&&(FileData.remindBuyNewBike&(1<<i))==0)
+			if((1<<i&FileData.haveMotor)==0&&FileData.coinCount>=motorCost[i]&&(FileData.remindBuyNewBike&(1<<i))==0)
 			{FileData.setGarageIsNew(i);FileData.remindBuyNewBike|=(1<<i);FileData.saveRemindBuyNewBike();result=true;break;}
 		}
 		if(result){controler.resultDisplayUI.displayTips("New bike available!");return true;}
