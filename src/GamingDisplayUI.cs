@@ -164,8 +164,7 @@ public class GamingDisplayUI : MonoBehaviour
         DestroyImmediate(checkPointBase);
 
 
-        Vector3 position = controler.followMotor.guiModelCamera.ViewportToWorldPoint(new Vector3(0.9586999f, 0.32f, 10.0f));
-        flamePlane.transform.position = position;
+        flamePlane.transform.position = controler.followMotor.guiModelCamera.ViewportToWorldPoint(new Vector3(0.9586999f, 0.32f, 10.0f));
         flamePlameMesh = flamePlane.GetComponent<MeshFilter>().mesh;
 
         flamePlaneMeshUV = new Vector2[flamePlameMesh.vertices.Length];
@@ -474,7 +473,7 @@ public class GamingDisplayUI : MonoBehaviour
         isUnDisplayState = false;
 
         bool flag = true;
-        if (GameData.isTeach && (int)controler.teachUI.myState <= 5)
+        if (GameData.isTeach && controler.teachUI.myState <= TeachUI.STATE.Titl)
         {
             flag = false;
         }

@@ -170,8 +170,7 @@ public class DieClickUI:BaseUILogic
 	}
 	public override void commonTapButton(BaseButton obj)
 	{
-		int sign = obj.sign;
-		switch(sign)
+		switch(obj.sign)
 		{
 		case UiSign.DIE_LISTEN:
 			if(isListen)

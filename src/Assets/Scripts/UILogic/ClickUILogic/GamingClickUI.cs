@@ -118,9 +118,7 @@ public class GamingClickUI:BaseUILogic
 
         this.gameObject.SetActiveRecursively(true);
         
-        Transform[] temp = this.GetComponentsInChildren<Transform>();
-
-        foreach(Transform tran in temp)
+        foreach(Transform tran in this.GetComponentsInChildren<Transform>())
         { 
             if(tran.name.ToLower().Equals(ACC))
             {

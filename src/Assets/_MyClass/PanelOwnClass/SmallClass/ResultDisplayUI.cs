@@ -324,8 +324,7 @@ public class ResultDisplayUI : MonoBehaviour {
 			//--------------星星奖励------------------
 			int totalNumber=0;
 			for(int i=0;i<3;i++){
-				int m=controler.ct_result.completeSituation[i];
-				if(m==2){totalNumber++;} 
+				if(controler.ct_result.completeSituation[i]==2){totalNumber++;} 
 			}
 			if(totalNumber!=0){
 				commonCreateAccountList("Star award",totalNumber*Func.getStarCoin(),startPosition,ref diff,7);
