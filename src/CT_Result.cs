@@ -10,7 +10,7 @@ public class CT_Result : MonoBehaviour {
     public bool isFlushRetryCount;
     public bool isLockNewLevel;
 
-    public int[] completeSituation = new int[3];
+    public int[] completeSituation = new int[CT_Mission.MISSION_COUNT];
 
     public void reset() {
         isLockNewLevel = false;
@@ -36,7 +36,7 @@ public class CT_Result : MonoBehaviour {
     public void result() {
         displayResultUI();
 
-        Platform.endGameFlurrySend("end level:" + ((GameData.bigMapIndex) * 15 + 1 + GameData.smallMapIndex) + " use car : " + (GameData.motorIndex) + "  retrycount : " + GamingStorageData.retryCount);
+        Platform.endGameFlurrySend("end level:" + ((GameData.bigMapIndex) * AdjustData.SMALL_MAP_COUNT + 1 + GameData.smallMapIndex) + " use car : " + (GameData.motorIndex) + "  retrycount : " + GamingStorageData.retryCount);
     }
 
     public void setFileData() {
@@ -73,7 +73,7 @@ public class CT_Result : MonoBehaviour {
         getStarCount = 0;
         situation = FileData.smallMapSituation[GameData.bigMapIndex, GameData.smallMapIndex];
        
-        for (int i = 0; i < 3; i ++ ) {
+        for (int i = 0; i < CT_Mission.MISSION_COUNT; i ++ ) {
             if ((situation & (1 << i)) != 0) {   // 如果对应的位置是1,代表已经通过了
                 completeSituation[i] = 1;   // 已经完成了的任务
             }
@@ -103,7 +103,7 @@ public class CT_Result : MonoBehaviour {
             return;
         }
         situation = 0;
-        for (int i = 0; i < 3; i++) {
+        for (int i = 0; i < CT_Mission.MISSION_COUNT; i++) {
             // 保存是否完成的数据
             if (completeSituation[i] != 0) {   
                 situation |= (1 << i); // 设置第几位上为1
@@ -124,7 +124,7 @@ public class CT_Result : MonoBehaviour {
                 isLockNewLevel = true;
             }
         }
-        for (int i = 0; i < 4; i++) {
+        for (int i = 0; i < AdjustData.BIG_MAP_COUNT; i++) {
             if (i == 0) {
                 if (FileData.starCount - getStarCount < AdjustData.mapLockStar[i] + 20 && FileData.starCount >= AdjustData.mapLockStar[i] + 20) {
                     FileData.unlockSmallMap(i, 9);

@@ -77,7 +77,7 @@ public class GamingDisplayUI : MonoBehaviour
             }
             else
             {
-                levelCount.text = "Level : " + ((GameData.bigMapIndex * 15) + GameData.smallMapIndex + 1);
+                levelCount.text = "Level : " + ((GameData.bigMapIndex * AdjustData.SMALL_MAP_COUNT) + GameData.smallMapIndex + 1);
             }
             levelCount.gameObject.animation.Play("levelDisplay");
         }

@@ -40,7 +40,7 @@ public class HelpUI : BaseUILogic
     public override void findTransform()
     {
         stopButton = stop.gameObject.AddComponent<ClickButton>();
-        stopButton.sign = 140;
+        stopButton.sign = UiSign.TEACH_BACK;
         commonSmallButtonSet(stopButton);
 
     }
@@ -162,7 +162,7 @@ public class HelpUI : BaseUILogic
 
     public override void commonTapButton(BaseButton obj)
     {
-        if (obj.sign == 140)
+        if (obj.sign == UiSign.TEACH_BACK)
         {
             endHelp();
         }

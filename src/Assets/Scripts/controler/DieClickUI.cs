@@ -18,15 +18,15 @@ public class DieClickUI:BaseUILogic
 	public GUIText restartSign;
 	public GUIText menuSign;
 	public GUIText garageSign;
-	public int[] completeSituation = new int[3];
+	public int[] completeSituation = new int[CT_Mission.MISSION_COUNT];
 	
 	public GUITexture gray;
 	public GUITexture whiteDown;
 	public GUITexture whiteUp;
 	
 	public GUIText failedText;
-	public GUIText[] missionText = new GUIText[3];
-	public GUITexture[] missionIsDone = new GUITexture[3];
+	public GUIText[] missionText = new GUIText[CT_Mission.MISSION_COUNT];
+	public GUITexture[] missionIsDone = new GUITexture[CT_Mission.MISSION_COUNT];
 	public Texture[] missionPic = new Texture[2];
 	public GUIText tipsSignText;
 	public GUIText[] tipsText = new GUIText[2];
@@ -201,10 +201,10 @@ public class DieClickUI:BaseUILogic
 				{
 					FileData.coinCount -= (GamingStorageData.retryCount - controler.ct_motor.myMotor.retryCount + 1)*Func.getDieCoin();
 					FileData.saveCoin();
-					GameData.isRestartScene =  1;
+					GameData.isRestartScene =  GlobalDefine.OWN_SCENE;
 					controler.loadingUI.displyLoading(MenuSign.DIE_CONTINUE);
 					controler.myAudio.stopAllSound();					
-					Platform.continueLevelFlurrySend("level "+(GameData.bigMapIndex*15 + GameData.smallMapIndex+1) + "  die continue");
+					Platform.continueLevelFlurrySend("level "+(GameData.bigMapIndex*AdjustData.SMALL_MAP_COUNT + GameData.smallMapIndex+1) + "  die continue");
 				} 
 				else
 				{
@@ -215,7 +215,7 @@ public class DieClickUI:BaseUILogic
 			}
 			else
 			{
-				GameData.isRestartScene =  1;
+				GameData.isRestartScene =  GlobalDefine.OWN_SCENE;
 				controler.loadingUI.displyLoading(MenuSign.DIE_CONTINUE);
 				controler.myAudio.stopAllSound();
 			}
@@ -230,7 +230,7 @@ public class DieClickUI:BaseUILogic
 			GameData.isToGarage = false;
 			GameData.isToLimit = false;
 			GamingStorageData.reset();
-			GameData.isRestartScene =  0;
+			GameData.isRestartScene =  GlobalDefine.NO_SCENE;
 			controler.loadingUI.displyLoading(MenuSign.DIE_TO_OTHER);
 			Platform.hideFreatureView();
 			break;
@@ -241,7 +241,7 @@ public class DieClickUI:BaseUILogic
 				return ;
 			}
 			GamingStorageData.reset();
-			GameData.isRestartScene =  1;
+			GameData.isRestartScene =  GlobalDefine.OWN_SCENE;
 			controler.loadingUI.displyLoading(MenuSign.DIE_RESTART);
 			Platform.hideFreatureView();
 			controler.myAudio.stopAllSound();
@@ -255,7 +255,7 @@ public class DieClickUI:BaseUILogic
 			GameData.isToLimit = false;
 			GameData.isToGarage = true;
 			GamingStorageData.reset();
-			GameData.isRestartScene =  0;
+			GameData.isRestartScene =  GlobalDefine.NO_SCENE;
 			controler.loadingUI.displyLoading(MenuSign.DIE_TO_OTHER);
 			Platform.hideFreatureView();
 			break;
@@ -276,7 +276,7 @@ public class DieClickUI:BaseUILogic
 			GameData.isToGarage = false;
 			GameData.isToLimit = true;
 			GamingStorageData.reset();
-			GameData.isRestartScene =  0;
+			GameData.isRestartScene =  GlobalDefine.NO_SCENE;
 			controler.loadingUI.displyLoading(MenuSign.DIE_TO_OTHER);
 			Platform.hideFreatureView();
 			break;
@@ -319,7 +319,7 @@ public class DieClickUI:BaseUILogic
 		left.animation.Play(LEFT_DIS_APPEAR);
 		right.animation.Play(RIGHT_DIS_APPEAR);
 		Invoke("setAllStateFalse",0.1f);
-		for(int i=0;i<3;i++)
+		for(int i=0;i<CT_Mission.MISSION_COUNT;i++)
 		{
 			missionText[i].gameObject.active = false;
 			missionIsDone[i].gameObject.active = false;
@@ -332,7 +332,7 @@ public class DieClickUI:BaseUILogic
 			isListen = false;
 			if(controler.ct_motor.myMotor.retryCount > GamingStorageData.retryCount)
 			{
-				GameData.isRestartScene =  1;
+				GameData.isRestartScene =  GlobalDefine.OWN_SCENE;
 				controler.loadingUI.displyLoading(MenuSign.DIE_RESTART);
 			}
 			else
@@ -467,7 +467,7 @@ public class DieClickUI:BaseUILogic
 	public void checkMission()
 	{
 		situation = FileData.smallMapSituation[GameData.bigMapIndex,GameData.smallMapIndex];
-		for(int i=0;i<3;i++)
+		for(int i=0;i<CT_Mission.MISSION_COUNT;i++)
 		{
 			if((situation & (1 << i)) != 0)
 			{
@@ -489,7 +489,7 @@ public class DieClickUI:BaseUILogic
 	public void displayMissionUI()
 	{
 		checkMission();
-		for(int i=0;i<3;i++)
+		for(int i=0;i<CT_Mission.MISSION_COUNT;i++)
 		{
 			missionIsDone[i].gameObject.active = true;
 			missionText[i].gameObject.active = true;

@@ -31,8 +31,8 @@ public class PauseClickUI : BaseUILogic
 	public ClickButton skipNoButton;
 	public ClickButton skipYesButton;
 	
-	public GUIText[] missionText = new GUIText[3];
-	public GUITexture[] missionIsDone = new GUITexture[3];
+	public GUIText[] missionText = new GUIText[CT_Mission.MISSION_COUNT];
+	public GUITexture[] missionIsDone = new GUITexture[CT_Mission.MISSION_COUNT];
 	public Texture[] missionPic = new Texture[2];
 	public GUIText[] tipsText = new GUIText[2];
 	
@@ -61,32 +61,32 @@ public class PauseClickUI : BaseUILogic
 	{
 		restartButtonPic.gameObject.AddComponent<PauseButtonAnimation>();
 		restartButton = restartButtonPic.gameObject.AddComponent<ClickButton>();
-		restartButton.sign = 10;
+		restartButton.sign = UiSign.PAUSE_UI_RESTART;
 		commonButtonSet(restartButton);
 		
 		resumeButtonPic.gameObject.AddComponent<PauseButtonAnimation>();
 		resumeButton = resumeButtonPic.gameObject.AddComponent<ClickButton>();
-		resumeButton.sign = 11;
+		resumeButton.sign = UiSign.PAUSE_UI_RESUME;
 		commonButtonSet(resumeButton);
 		
 		menuButtonPic.gameObject.AddComponent<PauseButtonAnimation>();
 		menuButton = menuButtonPic.gameObject.AddComponent<ClickButton>();
-		menuButton.sign = 12;
+		menuButton.sign = UiSign.PAUSE_UI_GIVEUP;
 		commonButtonSet(menuButton);
 		
 		settingButtonPic.gameObject.AddComponent<PauseButtonAnimation>();
 		settingButton = settingButtonPic.gameObject.AddComponent<ClickButton>();
-		settingButton.sign = 13;
+		settingButton.sign = UiSign.PAUSE_UI_SETTING;
 		commonButtonSet(settingButton);
 		
 		skipNoButtonPic.gameObject.AddComponent<PauseButtonAnimation>();
 		skipNoButton = skipNoButtonPic.gameObject.AddComponent<ClickButton>();
-		skipNoButton.sign = 14;
+		skipNoButton.sign = UiSign.PAUSE_UI_SKIPNO;
 		commonButtonSet(skipNoButton);
 		
 		skipYesButtonPic.gameObject.AddComponent<PauseButtonAnimation>();
 		skipYesButton = skipYesButtonPic.gameObject.AddComponent<ClickButton>();
-		skipYesButton.sign = 15;
+		skipYesButton.sign = UiSign.PAUSE_UI_SKIPYES;
 		commonButtonSet(skipYesButton);
 		
 		left.AddComponent<PauseButtonAnimation>();
@@ -116,41 +116,41 @@ public class PauseClickUI : BaseUILogic
 		
 		switch (obj.sign)
 		{
-			case 12:
+			case UiSign.PAUSE_UI_GIVEUP:
 				GameData.isToLevel = true;
 				GameData.isToGarage = false;
 				GameData.isToLimit = false;
 				controler.ct_pause.resumeState ();
 				GamingStorageData.reset ();
-				GameData.isRestartScene = 0;
+				GameData.isRestartScene = GlobalDefine.NO_SCENE;
 				
 				controler.loadingUI.displyLoading(3);
 				controler.myAudio.stopAllSound();
 				break;
-			case 10:
+			case UiSign.PAUSE_UI_RESTART:
 				controler.ct_pause.resumeState();
 				GamingStorageData.reset ();
 				controler.pauseDisplayUI.unDisplayUI(false);
-				GameData.isRestartScene = 1;
+				GameData.isRestartScene = GlobalDefine.OWN_SCENE;
 				
 				controler.loadingUI.displyLoading(2);
 				controler.myAudio.stopAllSound();
 				break;
-			case 11:
+			case UiSign.PAUSE_UI_RESUME:
 				controler.ct_pause.resume ();
 				break;
-			case 13:
+			case UiSign.PAUSE_UI_SETTING:
 				controler.ct_pause.isInSetting = true;
 				unDisplayUI(true);
 				loadSetting();
 				controler.settingClickUI.displayUI(1);
 				break;
-			case 14:
+			case UiSign.PAUSE_UI_SKIPNO:
 				controler.ct_pause.skipResume();
 				break;
-			case 15:
+			case UiSign.PAUSE_UI_SKIPYES:
 				GamingStorageData.reset ();
-				GameData.isRestartScene = 0;
+				GameData.isRestartScene = GlobalDefine.NO_SCENE;
 				controler.ct_pause.resumeState();
 				controler.loadingUI.displyLoading(3);
 				controler.myAudio.stopAllSound();
@@ -226,7 +226,7 @@ public class PauseClickUI : BaseUILogic
 		{
 			setAllState(false);
 		}
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < CT_Mission.MISSION_COUNT; i++)
 		{
 			missionText[i].gameObject.active = false;
 			missionIsDone[i].gameObject.active = false;
@@ -259,7 +259,7 @@ public class PauseClickUI : BaseUILogic
 	
 	public void displayMissionUI ()
 	{
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < CT_Mission.MISSION_COUNT; i++)
 		{
 			missionIsDone[i].gameObject.active = true;
 			missionText[i].gameObject.active = true;

@@ -57,30 +57,30 @@ public class ResultClickUI : BaseUILogic //按钮
 	{
 		resultState = STATE.wait;
 		accountNextButton = accountNextButtonGui.gameObject.AddComponent<ClickButton>();
-		accountNextButton.sign = 30;
+		accountNextButton.sign = UiSign.RESULT_UI_ACCOUNT_NEXT;
 		commonButtonSet(accountNextButton);
 		
 		//开始前进菜单，退出
 		menuButton = menuButtonPic.gameObject.AddComponent<ClickButton>();
-		menuButton.sign = 33;
+		menuButton.sign = UiSign.RESULT_UI_LAST_MENU;
 		commonButtonSet(menuButton);
 		retryButton = retryButtonPic.gameObject.AddComponent<ClickButton>();
-		retryButton.sign = 32;
+		retryButton.sign = UiSign.RESULT_UI_LAST_RETRY;
 		commonButtonSet(retryButton);
 		nextButton = nextButtonPic.gameObject.AddComponent<ClickButton>();
-		nextButton.sign = 31;
+		nextButton.sign = UiSign.RESULT_UI_LAST_NEXT;
 		commonButtonSet(nextButton);
 		
 		
 		accountListBackground = accountListPic.gameObject.AddComponent<ListButtonVertical>();
-		accountListBackground.sign = 34;
+		accountListBackground.sign = UiSign.RESULT_UI_ACCOUNT_LIST;
 		commonButtonSet(accountListBackground);
 		
 		rateYesButton = rateYesPic.gameObject.AddComponent<ClickButton>();
-		rateYesButton.sign = 36;
+		rateYesButton.sign = UiSign.RESULT_UI_RATE_YES;
 		commonButtonSet(rateYesButton);
 		rateNoButton = rateNoPic.gameObject.AddComponent<ClickButton>();
-		rateNoButton.sign = 37;
+		rateNoButton.sign = UiSign.RESULT_UI_RATE_NO;
 		commonButtonSet(rateNoButton);
 		
 	}
@@ -134,7 +134,7 @@ public class ResultClickUI : BaseUILogic //按钮
 		}
 		switch (obj.sign)
 		{
-			case 30:
+			case UiSign.RESULT_UI_ACCOUNT_NEXT:
 				if (resultState == STATE.accountListDisplaying)
 				{
 					controler.resultDisplayUI.skipAccountListDisplay();
@@ -144,7 +144,7 @@ public class ResultClickUI : BaseUILogic //按钮
 					controler.resultDisplayUI.jumpToLast();
 				}
 				break;
-			case 31:
+			case UiSign.RESULT_UI_LAST_NEXT:
 				if (controler.resultDisplayUI.isNext)
 				{
 					if (resultState == STATE.lastUIShow)
@@ -153,7 +153,7 @@ public class ResultClickUI : BaseUILogic //按钮
 						if (GameData.isTeach)
 						{
 							GamingStorageData.reset();
-							GameData.isRestartScene = 0;
+							GameData.isRestartScene = GlobalDefine.NO_SCENE;
 							controler.loadingUI.displyLoading(3);						
 							controler.myAudio.stopAllSound();
 						}
@@ -162,8 +162,8 @@ public class ResultClickUI : BaseUILogic //按钮
 							GamingStorageData.reset();
 							if (GameData.smallMapIndex == AdjustData.SMALL_MAP_COUNT - 1)
 							{
-								GameData.isRestartScene = 0;
-								ApplicationLevel.LoadLevel(0);
+								GameData.isRestartScene = GlobalDefine.NO_SCENE;
+								ApplicationLevel.LoadLevel(ApplicationLevel.CHOOSE_LEVEL);
 								controler.myAudio.stopAllSound();
 							}
 							else
@@ -186,12 +186,12 @@ public class ResultClickUI : BaseUILogic //按钮
 					}
 				}
 				break;
-			case 32:
+			case UiSign.RESULT_UI_LAST_RETRY:
 				if (resultState == STATE.lastUIShow)
 				{
 					Platform.hideFreatureView();
 					GamingStorageData.reset ();
-					GameData.isRestartScene = 1;
+					GameData.isRestartScene = GlobalDefine.OWN_SCENE;
 					controler.myAudio.stopAllSound();
 					if (GameData.isTeach)
 					{
@@ -203,7 +203,7 @@ public class ResultClickUI : BaseUILogic //按钮
 					}
 				}
 				break;
-			case 33:
+			case UiSign.RESULT_UI_LAST_MENU:
 				if (resultState == STATE.lastUIShow)
 				{
 					GameData.isToLevel = true;
@@ -211,18 +211,18 @@ public class ResultClickUI : BaseUILogic //按钮
 					GameData.isToLimit = false;
 					Platform.hideFreatureView();
 					GamingStorageData.reset ();
-					GameData.isRestartScene = 0;
+					GameData.isRestartScene = GlobalDefine.NO_SCENE;
 					controler.loadingUI.displyLoading(3);
 					controler.myAudio.stopAllSound();
 				}
 				break;
-			case 35:
+			case UiSign.RESULT_UI_TIPS:
 				controler.resultDisplayUI.unDisplayTips();
 				break;
-			case 37:
+			case UiSign.RESULT_UI_RATE_NO:
 				controler.resultDisplayUI.unDisplayRate();
 				break;
-			case 36:
+			case UiSign.RESULT_UI_RATE_YES:
 				controler.resultDisplayUI.unDisplayRate();
 				Platform.rate();
 				Platform.rateUsFlurrySend("rate us from level end!");
@@ -267,7 +267,7 @@ public class ResultClickUI : BaseUILogic //按钮
 			if (checkIsListButton(obj) && checkCanDrag(obj.dir, ref obj.diff))
 			{
 				isListMove = true;
-				if (obj.dir == 10002)
+				if (obj.dir == UiSign.UP)
 				{
 					controler.resultDisplayUI.accountParent.transform.position
 					+= new Vector3(0.0f, obj.diff, 0.0f);
@@ -284,7 +284,7 @@ public class ResultClickUI : BaseUILogic //按钮
 	//当拉动账单过界判断
 	public bool checkCanDrag (int dir, ref float diff)
 	{
-		if (dir == 10002)
+		if (dir == UiSign.UP)
 		{
 			if (controler.resultDisplayUI.accountParent.transform.position.y
 			+ diff 

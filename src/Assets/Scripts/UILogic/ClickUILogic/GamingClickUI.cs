@@ -123,7 +123,7 @@ public class GamingClickUI:BaseUILogic
             if(tran.name.ToLower().Equals(ACC))
             {
                 accButton = tran.gameObject.AddComponent<ClickButton>();
-                accButton.sign = 0;
+                accButton.sign = UiSign.PLAY_GAME_UI_ACC;
                 accButtonPic = accButton.guiTexture.texture;
 				
                 commonButtonSet(accButton);
@@ -132,7 +132,7 @@ public class GamingClickUI:BaseUILogic
             {
                 brakeButton = tran.gameObject.AddComponent<ClickButton>();
                 brakeButton.addExtarRect(new Rect(-40*GlobalDefine.screenScale.x,0,30*GlobalDefine.screenScale.x,0));
-                brakeButton.sign = 1;
+                brakeButton.sign = UiSign.PLAY_GAME_UI_BRAKE;
                 brakeButtonPic = brakeButton.guiTexture.texture;
 				
                 commonButtonSet(brakeButton);
@@ -140,7 +140,7 @@ public class GamingClickUI:BaseUILogic
             if(tran.name.ToLower().Equals(PITCH_UP))
             {
                 pitchUpButton = tran.gameObject.AddComponent<ClickButton>();
-                pitchUpButton.sign = 2;
+                pitchUpButton.sign = UiSign.PLAY_GAME_UI_PITCHUP;
                 pitchUpButtonPic = pitchUpButton.guiTexture.texture;
 				
                 commonButtonSet(pitchUpButton);
@@ -154,7 +154,7 @@ public class GamingClickUI:BaseUILogic
             {
                 pitchDownButton = tran.gameObject.AddComponent<ClickButton>();
                 pitchDownButton.addExtarRect(new Rect(0,0,80*GlobalDefine.screenScale.x,0));
-                pitchDownButton.sign = 3;
+                pitchDownButton.sign = UiSign.PLAY_GAME_UI_PITCHDOWN;
                 pitchDownButtonPic = pitchDownButton.guiTexture.texture;
 				
                 commonButtonSet(pitchDownButton);
@@ -168,7 +168,7 @@ public class GamingClickUI:BaseUILogic
             {
                 raiseButton = tran.gameObject.AddComponent<ClickButton>();
 				raiseButton.addExtarRect(new Rect(0,0,40*GlobalDefine.screenScale.x,60*GlobalDefine.screenScale.y));
-                raiseButton.sign = 4;
+                raiseButton.sign = UiSign.PLAY_GAME_UI_RAISE;
 				
                 raiseButtonPic = raiseButton.guiTexture.texture;
 				
@@ -195,7 +195,7 @@ public class GamingClickUI:BaseUILogic
             if(tran.name.ToLower().Equals(RESET))
             {
                 resetButton = tran.gameObject.AddComponent<ClickButton>();
-                resetButton.sign = 5;
+                resetButton.sign = UiSign.PLAY_GAME_UI_RESET;
 
                 resetButtonPic = resetButton.guiTexture.texture;
 
@@ -205,14 +205,14 @@ public class GamingClickUI:BaseUILogic
             if(tran.name.ToLower().Equals(FLAME_PUSH))
             {
                 flamePushButton = tran.gameObject.AddComponent<ClickButton>();
-                flamePushButton.sign = 6;
+                flamePushButton.sign = UiSign.PLAY_GAME_UI_FLAME_PUSH;
 				
                 commonButtonSet(flamePushButton);
             }
 			if(tran.name.ToLower().Equals(HELP))
             {
                 helpButton = tran.gameObject.AddComponent<ClickButton>();
-                helpButton.sign = 7;
+                helpButton.sign = UiSign.PLAY_GAME_UI_HELP;
 				
                 commonButtonSet(helpButton);
             }
@@ -221,7 +221,7 @@ public class GamingClickUI:BaseUILogic
 		if(GameData.isTeach)
 		{
 			skipButton = skipPic.gameObject.AddComponent<ClickButton>();
-			skipButton.sign = 8;
+			skipButton.sign = UiSign.PLAY_GAME_UI_SKIP;
 			commonButtonSet(skipButton);				
 		}
 		skipPic.gameObject.active = false;
@@ -249,7 +249,7 @@ public class GamingClickUI:BaseUILogic
 		{
 			switch(obj.sign)
 			{
-                case 4:
+                case UiSign.PLAY_GAME_UI_RAISE:
 
                     if(GameData.isTeach&&teachState==TeachUI.STATE.Titl)
                     {
@@ -279,7 +279,7 @@ public class GamingClickUI:BaseUILogic
                         obj.animation.Play(obj.pressAnimationStr);
 					
                     break;
-                case 0:
+                case UiSign.PLAY_GAME_UI_ACC:
                     if(GameData.isTeach&&teachState==TeachUI.STATE.Acc)
                     {
                         controler.teachUI.accEnd();
@@ -317,7 +317,7 @@ public class GamingClickUI:BaseUILogic
                         obj.animation.Play(obj.pressAnimationStr);
 					
                     break;
-                case 1:
+                case UiSign.PLAY_GAME_UI_BRAKE:
                     if(GameData.isTeach&&teachState==TeachUI.STATE.Acc)
                     {
                         break;
@@ -355,7 +355,7 @@ public class GamingClickUI:BaseUILogic
                         obj.animation.Play(obj.pressAnimationStr);
 					
                     break;
-                case 2:
+                case UiSign.PLAY_GAME_UI_PITCHUP:
                     if(GameData.isTeach&&teachState==TeachUI.STATE.Titl)
                     {
                         controler.teachUI.titlEnd();
@@ -385,7 +385,7 @@ public class GamingClickUI:BaseUILogic
                         obj.animation.Play(obj.pressAnimationStr);
 					
                     break;
-                case 3:
+                case UiSign.PLAY_GAME_UI_PITCHDOWN:
                     if(GameData.isTeach&&teachState==TeachUI.STATE.Titl)
                     {
                         controler.teachUI.titlEnd();
@@ -415,8 +415,8 @@ public class GamingClickUI:BaseUILogic
                         obj.animation.Play(obj.pressAnimationStr);
 					
                     break;
-                case 5:
-                case 7:
+                case UiSign.PLAY_GAME_UI_RESET:
+                case UiSign.PLAY_GAME_UI_HELP:
                     if(GameData.isTeach)
                         break;
 
@@ -449,7 +449,7 @@ public class GamingClickUI:BaseUILogic
 			
 		switch(obj.sign)
         {
-            case 0:
+            case UiSign.PLAY_GAME_UI_ACC:
                 if(GameData.isTeach&&teachState==TeachUI.STATE.Brake)
                 {
                     break;
@@ -481,7 +481,7 @@ public class GamingClickUI:BaseUILogic
                 obj.animation.Play(obj.unPressAnimationStr);
 
                 break;
-            case 1:
+            case UiSign.PLAY_GAME_UI_BRAKE:
                 if(GameData.isTeach&&teachState==TeachUI.STATE.Acc)
                 {
                     break;
@@ -513,7 +513,7 @@ public class GamingClickUI:BaseUILogic
                 obj.animation.Play(obj.unPressAnimationStr);
 					
                 break;
-            case 2:
+            case UiSign.PLAY_GAME_UI_PITCHUP:
                 if(GameData.isTeach&&teachState==TeachUI.STATE.Nitro)
                 {
                     break;
@@ -537,7 +537,7 @@ public class GamingClickUI:BaseUILogic
                 obj.animation.Play(obj.unPressAnimationStr);
 
                 break;
-            case 3:
+            case UiSign.PLAY_GAME_UI_PITCHDOWN:
                 if(GameData.isTeach&&teachState==TeachUI.STATE.Nitro)
                 {
                     break;
@@ -561,7 +561,7 @@ public class GamingClickUI:BaseUILogic
                 obj.animation.Play(obj.unPressAnimationStr);
 					
                 break;
-            case 4:
+            case UiSign.PLAY_GAME_UI_RAISE:
                 if(GameData.isTeach&&teachState==TeachUI.STATE.Titl)
                 {
                     break;
@@ -583,8 +583,8 @@ public class GamingClickUI:BaseUILogic
                 obj.animation.Play(obj.unPressAnimationStr);
 
                 break;
-            case 5:
-            case 7:
+            case UiSign.PLAY_GAME_UI_RESET:
+            case UiSign.PLAY_GAME_UI_HELP:
                 if(GameData.isTeach)
                     break;
 
@@ -612,7 +612,7 @@ public class GamingClickUI:BaseUILogic
 
         switch(obj.sign)
         {
-            case 5:
+            case UiSign.PLAY_GAME_UI_RESET:
                 if(GameData.isTeach)
                     break;
 
@@ -620,7 +620,7 @@ public class GamingClickUI:BaseUILogic
                     this.Invoke("pause",0.016666668f);
 					
                 break;
-            case 8:
+            case UiSign.PLAY_GAME_UI_SKIP:
                 if(!GameData.isTeach)
                     break;
 					
@@ -656,7 +656,7 @@ public class GamingClickUI:BaseUILogic
                 controler.ct_pause.skip();
                 skipPic.gameObject.active = false;
                 break;
-            case 6:
+            case UiSign.PLAY_GAME_UI_FLAME_PUSH:
                 if(!GameData.isFail&&!GameData.isOver)
                 {
 					
@@ -695,7 +695,7 @@ public class GamingClickUI:BaseUILogic
                     ct_motor.startFlamePush();
                 }
                 break;
-            case 7:
+            case UiSign.PLAY_GAME_UI_HELP:
                 if(GameData.isTeach)
                     break;
 
@@ -926,7 +926,7 @@ public class GamingClickUI:BaseUILogic
         }
         if(Input.GetKey(KeyCode.F2))
         {
-            GamingStorageData.flamePushTime = 3f;
+            GamingStorageData.flamePushTime = AdjustData.maxFlameTime;
             ct_motor.startFlamePush();
         }
     }

@@ -9,8 +9,8 @@ public class ResultDisplayUI : MonoBehaviour {
 	//--------------------UI--------------------------------
 	public StarAdd[] starAdd=new StarAdd[3];
 	public GUIText[] tipsText=new GUIText[2];
-	public GUITexture[] missionIsDone=new GUITexture[3];
-	public GUIText[] missionText=new GUIText[3];
+	public GUITexture[] missionIsDone=new GUITexture[CT_Mission.MISSION_COUNT];
+	public GUIText[] missionText=new GUIText[CT_Mission.MISSION_COUNT];
 	public Texture[] missionPic=new Texture[2];
 	public Texture[] accountSign=new Texture[9];
 	public Texture[] picBackground=new Texture[2];
@@ -167,7 +167,7 @@ public class ResultDisplayUI : MonoBehaviour {
 		}
 		accountListArrayIndex=0;
 		extraCount=0;
-		for(int i=0;i<3;i++){
+		for(int i=0;i<CT_Mission.MISSION_COUNT;i++){
 			DestroyImmediate(missionText[i].gameObject.GetComponent<MissionCompleteDisplay>());
 			missionIsDone[i].color=new Color(missionIsDone[i].color.r,missionIsDone[i].color.g,missionIsDone[i].color.b,0.5f);
 		}
@@ -216,7 +216,7 @@ public class ResultDisplayUI : MonoBehaviour {
 		{//-------公共UI部分
 		commonClickObj.SetActiveRecursively(true);
 		commonClickUI.display(FileData.coinCount,FileData.starCount-controler.ct_result.getStarCount);
-		commonClickUI.setSign(41);
+		commonClickUI.setSign(UiSign.COMMON_UI_RESULT);
 		}
 		accountBackgroundParent.gameObject.active=true;
 		whileLine.gameObject.active=true;
@@ -323,7 +323,7 @@ public class ResultDisplayUI : MonoBehaviour {
 			if(!GameData.isTeach)commonCreateAccountList("Complete this level",Func.getCompleteLevel(),startPosition,ref diff,6);
 			//--------------星星奖励------------------
 			int totalNumber=0;
-			for(int i=0;i<3;i++){
+			for(int i=0;i<CT_Mission.MISSION_COUNT;i++){
 				if(controler.ct_result.completeSituation[i]==2){totalNumber++;} 
 			}
 			if(totalNumber!=0){
@@ -428,7 +428,7 @@ public class ResultDisplayUI : MonoBehaviour {
 		Platform.showFreatureView(2);
 		nextButtonText.gameObject.active=true;retryButtonTex.gameObject.active=true;menuButtonText.gameObject.active=true;
 		if(!GameData.isTeach){
-		levelDisplayText.gameObject.active=true;levelDisplayText.text="Level "+(GameData.bigMapIndex*15+GameData.smallMapIndex+1)+" :";
+		levelDisplayText.gameObject.active=true;levelDisplayText.text="Level "+(GameData.bigMapIndex*AdjustData.SMALL_MAP_COUNT+GameData.smallMapIndex+1)+" :";
 		}else{levelDisplayText.gameObject.active=false;}
 		nextButtonPic.gameObject.active=true;menuButtonPic.gameObject.active=true;retryButtonPic.gameObject.active=true;
 		if(GameData.isTeach){
@@ -441,7 +441,7 @@ public class ResultDisplayUI : MonoBehaviour {
 			starCount=0;
 			haveCount=0;
 		//-------------任务显示部分
-		for(int i=0;i<3;i++){
+		for(int i=0;i<CT_Mission.MISSION_COUNT;i++){
 			missionIsDone[i].gameObject.active=true;missionText[i].gameObject.active=true;
 			int situation=controler.ct_result.completeSituation[i];
 			//----------在此刷新任务的状态
@@ -589,7 +589,7 @@ public class ResultDisplayUI : MonoBehaviour {
 			}
 		}
 		if(!GameData.isTeach){
-			Platform.endLevelFlurrySend("end level : "+(GameData.bigMapIndex*15+1+GameData.smallMapIndex)+"  star count : "+starCount);
+			Platform.endLevelFlurrySend("end level : "+(GameData.bigMapIndex*AdjustData.SMALL_MAP_COUNT+1+GameData.smallMapIndex)+"  star count : "+starCount);
 		}
 	}
 	//------------rate us
@@ -617,7 +617,7 @@ public class ResultDisplayUI : MonoBehaviour {
 		return false;
 	}
 	public bool checkIsCanBuyNewBike(){
-		bool result=false;int[] motorCost=new int[5];
+		bool result=false;int[] motorCost=new int[AdjustData.MOTOR_ALL_NUMBER];
 		//---------------
 		motorCost[0]=0;motorCost[1]=18000;motorCost[2]=60000;motorCost[3]=120000;motorCost[4]=250000;
 		//------------
