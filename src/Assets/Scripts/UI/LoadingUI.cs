@@ -12,7 +12,7 @@ public class LoadingUI : BaseUILogic {
 	public CT_Mission ct_mission;
 
 	// mission state
-	public int[] completeSituation = new int[3];
+	public int[] completeSituation = new int[CT_Mission.MISSION_COUNT];
 	public int situation; // completed situation
 
 	// beautify
@@ -30,8 +30,8 @@ public class LoadingUI : BaseUILogic {
 	public GameObject rightBackground;
 	public GUITexture levelMap;
 	public GUIText levelName;
-	public GUIText[] missionText = new GUIText[3];
-	public GUITexture[] missionIsDone = new GUITexture[3];
+	public GUIText[] missionText = new GUIText[CT_Mission.MISSION_COUNT];
+	public GUITexture[] missionIsDone = new GUITexture[CT_Mission.MISSION_COUNT];
 	public Texture[] missionPic = new Texture[2];
 	public GameObject rightMission;
 	public GUIText[] tipsText = new GUIText[2];
@@ -317,7 +317,7 @@ public class LoadingUI : BaseUILogic {
 		int smallIndex = GameData.smallMapIndex;
 		int missionSituation = FileData.smallMapSituation[bigIndex, smallIndex];
 		
-		for(int i=0;i<3;i++){
+		for(int i=0;i<CT_Mission.MISSION_COUNT;i++){
 			if((missionSituation & (1 << i)) != 0 ) {
 				missionIsDone[i].texture = missionPic[1];
 			} else {
@@ -330,7 +330,7 @@ public class LoadingUI : BaseUILogic {
 	// refresh mission ui
 	public void displayMissionUI(){
 		checkMission();
-		for(int i=0;i<3;i++){
+		for(int i=0;i<CT_Mission.MISSION_COUNT;i++){
 			missionIsDone[i].gameObject.active = true;
 			missionText[i].gameObject.active = true;
 			if(completeSituation[i] == 0){
@@ -345,7 +345,7 @@ public class LoadingUI : BaseUILogic {
 	// only check one level
 	public void checkMission(){
 		situation = FileData.smallMapSituation[GameData.bigMapIndex, GameData.smallMapIndex];
-		for(int i=0;i<3;i++){
+		for(int i=0;i<CT_Mission.MISSION_COUNT;i++){
 			if( (situation & (1<< i) ) != 0 ){
 				completeSituation[i] = 1;
 			} else {
