@@ -47,9 +47,9 @@ public class CT_Motor : MonoBehaviour {
     [HideInInspector]
     public float[] flamePushCuve = new float[240];
 
-    private int isTruckCount;
-    private int isTruckAddCount;
-    private bool isInvokeTruck;
+    private int isStuckCount;
+    private int isStuckAddCount;
+    private bool isInvokeStuck;
     private Vector3 oldPosition = new Vector3(0, 0.5f, 0);
     private float autoAddQue;
 
@@ -75,13 +75,13 @@ public class CT_Motor : MonoBehaviour {
         isFlamePush = false;
         isStart = false;
         CancelInvoke();
-        isTruckCount = 0;
-        isTruckAddCount = 0;
+        isStuckCount = 0;
+        isStuckAddCount = 0;
         gravityState = 0;
-        if (isInvokeTruck)
+        if (isInvokeStuck)
         {
-            CancelInvoke("invokeClearTruckAddCount");
-            isInvokeTruck = false;
+            CancelInvoke("invokeClearStuckAddCount");
+            isInvokeStuck = false;
         }
 
         oldPosition = GamingStorageData.checkPointStartPosition + new Vector3(0, 0.5f, 0);
@@ -164,7 +164,7 @@ public class CT_Motor : MonoBehaviour {
         if (!GameData.isOver && !GameData.isFail)
             {
             simulateMotorUsingOtherForce(); //给摩托车另外添加方向力，模拟方向盘
-            checkIsTruck();
+            checkIsStuck();
             }
 
         if (!GameData.isFail)
@@ -746,27 +746,27 @@ public class CT_Motor : MonoBehaviour {
         return haveNum;
         }
 
-    public void checkIsTruck()
+    public void checkIsStuck()
         {
         if (Mathf.Abs(myMotor.motorRigidbody.velocity.y) > 8 || Mathf.Abs(myMotor.motorRigidbody.velocity.z) > 8)
             {
             if (Mathf.Abs(myMotor.motorRigidbody.transform.position.y - oldPosition.y) < 0.03f && Mathf.Abs(myMotor.motorRigidbody.transform.position.z - oldPosition.z) < 0.03f)
                 {
-                isTruckCount++;
-                if (isTruckCount > 3)
+                isStuckCount++;
+                if (isStuckCount > 3)
                     {
                     myMotor.motorRigidbody.AddForce(myMotor.motorRigidbody.transform.forward.normalized * myMotor.motorAllMass * Mathf.Abs(Physics.gravity.y) * 0.8f, ForceMode.Force);
                     }
                 }
             else
                 {
-                if (isTruckCount != 0)
+                if (isStuckCount != 0)
                     {
-                    isTruckCount = 0;
-                    isTruckAddCount++;
-                    isInvokeTruck = true;
-                    Invoke("invokeClearTruckAddCount", 2);
-                    if (isTruckAddCount > 2)
+                    isStuckCount = 0;
+                    isStuckAddCount++;
+                    isInvokeStuck = true;
+                    Invoke("invokeClearStuckAddCount", 2);
+                    if (isStuckAddCount > 2)
                         {
                         myMotor.motorRigidbody.AddForce(myMotor.motorRigidbody.transform.forward.normalized * myMotor.motorAllMass * Mathf.Abs(Physics.gravity.y) * 0.8f, ForceMode.Force);
                         }
@@ -777,10 +777,10 @@ public class CT_Motor : MonoBehaviour {
         oldPosition = myMotor.motorRigidbody.position;
         }
 
-    public void invokeClearTruckAddCount()
+    public void invokeClearStuckAddCount()
         {
-        isInvokeTruck = false;
-        isTruckAddCount = 0;
+        isInvokeStuck = false;
+        isStuckAddCount = 0;
         }
 
     public void teachSetNoUse()
